@@ -1,0 +1,12 @@
+using static ValteDor.Utils;
+
+namespace CNC2Garteria {
+    internal class Variable {
+
+        internal double Value;
+        /// <summary>
+        /// Name starts empty rather than null, and Value starts at zero.
+        /// </summary>
+        internal string Name = string.Empty;
+    }
+}

@@ -1,0 +1,21 @@
+namespace PARTITF{    using System.Runtime.InteropServices;
+
+    [TypeIdentifier("d8431606-e4b5-11d1-a5d3-00a0c95752ed","PARTITF.CatLimitMode")]
+    public enum CatLimitMode
+    {
+        // Enumerator: catOffsetLimit (0)
+        catOffsetLimit,
+        // Enumerator: catUpToNextLimit (1)
+        catUpToNextLimit,
+        // Enumerator: catUpToLastLimit (2)
+        catUpToLastLimit,
+        // Enumerator: catUpToPlaneLimit (3)
+        catUpToPlaneLimit,
+        // Enumerator: catUpToSurfaceLimit (4)
+        catUpToSurfaceLimit,
+        // Enumerator: catUpThruNextLimit (5)
+        catUpThruNextLimit,
+        // Enumerator: catUntilLimit (6)
+        catUntilLimit,
+    }
+}

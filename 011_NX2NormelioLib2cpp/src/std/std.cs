@@ -1,0 +1,8 @@
+using vc.cppcli.attributes.o;
+using vc.cppcli.modopts.o;
+
+
+
+namespace std
+{
+}
