@@ -81,8 +81,8 @@ namespace CimatronLib
 
                 //Ricerca Cimatron Starter Kit (NovaPDM restituisce errore)
                 interop.CimAppAccess.AppAccess starter =
-                    (interop.CimAppAccess.AppAccess)Activator.CreateInstance(
-                    Type.GetTypeFromCLSID(new Guid("FABE0B0E-DBCA-4150-8E36-10D9D19D7462")));
+                    (interop.CimAppAccess.AppAccess)CreateCimObject(
+                    "FABE0B0E-DBCA-4150-8E36-10D9D19D7462", "CimAppAccess.AppAccess");
                 // The starter kit may return null, and in that case the utility application is
                 // tried next. If both fail, GetDI below throws and the exception is logged and
                 // rethrown.
@@ -92,8 +92,8 @@ namespace CimatronLib
                 if (mCimApp == null)
                 {
                     interop.CimAppAccess.CimUtilityApp utilAccess =
-                        (interop.CimAppAccess.CimUtilityApp)Activator.CreateInstance(
-                        Type.GetTypeFromCLSID(new Guid("EA2A1BE9-19D0-4394-8E65-256B78CECC1E")));
+                        (interop.CimAppAccess.CimUtilityApp)CreateCimObject(
+                        "EA2A1BE9-19D0-4394-8E65-256B78CECC1E", "CimAppAccess.CimUtilityApp");
                     mCimApp = (interop.CimatronE.IApplication)(object)utilAccess.GetIApplication();
                 }
 
