@@ -1,0 +1,66 @@
+// Stand-in for NX's assemblies (NXOpen.Assemblies): a part's components, read from its part file,
+// and their occurrences below them once their parts are loaded.
+using System.Linq;
+
+namespace NXOpen.Assemblies
+{
+    public class ComponentAssembly
+    {
+        public enum OpenOption { WithParts }
+
+        public enum OpenComponentStatus { Opened, NotOpened }
+
+        readonly BasePart part;
+        Component root;
+
+        internal ComponentAssembly(BasePart part) { this.part = part; }
+
+        /// <summary>The component that stands for the part itself; null when the part has no
+        /// components.</summary>
+        public Component RootComponent => part.Lines.Count == 0 ? null : root ??= new Component(part, null);
+
+        /// <summary>Loads the parts of the given components, each with its own components as the
+        /// load options say.</summary>
+        public PartLoadStatus OpenComponents(OpenOption option, Component[] components, out OpenComponentStatus[] openStatus)
+        {
+            var status = new PartLoadStatus();
+            PartCollection parts = Session.GetSession().Parts;
+            openStatus = components
+                .Select(c => c.Prototype != null || parts.Load(c.Line.FullPath, status) != null
+                    ? OpenComponentStatus.Opened : OpenComponentStatus.NotOpened)
+                .ToArray();
+            return status;
+        }
+    }
+
+    public class Component : NXObject
+    {
+        readonly BasePart root;
+        Component[] children;
+
+        /// <summary>A component of a part file's line, or the root component of a part when the
+        /// line is null.</summary>
+        internal Component(BasePart root, ComponentLine line)
+        {
+            this.root = root;
+            Line = line;
+        }
+
+        internal ComponentLine Line { get; }
+
+        internal bool Dead => Line != null && Line.Dead;
+
+        public string ReferenceSet => Line == null ? "Entire Part" : Line.ReferenceSet;
+
+        /// <summary>The component's part, while it is loaded.</summary>
+        public override NXObject Prototype => Line == null ? root : Session.GetSession().Parts.Find(Line.FullPath);
+
+        /// <summary>The components of this component's part, once it is loaded; none before.</summary>
+        public Component[] GetChildren()
+        {
+            if (children == null && Prototype is BasePart part)
+                children = part.Lines.Select(l => new Component(null, l)).ToArray();
+            return children ?? new Component[0];
+        }
+    }
+}

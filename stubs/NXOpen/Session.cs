@@ -1,0 +1,82 @@
+// Stand-in for NX's NXOpen.Session: the one session of the process, with the parts in session and
+// the objects it has handed out, each known by its tag.
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NXRunner")]
+
+namespace NXOpen
+{
+    /// <summary>An object's handle in the session; Null is no object.</summary>
+    public enum Tag : uint { Null = 0 }
+
+    /// <summary>An error raised by the session.</summary>
+    public class NXException : System.Exception
+    {
+        internal NXException(string message) : base(message) { }
+    }
+
+    public class Session
+    {
+        /// <summary>What a library's GetUnloadOption answers; 013 answers 1 for Immediately.</summary>
+        public enum LibraryUnloadOption { Immediately = 1 }
+
+        public enum MarkVisibility { Invisible }
+
+        public enum UndoMarkId { }
+
+        static Session theSession;
+        readonly Dictionary<Tag, TaggedObject> objects = new Dictionary<Tag, TaggedObject>();
+        readonly List<string> undoMarks = new List<string>();
+
+        // libufun's UF_ASSEM_ask_prototype_of_occ asks the session through this callback.
+        delegate Tag PrototypeOfOcc(Tag occurrence);
+        static readonly PrototypeOfOcc prototypeOfOcc = occ =>
+            Get(occ) is NXObject o && o.Prototype != null ? o.Prototype.Tag : Tag.Null;
+        [DllImport("libufun.dll")]
+        static extern void ufun_set_prototype_of_occ(PrototypeOfOcc callback);
+
+        Session()
+        {
+            Parts = new PartCollection(this);
+            try { ufun_set_prototype_of_occ(prototypeOfOcc); }
+            catch (System.DllNotFoundException) { }
+            catch (System.EntryPointNotFoundException) { }
+        }
+
+        public static Session GetSession() => theSession ??= new Session();
+
+        public PartCollection Parts { get; }
+
+        public UndoMarkId SetUndoMark(MarkVisibility markVisibility, string name)
+        {
+            undoMarks.Add(name);
+            return (UndoMarkId)undoMarks.Count;
+        }
+
+        internal Tag Register(TaggedObject o)
+        {
+            var tag = (Tag)(uint)(objects.Count + 1);
+            objects.Add(tag, o);
+            return tag;
+        }
+
+        internal static TaggedObject Get(Tag tag) =>
+            theSession != null && theSession.objects.TryGetValue(tag, out var o) ? o : null;
+    }
+
+    /// <summary>An object of the session, known by its tag.</summary>
+    public class TaggedObject
+    {
+        internal TaggedObject() { Tag = Session.GetSession().Register(this); }
+
+        public Tag Tag { get; }
+    }
+
+    public class NXObject : TaggedObject
+    {
+        /// <summary>The object an occurrence stands for; null for one that is no occurrence or
+        /// whose part is not loaded.</summary>
+        public virtual NXObject Prototype => null;
+    }
+}
