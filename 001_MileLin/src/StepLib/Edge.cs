@@ -73,7 +73,7 @@ namespace StepLib
                         this.punto = (double[])V1.vpunto.Clone();
                         Direction1 = new double[3] { V2.vpunto[0] - V1.vpunto[0], V2.vpunto[1] - V1.vpunto[1], V2.vpunto[2] - V1.vpunto[2] };
                         double norma = Math.Sqrt(Math.Pow(Direction1[0], 2) + Math.Pow(Direction1[1], 2) + Math.Pow(Direction1[2], 2));
-                        VectorL = norma.ToString();
+                        VectorL = GM.DD(norma);
                         for (int i = 0; i < 3; i++)
                             Direction1[i] /= norma;
                         break;
@@ -109,6 +109,8 @@ namespace StepLib
                     break;
             }
         }
+
+        public Edge(EdgeType TipoE_, Vertex V1, Vertex V2) : this(TipoE_, V1, V2, null, null, null, 0, 0) { }
 
         public void Init()
         {

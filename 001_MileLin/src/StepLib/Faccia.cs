@@ -79,6 +79,8 @@ namespace StepLib
                     Direction2 = (double[])asseX_.Clone();
             }
         }
+        public Faccia(FaceType TipoF_, double[] asseZ_, double[] punto_, double raggio1, double value2) : this(TipoF_, asseZ_, null, punto_, raggio1, value2) { }
+
         public Faccia(FaceType TipoF_,
                       double[] asseZ_,
                       double[] asseX_,
@@ -260,7 +262,7 @@ namespace StepLib
                             {
                                 try
                                 {
-                                    CampiAF[3] = (Convert.ToDouble(CampiAF[3]) * 180 / Math.PI).ToString();
+                                    CampiAF[3] = GM.DD(Convert.ToDouble(CampiAF[3], System.Globalization.CultureInfo.InvariantCulture) * 180 / Math.PI);
                                 }
                                 catch (Exception) { }
                                 ExtraData = "," + CampiAF[2] + "," + CampiAF[3];

@@ -14,7 +14,9 @@ namespace StepLib
 		SURFACE_OF_REVOLUTION,
 		B_SPLINE_SURFACE,
 		B_SPLINE_SURFACE_WITH_KNOTS,
-		SURFACE_OF_LINEAR_EXTRUSION
+		SURFACE_OF_LINEAR_EXTRUSION,
+		// 99 is where the name lookup in LeggiDatiFaccia ends when no name matches.
+		NCONS = 99
 	}
 
 	/// <summary>
@@ -26,6 +28,11 @@ namespace StepLib
 		CIRCLE = 1,
 		B_SPLINE_CURVE_WITH_KNOTS = 2,
 		B_SPLINE_CURVE = 3,
-		ELLIPSE = 4
+		ELLIPSE = 4,
+		PARABOLA = 5,
+		// 99 is where the name lookup in LeggiDatiEdge ends when no name matches; NONE is its
+		// other name.
+		NCONS = 99,
+		NONE = NCONS
 	}
 }

@@ -221,10 +221,10 @@ namespace StepLib
         public static string DD(double d)
         {
             string st = d.ToString(CultureInfo.InvariantCulture);
-            // A trailing dot is added so a whole number is still written as a real. Example: 5
-            // gives "5.".
+            // A dot is added so a whole number is still written as a real. Example: 5 gives "5.",
+            // 1E-05 gives "1.E-05".
             if (!st.Contains("."))
-                return st + ".";
+                return st.Contains("E") ? st.Replace("E", ".E") : st + ".";
             return st;
 
         }
