@@ -10,8 +10,9 @@ namespace Tests.StepLib
     public class StepAssemblyTests : IDisposable
     {
         // ASSY holds PIN (a cylinder: two planes and a cylindrical face, red) at (10,0,5) and PLATE
-        // (a disc: one plane, and a cone in radians) at (0,0,-2). PIN's solid hangs on a SHAPE_REPRESENTATION through a
-        // SHAPE_REPRESENTATION_RELATIONSHIP, PLATE's straight on the SHAPE_DEFINITION_REPRESENTATION.
+        // (a disc: one plane, with a cone and a torus; the file's angles are radians) at (0,0,-2).
+        // PIN's solid hangs on a SHAPE_REPRESENTATION through a SHAPE_REPRESENTATION_RELATIONSHIP,
+        // PLATE's straight on the SHAPE_DEFINITION_REPRESENTATION.
         public const string Assy = @"ISO-10303-21;
 HEADER;
 FILE_DESCRIPTION(('test'),'2;1');
@@ -107,7 +108,7 @@ DATA;
 #104=SHAPE_DEFINITION_REPRESENTATION(#103,#105);
 #105=ADVANCED_BREP_SHAPE_REPRESENTATION('PLATE',(#106,#12),#8);
 #106=MANIFOLD_SOLID_BREP('PLATE',#107);
-#107=CLOSED_SHELL('',(#108,#116));
+#107=CLOSED_SHELL('',(#108,#116,#118));
 #108=ADVANCED_FACE('',(#109),#51,.T.);
 #109=FACE_OUTER_BOUND('',#110,.T.);
 #110=EDGE_LOOP('',(#111));
@@ -118,6 +119,8 @@ DATA;
 #115=CIRCLE('',#12,20.);
 #116=ADVANCED_FACE('',(#109),#117,.T.);
 #117=CONICAL_SURFACE('',#12,20.,0.5235987755982988);
+#118=ADVANCED_FACE('',(#109),#119,.T.);
+#119=TOROIDAL_SURFACE('',#12,10.,2.);
 ENDSEC;
 END-ISO-10303-21;
 ";
@@ -160,7 +163,7 @@ END-ISO-10303-21;
             StepAssembly A = Leggi("assy3.stp", Assy);
             string atteso = "ASSY top [PIN.1->PIN@10,0,5; PLATE.1->PLATE@0,0,-2]" +
                 " | PIN [] {PLANE,PLANE,CYLINDRICAL_SURFACE,5. COLOUR_RGB('red',0.8,0.1,0.1);}" +
-                " | PLATE [] {PLANE,CONICAL_SURFACE,20.,30.}";
+                " | PLATE [] {PLANE,CONICAL_SURFACE,20.,30.,TOROIDAL_SURFACE,10.,2.}";
             Assert.Equal(atteso, Riassunto(A));
 
             string uscita = Path.Combine(dir, "test_out3.stp");

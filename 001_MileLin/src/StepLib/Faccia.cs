@@ -252,9 +252,10 @@ namespace StepLib
 
                         if (TipoF == FaceType.CONICAL_SURFACE || TipoF == FaceType.TOROIDAL_SURFACE)
                         {
-                            // Without useDeg, field 3 is turned from radians to degrees, e.g.
-                            // 0.5235987756 to 30. A field that fails to parse is kept as written.
-                            if (useDeg)
+                            // Without useDeg, a cone's field 3 (its angle) is turned from radians
+                            // to degrees, e.g. 0.5235987756 to 30; a torus' field 3 is its minor
+                            // radius, a length. A field that fails to parse is kept as written.
+                            if (useDeg || TipoF == FaceType.TOROIDAL_SURFACE)
                             {
                                 ExtraData = "," + CampiAF[2] + "," + CampiAF[3];
                             }
