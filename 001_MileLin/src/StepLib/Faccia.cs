@@ -79,6 +79,8 @@ namespace StepLib
                     Direction2 = (double[])asseX_.Clone();
             }
         }
+        public Faccia(FaceType TipoF_, double[] asseZ_, double[] punto_, double raggio1, double value2) : this(TipoF_, asseZ_, null, punto_, raggio1, value2) { }
+
         public Faccia(FaceType TipoF_,
                       double[] asseZ_,
                       double[] asseX_,
@@ -250,9 +252,10 @@ namespace StepLib
 
                         if (TipoF == FaceType.CONICAL_SURFACE || TipoF == FaceType.TOROIDAL_SURFACE)
                         {
-                            // Without useDeg, field 3 is turned from radians to degrees, e.g.
-                            // 0.5235987756 to 30. A field that fails to parse is kept as written.
-                            if (useDeg)
+                            // Without useDeg, a cone's field 3 (its angle) is turned from radians
+                            // to degrees, e.g. 0.5235987756 to 30; a torus' field 3 is its minor
+                            // radius, a length. A field that fails to parse is kept as written.
+                            if (useDeg || TipoF == FaceType.TOROIDAL_SURFACE)
                             {
                                 ExtraData = "," + CampiAF[2] + "," + CampiAF[3];
                             }
@@ -260,7 +263,7 @@ namespace StepLib
                             {
                                 try
                                 {
-                                    CampiAF[3] = (Convert.ToDouble(CampiAF[3]) * 180 / Math.PI).ToString();
+                                    CampiAF[3] = GM.DD(Convert.ToDouble(CampiAF[3], System.Globalization.CultureInfo.InvariantCulture) * 180 / Math.PI);
                                 }
                                 catch (Exception) { }
                                 ExtraData = "," + CampiAF[2] + "," + CampiAF[3];
