@@ -172,7 +172,7 @@ namespace MileLin
             // This runs on every check change, unchecking included. The hidden form comes back
             // through ReShowForm.
             Hide();
-            AxisSelection axsel = new AxisSelection(R);
+            AxisSelection axsel = new AxisSelection(R, null);
             RenderC.ExecuteCommand("distanceselection:AxisSelection");
             axsel.Show();
         }

@@ -1,3 +1,7 @@
+using GarteriaNote = MileLin.VelsaNo.Controls.BlyNote;
+using GarteriaNoteSettingData = MileLin.BlyNoteSettingData;
+using GarteriaNoteSettingsData = MileLin.BlyNoteSettingsData;
+using MessageGarteria = MileLin.MessageBly;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,8 +31,8 @@ namespace MileLin
         public static void EnsureIntegrityIsPresent()
             {
             GarteriaNoteSettingsData bnd = GarteriaNoteSettingsData.GetData();
-            GarteriaNoteSettingData bn = bnd.GarteriaNoteSettingL.Where(x => x.SettingsName == "Integrity").FirstOrDefault();
-            if (bn == null) { bn = new GarteriaNoteSettingData(); bn.SettingsName = "Integrity"; bnd.GarteriaNoteSettingL.Add(bn); }
+            GarteriaNoteSettingData bn = bnd.BlyNoteSettingL.Where(x => x.SettingsName == "Integrity").FirstOrDefault();
+            if (bn == null) { bn = new GarteriaNoteSettingData(); bn.SettingsName = "Integrity"; bnd.BlyNoteSettingL.Add(bn); }
             bn.BackColor = Color.White;
             bn.ForeColor = Color.Black;
             bn.TextFont = new Font("Arial Rounded MT Bold", 14.25F, FontStyle.Bold);
@@ -40,7 +44,7 @@ namespace MileLin
 
         bool skip;
 
-        public LabelForm(RenderC R_, MileLin.VelsaNo.Controls.GarteriaNote garteriaNote_)
+        public LabelForm(RenderC R_, GarteriaNote garteriaNote_)
             : base(R_, true, null)
         {
             InitializeComponent();
@@ -52,7 +56,7 @@ namespace MileLin
             // Binding the data source raises SelectedIndexChanged. With skip set, the handler
             // ignores that event and leaves currentData untouched.
             skip = true;
-            comboBoxTextSettinigs.DataSource = bnd.GarteriaNoteSettingL;
+            comboBoxTextSettinigs.DataSource = bnd.BlyNoteSettingL;
             comboBoxTextSettinigs.DisplayMember = "SettingsName";
             skip = false;
             // Runs with skip cleared, so the handler loads the stored current style into the
@@ -66,9 +70,9 @@ namespace MileLin
             RenderC.ExecuteCommand("LabelCompoRManager:Off");
         }
 
-        private MileLin.VelsaNo.Controls.GarteriaNote garteriaNote_;
+        private GarteriaNote garteriaNote_;
 
-        internal MileLin.VelsaNo.Controls.GarteriaNote garteriaNote
+        internal GarteriaNote garteriaNote
             {
             get { return garteriaNote_; }
             set
@@ -123,9 +127,9 @@ namespace MileLin
 
         private void ApplyToAllB_Click(object sender, EventArgs e)
         {
-            // Iterates over a copy, so changes to GarteriaNoteL during the loop cannot break
+            // Iterates over a copy, so changes to BlyNoteL during the loop cannot break
             // enumeration.
-            foreach (MileLin.VelsaNo.Controls.GarteriaNote bn in R.F.GarteriaNoteL.ToArray())
+            foreach (GarteriaNote bn in R.F.BlyNoteL.ToArray())
             {
                 bn.setBackColor(setBackColorB.BackColor);
                 bn.ForeColor = setForeColorB.BackColor;
@@ -143,7 +147,7 @@ namespace MileLin
             {
                 GarteriaNoteSettingData bn = GarteriaNoteSettingData.Default();
                 bn.SettingsName = inp.textBox1.Text;
-                bnd.GarteriaNoteSettingL.Add(bn);
+                bnd.BlyNoteSettingL.Add(bn);
                 comboBoxTextSettinigs.SelectedItem = bn;
                 bnd.currentData = bn;
                 bnd.SaveData();
@@ -154,7 +158,7 @@ namespace MileLin
         {
             // "Default" must stay in the list.
             if (bnd.currentData.SettingsName == "Default") { MessageGarteria.Show("Default Settings canot be removed", "Warning"); return; }
-            bnd.GarteriaNoteSettingL.Remove(bnd.currentData);
+            bnd.BlyNoteSettingL.Remove(bnd.currentData);
             // With no current style, font changes are no longer stored, and colour and template
             // edits reach only the selected note.
             bnd.currentData = null;

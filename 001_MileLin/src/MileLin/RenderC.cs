@@ -298,7 +298,7 @@ namespace MileLin {
                 upd = true;
             }
             if (UpdateDeep)
-                BTC.UpdateTreeview();
+                BTC.UpdateTreeview(null);
             else {
                 if (NewRows.Count > 0)
                     BTC.UpdateTreeview(NewRows);
@@ -586,7 +586,7 @@ namespace MileLin {
 
         public void ShowLabelForm(Form Owner) {
             if (LabelFormPanel == null || LabelFormPanel.IsDisposed) {
-                LabelFormPanel = new LabelForm(this);
+                LabelFormPanel = new LabelForm(this, null);
                 LabelFormPanel.Owner = Owner;
             }
             if (!LabelFormPanel.Visible)

@@ -1,3 +1,4 @@
+using ComponenteGarteriaR = MileLin.ComponenteBlyR;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1573,7 +1573,7 @@ namespace MileLin
                 A = A.Substring("AxisSelection:".Length);
                 if (A == "Open")
                 {
-                    R.AxisSelectionF = new MileLin.AxisSelection(R);
+                    R.AxisSelectionF = new MileLin.AxisSelection(R, null);
                     R.AxisSelectionF.Show(R.F);
                 }
                 else
@@ -2388,7 +2388,7 @@ namespace MileLin
 
         private void exportStepToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ExportStep();
+            new VelsaNo.Input.ExportStep().Show(this);
         }
 
         /// <summary>

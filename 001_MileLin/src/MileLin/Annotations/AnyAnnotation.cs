@@ -1,3 +1,4 @@
+using CurveParteGarteria = MileLin.CurveParteBly;
 using System.Windows.Forms;
 using MileLin;
 

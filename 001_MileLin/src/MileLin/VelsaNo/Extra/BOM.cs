@@ -1,3 +1,4 @@
+using BOMBlySettings = MileLin.VelsaNo.Extra.BOMGarteriaSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,5 @@
+using ComponenteGarteriaR = MileLin.ComponenteBlyR;
+using ParteGarteria = MileLin.ParteBly;
 using MileLin;
 using MileLin.VelsaNo;
 using MileLin.VelsaNo.Framework;

@@ -1,3 +1,5 @@
+using FilterGarteriaData = MileLin.FilterBlyData;
+using FiltersGarteria = MileLin.FiltersBly;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,3 +1,7 @@
+using ComponenteGarteriaR = MileLin.ComponenteBlyR;
+using FilterGarteriaData = MileLin.FilterBlyData;
+using FiltersGarteria = MileLin.FiltersBly;
+using GarteriaDisplayO = MileLin.BlyDisplayO;
 using MileLin.Properties;
 using System;
 using System.Collections.Generic;
@@ -159,17 +163,17 @@ namespace MileLin.VelsaNo.Input
 
             if (sender == hideAllComponents)
             {
-                RenderC.ExecuteCommand("GarteriaDisplayO:SetIsVisible=" + SB.ToString() + ":" + 0);
+                RenderC.ExecuteCommand("BlyDisplayO:SetIsVisible=" + SB.ToString() + ":" + 0);
             }
 
             if (sender == showAllComponents)
             {
-                RenderC.ExecuteCommand("GarteriaDisplayO:SetIsVisible=" + SB.ToString() + ":" + 1);
+                RenderC.ExecuteCommand("BlyDisplayO:SetIsVisible=" + SB.ToString() + ":" + 1);
             }
 
             if (sender == isolateAllComponents)
             {
-                RenderC.ExecuteCommand("GarteriaDisplayO:IsolateComponents=" + SB.ToString() + ":" + 1);
+                RenderC.ExecuteCommand("BlyDisplayO:IsolateComponents=" + SB.ToString() + ":" + 1);
             }
         }
 

@@ -1,3 +1,8 @@
+using ComponenteGarteriaR = MileLin.ComponenteBlyR;
+using GarteriaDisplayO = MileLin.BlyDisplayO;
+using MessageGarteria = MileLin.MessageBly;
+using ParteGarteria = MileLin.ParteBly;
+using TavoleGarteria = MileLin.TavoleBly;
 using GarteriaUtil;
 using BolyUtil;
 using Ookii.Dialogs.WinForms;
@@ -13,6 +18,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using BrightIdeasSoftware;
+using static MileLin.DataSetMelnotorFiles;
 
 namespace MileLin.VelsaNo.ViewerForms
 {
@@ -40,7 +46,7 @@ namespace MileLin.VelsaNo.ViewerForms
                 bool isHiddenByRefset = false;
                 GarteriaDisplayO bdo;
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                sb.Append("GarteriaDisplayO:SetIsVisible=");
+                sb.Append("BlyDisplayO:SetIsVisible=");
                 if (list != null)                
                 foreach (TreeRow fast in list)
                 {
@@ -76,7 +82,7 @@ namespace MileLin.VelsaNo.ViewerForms
                 if (sb[sb.Length - 1] == ';')
                     sb.Remove(sb.Length - 1, 1);
                 // Checked sends 0, and Unchecked or Indeterminate sends 1, so the command reads
-                // like "GarteriaDisplayO:SetIsVisible=12;15:0" for ids 12 and 15 being checked.
+                // like "BlyDisplayO:SetIsVisible=12;15:0" for ids 12 and 15 being checked.
                 sb.Append(":" + ((newValue == CheckState.Checked) ? 0 : 1).ToString());
                 RenderC.ExecuteCommand(sb.ToString());
                 };
@@ -116,7 +122,7 @@ namespace MileLin.VelsaNo.ViewerForms
                 TreeRow fast = ((TreeRow)row);
                 if (fast != null && fast.BDO.Count > 0 && fast.BDO[0] is ComponenteGarteriaR)
                 {
-                    if (((ComponenteGarteriaR)fast.BDO[0]).ChildrenGarteria2.Count == 0)
+                    if (((ComponenteGarteriaR)fast.BDO[0]).ChildrenBly2.Count == 0)
                         return "part.PNG";
                     else
                         return "assy.PNG";    

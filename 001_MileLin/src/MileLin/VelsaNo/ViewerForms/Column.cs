@@ -1,3 +1,6 @@
+using ComponenteGarteriaR = MileLin.ComponenteBlyR;
+using GarteriaDisplayO = MileLin.BlyDisplayO;
+using TavoleGarteria = MileLin.TavoleBly;
 using System;
 using System.Collections.Generic;
 using System.Linq;

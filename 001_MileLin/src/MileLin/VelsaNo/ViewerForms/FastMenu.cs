@@ -1,3 +1,4 @@
+using LormeBexO = MileLin.BlyDisplayO;
 using MileLin.VelsaNo.Extra;
 using MileLin.VelsaNo.Interaction;
 using MileLin.CustomControls;

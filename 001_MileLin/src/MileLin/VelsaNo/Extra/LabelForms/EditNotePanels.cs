@@ -1,3 +1,7 @@
+using GarteriaNote = MileLin.VelsaNo.Controls.BlyNote;
+using GarteriaNoteSettingData = MileLin.BlyNoteSettingData;
+using GarteriaNoteSettingsData = MileLin.BlyNoteSettingsData;
+using MessageGarteria = MileLin.MessageBly;
 using MileLin.VelsaNo.Controls;
 using MileLin.VelsaNo.Input;
 using System;
@@ -30,7 +34,7 @@ namespace MileLin.VelsaNo.Extra.LabelForms
             RenderC.ExecuteCommand("LabelCompoRManager:On");
             bnd = GarteriaNoteSettingsData.GetData();
             garteriaNote = garteriaNote_;
-            comboBoxTextSettinigs.DataSource = bnd.GarteriaNoteSettingL;
+            comboBoxTextSettinigs.DataSource = bnd.BlyNoteSettingL;
             comboBoxTextSettinigs.DisplayMember = "SettingsName";
             // Selecting a preset fires SelectedIndexChanged, which replaces the shown style. Null
             // keeps the style already read from the note.
@@ -129,7 +133,7 @@ namespace MileLin.VelsaNo.Extra.LabelForms
                 // is then saved.
                 GarteriaNoteSettingData bnsd = GarteriaNoteSettingData.Default();
                 bnsd.SettingsName = inputS.textBox1.Text;
-                bnd.GarteriaNoteSettingL.Add(bnsd);
+                bnd.BlyNoteSettingL.Add(bnsd);
                 comboBoxTextSettinigs.SelectedItem = bnsd;
                 bnd.currentData = bnsd;
                 bnd.SaveData();
@@ -142,7 +146,7 @@ namespace MileLin.VelsaNo.Extra.LabelForms
         {
             // This loops over a copy of the note list. It applies the form's shown colours and
             // font, not the stored preset.
-            foreach (GarteriaNote label in R.F.GarteriaNoteL.ToArray())
+            foreach (GarteriaNote label in R.F.BlyNoteL.ToArray())
             {
                 label.setBackColor(setBackColorB.BackColor);
                 label.ForeColor = setForeColorB.BackColor;
@@ -162,7 +166,7 @@ namespace MileLin.VelsaNo.Extra.LabelForms
                 MessageGarteria.Show("Default Settings canot be removed", "Warning");
                 return;
             }
-            bnd.GarteriaNoteSettingL.Remove(bnd.currentData);
+            bnd.BlyNoteSettingL.Remove(bnd.currentData);
             bnd.currentData = null;
             bnd.SaveData();
         }

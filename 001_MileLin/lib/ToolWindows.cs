@@ -1,0 +1,377 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace MileLin
+{
+    /// <summary>
+    /// A small tool window of the viewer that lists what the engine reports to it (one line a
+    /// report, "command: data"). The windows below that the engine opens are written from their
+    /// callers and derive from it.
+    /// </summary>
+    public class ReportWindow : Form
+    {
+        public RenderC R;
+        public ListBox ReportL = new ListBox();
+
+        public ReportWindow() { }
+
+        public ReportWindow(RenderC R_, string title)
+        {
+            R = R_;
+            Text = title;
+            Name = GetType().Name;
+            ClientSize = new Size(360, 200);
+            ReportL.Dock = DockStyle.Fill;
+            ReportL.IntegralHeight = false;
+            Controls.Add(ReportL);
+            ShowInTaskbar = false;
+        }
+
+        public virtual void ProcessCommand2(string A, string B)
+        {
+            ReportL.Items.Add(A + (string.IsNullOrEmpty(B) ? "" : ": " + B));
+            ReportL.TopIndex = ReportL.Items.Count - 1;
+        }
+    }
+
+    /// <summary>Bounding box of the selected components or of everything ("boundingbox:" reports).</summary>
+    public class BoxForm : ReportWindow
+    {
+        public bool onlySelected;
+
+        public BoxForm(RenderC R_, bool onlySelected_) : base(R_, "Bounding Box")
+        {
+            R.Box_Panel = this;
+            FormClosed += (s, e) => R.Box_Panel = null;
+            UpdateB(onlySelected_);
+        }
+
+        public void UpdateSelectedCompos()
+        {
+            ReportL.Items.Clear();
+        }
+
+        /// <summary>Asks the engine for the box of the selected components or of the whole assembly.</summary>
+        public void UpdateB(bool onlySelected_)
+        {
+            onlySelected = onlySelected_;
+            RenderC.ExecuteCommand("boundingbox:Compute=" + (onlySelected ? "1" : "0"));
+        }
+    }
+
+    /// <summary>The live section ("livesection:" reports); closing it ends the section.</summary>
+    public class SectionForm : ReportWindow
+    {
+        public SectionForm(RenderC R_) : base(R_, "Live Section")
+        {
+            R.LS = this;
+            FormClosed += (s, e) => { R.LS = null; RenderC.ExecuteCommand("livesection:close"); };
+        }
+    }
+
+    /// <summary>Mating conditions between components ("MatingConditions:" reports).</summary>
+    public class MatingConditions : ReportWindow
+    {
+        public MatingConditions(RenderC R_) : base(R_, "Mating Conditions")
+        {
+            R.MC = this;
+            FormClosed += (s, e) => R.MC = null;
+        }
+    }
+
+    public class ThreePoints : ReportWindow
+    {
+        public ThreePoints(RenderC R_) : base(R_, "Three Points") { }
+    }
+
+    public class InfoWindow : ReportWindow
+    {
+        public InfoWindow(RenderC R_) : base(R_, "Info")
+        {
+            FormClosed += (s, e) => R.InfoW = null;
+        }
+    }
+
+    public class AdvancedSettings : ReportWindow
+    {
+        public AdvancedSettings(RenderC R_) : base(R_, "Advanced Settings")
+        {
+            FormClosed += (s, e) => { if (R.AdvSett == this) R.AdvSett = null; };
+        }
+    }
+
+    public class MinMaxRad : ReportWindow
+    {
+        public MinMaxRad(RenderC R_) : base(R_, "Min Max Radius")
+        {
+            FormClosed += (s, e) => R.MinMaxRadF = null;
+        }
+    }
+
+    public class AttributesForm : ReportWindow
+    {
+        public AttributesForm(RenderC R_) : base(R_, "Attributes") { }
+    }
+
+    /// <summary>Recorded animations ("BlyRecorder:" reports).</summary>
+    public class Animations : ReportWindow
+    {
+        public Animations(RenderC R_) : base(R_, "Animations") { }
+
+        public void ParseCommand(string A, string B)
+        {
+            ProcessCommand2(A, B);
+        }
+    }
+
+    public class DocGen : ReportWindow
+    {
+        public DocGen(RenderC R_) : base(R_, "Documents") { }
+    }
+
+    /// <summary>Progress of a long engine task: "UpdateProgressReport" sends "value;maximum" or a text.</summary>
+    public class ProgressReport : Form
+    {
+        public RenderC R;
+        public ProgressBar Bar = new ProgressBar();
+        public Label TextL = new Label();
+
+        public ProgressReport(RenderC R_)
+        {
+            R = R_;
+            Text = "Progress";
+            Name = "ProgressReport";
+            ClientSize = new Size(360, 60);
+            TextL.SetBounds(8, 4, 344, 20);
+            Bar.SetBounds(8, 28, 344, 22);
+            Controls.Add(TextL);
+            Controls.Add(Bar);
+            FormClosed += (s, e) => { if (R != null && R.PR == this) R.PR = null; };
+        }
+
+        public void UpdateProgress(string B)
+        {
+            string[] p = (B ?? "").Split(';');
+            if (p.Length >= 2 && int.TryParse(p[0], out int v) && int.TryParse(p[1], out int max) && max > 0)
+            {
+                Bar.Maximum = max;
+                Bar.Value = Math.Max(0, Math.Min(v, max));
+                TextL.Text = p.Length > 2 ? p[2] : v + " / " + max;
+                RenderC.SetTaskBarProgressValue(Bar.Value, max);
+            }
+            else
+                TextL.Text = B;
+        }
+    }
+
+    /// <summary>Transparency of the selected objects.</summary>
+    public class AlphaForm : Form
+    {
+        public TrackBar AlphaT = new TrackBar();
+
+        public AlphaForm(RenderC R)
+        {
+            Text = "Transparency";
+            Name = "AlphaForm";
+            ClientSize = new Size(300, 50);
+            AlphaT.SetBounds(8, 4, 284, 40);
+            AlphaT.Minimum = 0;
+            AlphaT.Maximum = 100;
+            AlphaT.Value = 100;
+            AlphaT.ValueChanged += (s, e) => RenderC.ExecuteCommand("SetAlpha=" + (AlphaT.Value / 100.0).ToString(CultureInfo.InvariantCulture));
+            Controls.Add(AlphaT);
+        }
+    }
+
+    /// <summary>An error the engine reports ("ShowErrorMSG").</summary>
+    public class ErrorForm : Form
+    {
+        public TextBox TextT = new TextBox();
+
+        public ErrorForm(string message)
+        {
+            Text = "Error";
+            Name = "ErrorForm";
+            ClientSize = new Size(400, 150);
+            TextT.Multiline = true;
+            TextT.ReadOnly = true;
+            TextT.Dock = DockStyle.Fill;
+            TextT.Text = message;
+            Controls.Add(TextT);
+        }
+    }
+
+    /// <summary>The window shown while the viewer closes.</summary>
+    public class BlySplashScreen : Form
+    {
+        public BlySplashScreen()
+        {
+            Name = "BlySplashScreen";
+            FormBorderStyle = FormBorderStyle.None;
+            ClientSize = new Size(300, 100);
+            BackColor = SymeNixL2.BlyColor;
+            ShowInTaskbar = false;
+            Controls.Add(new Label { Text = "Bly 3D Viewer", ForeColor = Color.White, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
+        }
+
+        /// <summary>Places the splash in the middle of C on the screen.</summary>
+        public void Center(Control C)
+        {
+            StartPosition = FormStartPosition.Manual;
+            Rectangle r = C.RectangleToScreen(C.ClientRectangle);
+            Location = new Point(r.Left + (r.Width - Width) / 2, r.Top + (r.Height - Height) / 2);
+        }
+    }
+
+    /// <summary>Help pages of the viewer.</summary>
+    public class WebBrowserBly : Form
+    {
+        public WebBrowserBly()
+        {
+            Name = "WebBrowserBly";
+        }
+    }
+
+    /// <summary>A sphere of the sphere selection ("UpdateSfereAggiunte" rows: "x;y;z;radius").</summary>
+    public class SphereInfo
+    {
+        public double X, Y, Z, Radius;
+
+        public SphereInfo(string S)
+        {
+            string[] p = S.Split(';');
+            double[] v = new double[4];
+            for (int i = 0; i < 4 && i < p.Length; i++)
+                double.TryParse(p[i], NumberStyles.Float, CultureInfo.InvariantCulture, out v[i]);
+            X = v[0]; Y = v[1]; Z = v[2]; Radius = v[3];
+        }
+    }
+}
+
+namespace MileLin.VelsaNo
+{
+    /// <summary>Density of the selected models, in the viewer's weight and distance units.</summary>
+    public class Density : Form
+    {
+        public TextBox DensityT = new TextBox();
+        public Button OkB = new Button();
+
+        public Density(RenderC R)
+        {
+            Text = "Density";
+            Name = "Density";
+            ClientSize = new Size(260, 40);
+            DensityT.SetBounds(8, 8, 150, 24);
+            OkB.SetBounds(166, 7, 80, 26);
+            OkB.Text = "OK";
+            OkB.Click += (s, e) =>
+            {
+                if (!double.TryParse(DensityT.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double d) || d <= 0)
+                {
+                    MessageBly.Show("Density must be a positive number", "Warning");
+                    return;
+                }
+                RenderC.ExecuteCommand("SetDensity=" + d.ToString(CultureInfo.InvariantCulture));
+                Close();
+            };
+            Controls.Add(DensityT);
+            Controls.Add(OkB);
+        }
+    }
+
+    /// <summary>Scaling of the selected components ("ScaleForm:" reports; "Open" shows it).</summary>
+    public class ScaleForm : ReportWindow
+    {
+        static ScaleForm current;
+
+        public ScaleForm(RenderC R_) : base(R_, "Scale")
+        {
+            FormClosed += (s, e) => current = null;
+        }
+
+        public static void ProcessCommand(RenderC R, string A, string B)
+        {
+            if (current == null)
+            {
+                current = new ScaleForm(R);
+                current.Show(R.F);
+            }
+            current.ProcessCommand2(A, B);
+        }
+    }
+}
+
+namespace MileLin
+{
+    /// <summary>
+    /// Selection of faces by rules ("Selection_AdvancedSelection" reports): the face filter, and
+    /// the counts that "SetData" sends ("a|b|c" in label5, label4, label9).
+    /// </summary>
+    public class AdvancedSelection : TalteVio
+    {
+        public Label label4 = new Label();
+        public Label label5 = new Label();
+        public Label label9 = new Label();
+        public MileLin.VelsaNo.Controls.FaceFilterC faceFilterC1;
+
+        public AdvancedSelection() { }
+
+        public AdvancedSelection(RenderC R_, string B) : base(R_)
+        {
+            Text = "Advanced Selection";
+            Name = "AdvancedSelection";
+            faceFilterC1 = new MileLin.VelsaNo.Controls.FaceFilterC();
+            faceFilterC1.Dock = DockStyle.Fill;
+            var counts = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 28 };
+            counts.Controls.AddRange(new Control[] { label5, label4, label9 });
+            Controls.Add(faceFilterC1);
+            Controls.Add(counts);
+            FormClosed += (s, e) => { if (R.AS == this) R.AS = null; };
+            Set(B);
+        }
+
+        public void Set(string B)
+        {
+            label9.Text = B ?? "";
+        }
+    }
+}
+
+namespace MileLin.VelsaNo.Extra
+{
+    /// <summary>The columns of the parts list (BOM), opened from its settings button.</summary>
+    public class BomSettings : Form
+    {
+        public BOM Bom;
+        public RenderC R;
+
+        public BomSettings(BOM Bom_, RenderC R_)
+        {
+            Bom = Bom_;
+            R = R_;
+            Text = "BOM Settings";
+            Name = "BomSettings";
+            FormClosed += (s, e) => Bom.Show();
+        }
+    }
+}
+
+namespace MileLin
+{
+    /// <summary>A markup's picture shown near the cursor while the markups list is hovered.</summary>
+    public class MarKup3DTemporary : Form
+    {
+        public MarKup3DTemporary(MarKup3D M)
+        {
+            Name = "MarKup3DTemporary";
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            ClientSize = M.M3dImage.Size;
+            BackgroundImage = M.M3dImage;
+        }
+    }
+}

@@ -1,0 +1,335 @@
+/* Stand-in for the native engine NormeLioLib.dll: the viewer's side (InitBlyBly, ExecuteCommand,
+ * RegisterCbFunc, IsAssemblyModified). It opens the plain .bly of bly.h, keeps the components'
+ * visibility, selection, names and positions as the viewer's commands change them, and reports
+ * the parts and the assembly tree back through the registered callback in the rows that
+ * RenderC.UpdateParts ("PartList": name|partId|closed) and RenderC.UpdateAssy ("AskTreeView":
+ * the file name, then name|parentId|id|partId|visible|hiddenByRefSet|selected, depth first) read.
+ * It draws nothing. "Engine:Send=<command>|<data>" makes it send any report, as the real engine
+ * does from its own 3D tools (README lists it). */
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include "bly.h"
+
+#if defined(_WIN32)
+#define CALL __stdcall
+#define EXPORT __declspec(dllexport)
+#else
+#define CALL
+#define EXPORT __attribute__((visibility("default")))
+#endif
+
+typedef void (CALL *Callback)(const char *command, const char *data);
+
+static Callback cb;
+static BlyDoc doc;
+static int *vis, *sel;          /* per component, parallel to doc.comps */
+static int open_, modified;
+static char path[4096];
+static int copied;              /* id of the copied component, 0 for none */
+
+static void send(const char *a, const char *b) { if (cb) cb(a, b); }
+
+static int find(int id)
+{
+    for (int i = 0; i < doc.ncomps; i++) if (doc.comps[i].id == id) return i;
+    return -1;
+}
+
+static int is_under(int i, int anc)   /* component i is anc or below it */
+{
+    for (int guard = 0; i >= 0 && guard <= doc.ncomps; guard++) {
+        if (doc.comps[i].id == anc) return 1;
+        i = find(doc.comps[i].parent);
+    }
+    return 0;
+}
+
+/* Growable text buffer. */
+typedef struct { char *s; size_t n, cap; } Buf;
+static void put(Buf *b, const char *t)
+{
+    size_t l = strlen(t);
+    if (b->n + l + 1 > b->cap) { b->cap = (b->n + l + 1) * 2; b->s = realloc(b->s, b->cap); }
+    memcpy(b->s + b->n, t, l + 1);
+    b->n += l;
+}
+
+static void rows(Buf *b, int parent)
+{
+    char line[BLY_NAME + 64];
+    for (int i = 0; i < doc.ncomps; i++) {
+        BlyComp *c = &doc.comps[i];
+        if (c->parent != parent) continue;
+        snprintf(line, sizeof line, "\n%s|%d|%d|%d|%d|0|%d", c->name, c->parent, c->id, c->part, vis[i], sel[i]);
+        put(b, line);
+        rows(b, c->id);
+    }
+}
+
+static void report_parts(void)
+{
+    Buf b = {0};
+    char line[BLY_NAME + 32];
+    put(&b, "");
+    for (int i = 0; i < doc.nparts; i++) {
+        snprintf(line, sizeof line, "%s%s|%d|0", i ? "\n" : "", doc.parts[i].name, doc.parts[i].id);
+        put(&b, line);
+    }
+    send("PartList", b.s);
+    free(b.s);
+}
+
+static void report_tree(void)
+{
+    Buf b = {0};
+    if (!open_) return;
+    put(&b, path);
+    rows(&b, 0);
+    send("AskTreeView", b.s);
+    free(b.s);
+}
+
+static void grow_state(void)
+{
+    vis = realloc(vis, sizeof(int) * (doc.ncomps + 1));
+    sel = realloc(sel, sizeof(int) * (doc.ncomps + 1));
+}
+
+static void close_doc(void)
+{
+    bly_free(&doc);
+    free(vis); free(sel);
+    vis = sel = NULL;
+    open_ = modified = copied = 0;
+    path[0] = 0;
+}
+
+static int open_doc(const char *file)
+{
+    BlyDoc d;
+    if (!bly_read(file, &d)) {
+        char msg[4200];
+        snprintf(msg, sizeof msg, "Cannot open %s", file);
+        send("ShowErrorMSG", msg);
+        return 0;
+    }
+    close_doc();
+    doc = d;
+    grow_state();
+    for (int i = 0; i < doc.ncomps; i++) { vis[i] = 1; sel[i] = 0; }
+    strncpy(path, file, sizeof path - 1);
+    open_ = 1;
+    report_parts();
+    report_tree();
+    return 1;
+}
+
+static int max_id(void)
+{
+    int m = 0;
+    for (int i = 0; i < doc.ncomps; i++) if (doc.comps[i].id > m) m = doc.comps[i].id;
+    return m;
+}
+
+/* Copies the subtree of component i under parent; new ids follow the highest one. */
+static void copy_tree(int i, int parent, int mirrored)
+{
+    BlyComp c = doc.comps[i];
+    int old = c.id;
+    if (mirrored) c.m[12] = -c.m[12];
+    BlyComp *n = bly_add_comp(&doc, parent, c.part, c.name, c.m);
+    n->id = max_id() + 1;
+    int nid = n->id;
+    grow_state();
+    vis[doc.ncomps - 1] = 1; sel[doc.ncomps - 1] = 0;
+    int count = doc.ncomps - 1;
+    for (int k = 0; k < count; k++) if (doc.comps[k].parent == old && doc.comps[k].id != nid) copy_tree(k, nid, 0);
+}
+
+static void remove_comp(int id)
+{
+    for (int k = 0; k < doc.ncomps; k++) if (doc.comps[k].parent == id) { remove_comp(doc.comps[k].id); k = -1; }
+    int i = find(id);
+    if (i < 0) return;
+    memmove(&doc.comps[i], &doc.comps[i + 1], sizeof(BlyComp) * (doc.ncomps - i - 1));
+    memmove(&vis[i], &vis[i + 1], sizeof(int) * (doc.ncomps - i - 1));
+    memmove(&sel[i], &sel[i + 1], sizeof(int) * (doc.ncomps - i - 1));
+    doc.ncomps--;
+    if (copied == id) copied = 0;
+}
+
+/* Adds the root of another .bly (and its parts) under the component with id parent. */
+static void add_file(const char *file, int parent)
+{
+    BlyDoc d;
+    if (!bly_read(file, &d)) { send("ShowErrorMSG", "Cannot open component file"); return; }
+    int pbase = 0, cbase = max_id();
+    for (int i = 0; i < doc.nparts; i++) if (doc.parts[i].id > pbase) pbase = doc.parts[i].id;
+    for (int i = 0; i < d.nparts; i++) { BlyPart *p = bly_add_part(&doc, d.parts[i].name); p->id = pbase + d.parts[i].id; }
+    for (int i = 0; i < d.nbodies; i++) bly_add_body(&doc, pbase + d.bodies[i].part, d.bodies[i].name, d.bodies[i].layer);
+    for (int i = 0; i < d.nattrs; i++) bly_add_attr(&doc, pbase + d.attrs[i].part, d.attrs[i].key, d.attrs[i].value);
+    for (int i = 0; i < d.ncomps; i++) {
+        BlyComp *c = &d.comps[i];
+        BlyComp *n = bly_add_comp(&doc, c->parent ? cbase + c->parent : parent, c->part ? pbase + c->part : 0, c->name, c->m);
+        n->id = cbase + c->id;
+        grow_state();
+        vis[doc.ncomps - 1] = 1; sel[doc.ncomps - 1] = 0;
+    }
+    bly_free(&d);
+}
+
+static int first_selected(void)
+{
+    for (int i = 0; i < doc.ncomps; i++) if (sel[i]) return i;
+    return -1;
+}
+
+/* Calls f on each id of a "id;id;..." list (stops at ':' or the end). */
+static void each_id(const char *s, void (*f)(int))
+{
+    while (s && *s && *s != ':') {
+        int id = atoi(s);
+        if (id || *s == '0') f(id);
+        s = strpbrk(s, ";:");
+        if (!s || *s == ':') break;
+        s++;
+    }
+}
+
+static int flag_after_colon(const char *s)
+{
+    const char *c = strrchr(s, ':');
+    return c ? atoi(c + 1) : 0;
+}
+
+static int set_vis_to;
+static void set_vis(int id) { int i = find(id); if (i >= 0) vis[i] = set_vis_to; }
+
+static void select_report(int i, int on)
+{
+    char b[32];
+    if (sel[i] == on) return;
+    sel[i] = on;
+    snprintf(b, sizeof b, "153;%d", doc.comps[i].id);
+    send(on ? "Selection_AddToSelection" : "Selection_RemoveFromSelection", b);
+}
+static void sel_on(int id) { int i = find(id); if (i >= 0) select_report(i, 1); }
+static void sel_off(int id) { int i = find(id); if (i >= 0) select_report(i, 0); }
+
+static int *isolate_ids, nisolate;
+static void isolate_add(int id) { isolate_ids = realloc(isolate_ids, sizeof(int) * (nisolate + 1)); isolate_ids[nisolate++] = id; }
+
+/* Shows only the listed components, with what is below and above them. */
+static void isolate(void)
+{
+    for (int i = 0; i < doc.ncomps; i++) {
+        vis[i] = 0;
+        for (int k = 0; k < nisolate; k++) {
+            int j = find(isolate_ids[k]);
+            if (is_under(i, isolate_ids[k]) || (j >= 0 && is_under(j, doc.comps[i].id))) vis[i] = 1;
+        }
+    }
+    free(isolate_ids); isolate_ids = NULL; nisolate = 0;
+}
+
+static int starts(const char *s, const char *p) { return strncmp(s, p, strlen(p)) == 0; }
+
+EXPORT void CALL InitBlyBly(void *hwnd) { (void)hwnd; close_doc(); }
+
+EXPORT void CALL RegisterCbFunc(Callback f) { cb = f; }
+
+EXPORT int CALL IsAssemblyModified(void) { return open_ && modified; }
+
+EXPORT void CALL ExecuteCommand(const char *c)
+{
+    if (!c) return;
+    if (starts(c, "Engine:Send=")) {
+        char a[4096];
+        const char *bar = strchr(c + 12, '|');
+        size_t l = bar ? (size_t)(bar - (c + 12)) : strlen(c + 12);
+        if (l >= sizeof a) l = sizeof a - 1;
+        memcpy(a, c + 12, l); a[l] = 0;
+        send(a, bar ? bar + 1 : NULL);
+    } else if (starts(c, "OpenFile=") || starts(c, "OpenFileSynch=")) {
+        open_doc(strchr(c, '=') + 1);
+    } else if (!strcmp(c, "CloseAssy") || !strcmp(c, "Close")) {
+        close_doc();
+    } else if (!strcmp(c, "Settings:GetUnits")) {
+        send("SetUnits", "0;1");
+    } else if (!strcmp(c, "License:Init")) {
+        send("SetExtraText", " - Demo Mode");
+        send("LicenseActivation", "NOLICENSE");
+    } else if (!open_) {
+        return;
+    } else if (starts(c, "BlyDisplayO:SetIsVisible=")) {
+        set_vis_to = flag_after_colon(c) == 0;
+        each_id(c + 25, set_vis);
+        modified = 1;
+        report_tree();
+    } else if (starts(c, "BlyDisplayO:IsolateComponents=")) {
+        each_id(c + 30, isolate_add);
+        isolate();
+        report_tree();
+    } else if (!strcmp(c, "IsolateComponent")) {
+        for (int i = 0; i < doc.ncomps; i++) if (sel[i]) isolate_add(doc.comps[i].id);
+        if (nisolate) isolate();
+        report_tree();
+    } else if (!strcmp(c, "hideselected")) {
+        for (int i = 0; i < doc.ncomps; i++) if (sel[i]) vis[i] = 0;
+        report_tree();
+    } else if (!strcmp(c, "showall")) {
+        for (int i = 0; i < doc.ncomps; i++) vis[i] = 1;
+        report_tree();
+    } else if (starts(c, "Selection_MultiSelect=")) {
+        each_id(c + 22, sel_on);
+    } else if (starts(c, "Selection_MultiDeSelect=")) {
+        each_id(c + 24, sel_off);
+    } else if (starts(c, "Selection_DeSelect=")) {
+        each_id(c + 19, sel_off);
+    } else if (!strcmp(c, "Selection_ResetSelection")) {
+        for (int i = 0; i < doc.ncomps; i++) sel[i] = 0;
+        send("Selection_ResetSelection", "");
+    } else if (starts(c, "renamecomponent:")) {
+        int i = first_selected();
+        if (i < 0) return;
+        strncpy(doc.comps[i].name, c + 16, BLY_NAME - 1);
+        modified = 1;
+        report_tree();
+    } else if (!strcmp(c, "removecomponent")) {
+        for (int i = 0; i < doc.ncomps; i++)
+            if (sel[i] && doc.comps[i].parent != 0) { remove_comp(doc.comps[i].id); i = -1; }
+        modified = 1;
+        report_parts();
+        report_tree();
+    } else if (starts(c, "AddComponent=")) {
+        int i = first_selected();
+        int parent = i >= 0 ? doc.comps[i].id : (doc.ncomps ? doc.comps[0].id : 0);
+        char files[4096], *f, *save;
+        strncpy(files, c + 13, sizeof files - 1); files[sizeof files - 1] = 0;
+        for (f = strtok_r(files, "|", &save); f; f = strtok_r(NULL, "|", &save)) add_file(f, parent);
+        modified = 1;
+        report_parts();
+        report_tree();
+    } else if (!strcmp(c, "copycomponent")) {
+        int i = first_selected();
+        copied = i >= 0 ? doc.comps[i].id : 0;
+    } else if (starts(c, "pastecomponent")) {
+        int i = find(copied), s = first_selected();
+        if (i < 0) return;
+        int parent = s >= 0 ? doc.comps[s].id : doc.comps[i].parent;
+        if (parent == 0 || is_under(s, copied)) parent = doc.comps[i].parent ? doc.comps[i].parent : doc.comps[i].id;
+        copy_tree(i, parent, strstr(c, "mirrored") != NULL);
+        modified = 1;
+        report_tree();
+    } else if (starts(c, "Fly_SetItemMat=")) {
+        double x = 0, y = 0, z = 0;
+        sscanf(c + 15, "%lf;%lf;%lf", &x, &y, &z);
+        for (int i = 0; i < doc.ncomps; i++)
+            if (sel[i]) { doc.comps[i].m[12] = x; doc.comps[i].m[13] = y; doc.comps[i].m[14] = z; modified = 1; }
+    } else if (starts(c, "SaveBlyFile=")) {
+        if (bly_write(c + 12, &doc)) { strncpy(path, c + 12, sizeof path - 1); modified = 0; }
+    } else if (starts(c, "SetOverridePosition=")) {
+        send("SetOverridePosition", c + 20);
+    }
+}

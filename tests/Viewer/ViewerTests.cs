@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using MileLin;
+using Xunit;
+
+namespace Tests.Viewer
+{
+    /// <summary>The viewer as Normelio.exe joins it: RenderC, the main window, its tree and the engine stand-in.</summary>
+    public class ViewerTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "viewer_" + Guid.NewGuid().ToString("N"));
+        readonly SymeNixL3 F;
+        readonly RenderC R;
+
+        public ViewerTests()
+        {
+            // xunit runs a shadow copy of MileLin.dll; Mono looks for the engine beside it.
+            string engine = Path.Combine(Path.GetDirectoryName(typeof(RenderC).Assembly.Location), "libNormeLioLib.so");
+            if (!File.Exists(engine))
+                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "libNormeLioLib.so"), engine);
+            Directory.CreateDirectory(dir);
+            F = MileLin.Program.CreateWindow(new string[0]);
+            R = F.R;
+            R.Init(false);
+        }
+
+        public void Dispose()
+        {
+            R.Assy = null;
+            F.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A root with Bolt1 and SubAssy, SubAssy holding Plate1.</summary>
+        string WriteBly()
+        {
+            string p = Path.Combine(dir, "three.bly");
+            string m = "1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1";
+            File.WriteAllText(p, "BLY\t1\nPART\t1\tassy.prt\nPART\t2\tbolt.prt\nPART\t3\tplate.prt\n" +
+                "COMP\t1\t0\t1\tMainAssy\t" + m + "\nCOMP\t2\t1\t2\tBolt1\t" + m + "\n" +
+                "COMP\t3\t1\t0\tSubAssy\t" + m + "\nCOMP\t4\t3\t3\tPlate1\t" + m + "\n");
+            return p;
+        }
+
+        string[] Names(ComponenteBlyR c) => c.ChildrenBly2.Select(x => x.Name).ToArray();
+
+        [Fact]
+        public void OpeningAFileFillsPartsAndTree()
+        {
+            R.OpenFile(WriteBly());
+            Assert.Equal(new[] { "assy.prt", "bolt.prt", "plate.prt" }, R.Assy.PLL.Select(p => p.partName));
+            Assert.Equal("MainAssy", R.Assy.RootCompo.Name);
+            Assert.Equal(new[] { "Bolt1", "SubAssy" }, Names(R.Assy.RootCompo));
+            Assert.Equal("Plate1", R.FindComponent("4").Name);
+            Assert.Same(R.FindComponent("3"), R.FindComponent("4").ParentComponent);
+            Assert.Same(R.FindPart("3"), R.FindComponent("4").Part);
+            Assert.Single(R.BTC.Rows);
+            Assert.Equal("MainAssy", R.BTC.Rows[0].C0.ToString());
+        }
+
+        [Theory]
+        [InlineData("BlyDisplayO:SetIsVisible=2:1", "Bolt1", false)]
+        [InlineData("BlyDisplayO:IsolateComponents=4;:1", "Bolt1", false)]
+        [InlineData("BlyDisplayO:IsolateComponents=4;:1", "Plate1", true)]
+        [InlineData("showall", "Bolt1", true)]
+        public void VisibilityCommandsComeBackInTheTree(string command, string name, bool visible)
+        {
+            R.OpenFile(WriteBly());
+            RenderC.ExecuteCommand(command);
+            Assert.Equal(visible, R.AllCompoBlyR().Single(c => c.Name == name).isVisible);
+        }
+
+        [Fact]
+        public void SelectingRenamingAndRemovingAComponent()
+        {
+            R.OpenFile(WriteBly());
+            RenderC.ExecuteCommand("Selection_MultiSelect=3");
+            var sub = R.FindComponent("3");
+            Assert.True(sub.Selected);
+            Assert.Equal(new[] { sub }, R.SelectedComponents);
+            Assert.Contains(sub, R.SelectedObjects);
+
+            RenderC.ExecuteCommand("renamecomponent:Frame");
+            Assert.Equal("Frame", sub.Name);
+            Assert.Equal("Frame", sub.T.C0.ToString());
+
+            RenderC.ExecuteCommand("removecomponent");
+            Assert.Equal(new[] { "Bolt1" }, Names(R.Assy.RootCompo));
+            Assert.Null(R.FindComponent("3"));
+            Assert.Null(R.FindComponent("4"));
+
+            R.ClearSelectedObjects();
+            Assert.Empty(R.SelectedComponents);
+            Assert.Empty(R.SelectedObjects);
+        }
+
+        [Fact]
+        public void CopyAndPasteAddsTheSubtree()
+        {
+            R.OpenFile(WriteBly());
+            RenderC.ExecuteCommand("Selection_MultiSelect=3");
+            RenderC.ExecuteCommand("copycomponent");
+            RenderC.ExecuteCommand("Selection_MultiDeSelect=3");
+            RenderC.ExecuteCommand("pastecomponent");
+            Assert.Equal(new[] { "Bolt1", "SubAssy", "SubAssy" }, Names(R.Assy.RootCompo));
+            Assert.Equal(new[] { "Plate1" }, Names(R.Assy.RootCompo.ChildrenBly2[2]));
+        }
+
+        [Theory]
+        [InlineData("X|a|1\nY|c|0", new[] { "X", "Y" }, true)]
+        [InlineData("X|a|0\nshort|b", new[] { "X" }, false)]
+        [InlineData("", new string[0], false)]
+        public void UpdatePartsUpdatesAddsAndRemoves(string report, string[] names, bool aClosed)
+        {
+            R.UpdateParts("A|a|0\nB|b|0");
+            var a = R.FindPart("a");
+            R.UpdateParts(report);
+            Assert.Equal(names, R.Assy.PLL.Select(p => p.partName));
+            Assert.Equal(names.Length, R.Assy.PLLD.Count);
+            if (names.Length > 0)
+            {
+                Assert.Same(a, R.FindPart("a"));
+                Assert.Equal(aClosed, a.isClosed);
+            }
+        }
+
+        [Fact]
+        public void UpdateAssyRemovesAWholeSubtreeAndItsSelection()
+        {
+            R.UpdateParts("p|1|0");
+            R.UpdateAssy("file.bly\nroot|0|1|1|1|0|0\nA|1|2|1|1|0|0\nA1|2|3|1|1|0|1\nB|1|4|1|0|1|0");
+            Assert.Equal("file.bly", R.Assy.nomeParteBly);
+            var b = R.FindComponent("4");
+            Assert.False(b.isVisible);
+            Assert.True(b.hiddenByRefSet);
+            Assert.True(R.FindComponent("3").Selected);
+
+            R.UpdateAssy("file.bly\nroot|0|1|1|1|0|0\nB|1|4|1|1|0|0");
+            Assert.Equal(new[] { "B" }, Names(R.Assy.RootCompo));
+            Assert.Null(R.FindComponent("2"));
+            Assert.Null(R.FindComponent("3"));
+            Assert.Same(b, R.FindComponent("4"));
+            Assert.True(b.isVisible);
+            Assert.Single(R.Assy.RootCompo.T.Children);
+        }
+
+        [Fact]
+        public void EmptyAssyReportClosesTheAssembly()
+        {
+            R.OpenFile(WriteBly());
+            R.UpdateAssy("");
+            Assert.Null(R.Assy);
+            Assert.Empty(R.BTC.Rows);
+        }
+    }
+}
