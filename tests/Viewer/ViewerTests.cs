@@ -12,6 +12,7 @@ namespace Tests.Viewer
         readonly string dir = Path.Combine(Path.GetTempPath(), "viewer_" + Guid.NewGuid().ToString("N"));
         readonly SymeNixL3 F;
         readonly RenderC R;
+        readonly string savedSettingsPath;
 
         public ViewerTests()
         {
@@ -20,6 +21,8 @@ namespace Tests.Viewer
             if (!File.Exists(engine))
                 File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "libNormeLioLib.so"), engine);
             Directory.CreateDirectory(dir);
+            savedSettingsPath = Settaggi.WritingPath;
+            Settaggi.WritingPath = dir;
             F = MileLin.Program.CreateWindow(new string[0]);
             R = F.R;
             R.Init(false);
@@ -29,6 +32,7 @@ namespace Tests.Viewer
         {
             R.Assy = null;
             F.Dispose();
+            Settaggi.WritingPath = savedSettingsPath;
             Directory.Delete(dir, true);
         }
 
@@ -143,6 +147,20 @@ namespace Tests.Viewer
             Assert.Same(b, R.FindComponent("4"));
             Assert.True(b.isVisible);
             Assert.Single(R.Assy.RootCompo.T.Children);
+        }
+
+        [Fact]
+        public void SettingsAndShortcutsComeBackAtTheNextStart()
+        {
+            RenderC.Setts.ShortCutL.Add(new ShortcutInfo("SaveB", "CTrl + S"));
+            RenderC.Setts.Language = "itText";
+            Settaggi.SaveSettings(R);
+            using (var F2 = MileLin.Program.CreateWindow(new string[0]))
+            {
+                Assert.Equal("itText", RenderC.Setts.Language);
+                Assert.Equal("SaveB", F2.CheckShortCut("CTrl + S", false).ButtonName);
+                Assert.Same(F2.SaveB, F2.CheckShortCut("CTrl + S", false).FindControl(F2));
+            }
         }
 
         [Fact]
