@@ -164,6 +164,84 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void UiTextsComeFromTheLanguageFile()
+        {
+            // The file ships beside the program; the test host runs from elsewhere.
+            string file = Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "blycomponent.xml");
+            R.LU.dt = Utility2.Deserialize<System.Data.DataSet>(File.ReadAllText(file));
+            R.LU.TraduciTesti(F, "itText", new System.Collections.Generic.List<System.Windows.Forms.ToolTip> { F.toolTip1 });
+            Assert.Equal("Salva", F.SaveB.Text);
+            Assert.Equal("Filtri", F.filtersB.Text);
+        }
+
+        [Fact]
+        public void WithoutLicDemoModeAndTheLicenceManagerRefuses()
+        {
+            R.Init(true);
+            try
+            {
+                Assert.Contains("Demo Mode", F.Text);
+                Assert.Equal("NOLICENSE", RenderC.LicenseRespose);
+                Assert.NotNull(RenderC.LicMan);
+                Assert.False(RenderC.LicMan.Activate("ANY-KEY"));
+            }
+            finally
+            {
+                RenderC.LicMan?.Dispose();
+                RenderC.LicMan = null;
+            }
+        }
+
+        [Fact]
+        public void ADroppedFileOpensAndIsListedInTheRecentDocuments()
+        {
+            string p = WriteBly();
+            var drop = typeof(SymeNixL1).GetMethod("RenderPanel_DragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var data = new System.Windows.Forms.DataObject(System.Windows.Forms.DataFormats.FileDrop, new[] { p });
+            drop.Invoke(F, new object[] { F.RenderPanel, new System.Windows.Forms.DragEventArgs(data, 0, 0, 0, System.Windows.Forms.DragDropEffects.Copy, System.Windows.Forms.DragDropEffects.None) });
+            Assert.Equal("MainAssy", R.Assy.RootCompo.Name);
+            Assert.Equal(p, RecentDocsHelpers.GetFiles()[0]);
+        }
+
+        [Fact]
+        public void TreeCheckBoxAndTreeClickReachTheEngineAndComeBack()
+        {
+            R.OpenFile(WriteBly());
+            var bolt = R.FindComponent("2");
+            R.BTC.TreeView.AfterCheckChange(new System.Collections.ArrayList { bolt.T }, System.Windows.Forms.CheckState.Unchecked);
+            Assert.False(bolt.isVisible);
+            R.BTC.TreeView.AfterCheckChange(new System.Collections.ArrayList { bolt.T }, System.Windows.Forms.CheckState.Checked);
+            Assert.True(bolt.isVisible);
+
+            R.BTC.Select(new System.Collections.Generic.List<MileLin.VelsaNo.ViewerForms.TreeRow> { bolt.T }, null);
+            Assert.Contains(bolt, R.SelectedObjects);
+            Assert.True(bolt.Selected);
+        }
+
+        /// <summary>Builds a plugin DLL with a BlyPI type whose Start marks the window.</summary>
+        string BuildPlugin(string name)
+        {
+            var cp = new System.CodeDom.Compiler.CompilerParameters { OutputAssembly = Path.Combine(dir, name + ".dll") };
+            cp.ReferencedAssemblies.Add("System.dll");
+            cp.ReferencedAssemblies.Add("System.Windows.Forms.dll");
+            cp.ReferencedAssemblies.Add(typeof(RenderC).Assembly.Location);
+            var res = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(cp,
+                "public class BlyPI { public void Start(MileLin.SymeNixL3 f) { f.Tag = \"" + name + " started\"; } }");
+            Assert.False(res.Errors.HasErrors, res.Errors.Count > 0 ? res.Errors[0].ToString() : "");
+            return cp.OutputAssembly;
+        }
+
+        [Theory]
+        [InlineData("ais", "ais started")]
+        [InlineData("notlisted", null)]
+        public void OnlyWhitelistedPluginsStart(string name, string tag)
+        {
+            var add = typeof(SymeNixL1).GetMethod("AddPlugin", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            add.Invoke(F, new object[] { BuildPlugin(name) });
+            Assert.Equal(tag, F.Tag);
+        }
+
+        [Fact]
         public void EmptyAssyReportClosesTheAssembly()
         {
             R.OpenFile(WriteBly());
