@@ -4,7 +4,8 @@
  * the parts and the assembly tree back through the registered callback in the rows that
  * RenderC.UpdateParts ("PartList": name|partId|closed) and RenderC.UpdateAssy ("AskTreeView":
  * the file name, then name|parentId|id|partId|visible|hiddenByRefSet|selected, depth first) read.
- * It draws nothing. "Engine:Send=<command>|<data>" makes it send any report, as the real engine
+ * An assembly node (part 0 in the file) is reported with a part of its own, id "a<component id>",
+ * named after the component, since the viewer gives every component a part. It draws nothing. "Engine:Send=<command>|<data>" makes it send any report, as the real engine
  * does from its own 3D tools (README lists it). */
 #include <stdio.h>
 #include <stdlib.h>
@@ -61,7 +62,9 @@ static void rows(Buf *b, int parent)
     for (int i = 0; i < doc.ncomps; i++) {
         BlyComp *c = &doc.comps[i];
         if (c->parent != parent) continue;
-        snprintf(line, sizeof line, "\n%s|%d|%d|%d|%d|0|%d", c->name, c->parent, c->id, c->part, vis[i], sel[i]);
+        char part[32];
+        if (c->part) snprintf(part, sizeof part, "%d", c->part); else snprintf(part, sizeof part, "a%d", c->id);
+        snprintf(line, sizeof line, "\n%s|%d|%d|%s|%d|0|%d", c->name, c->parent, c->id, part, vis[i], sel[i]);
         put(b, line);
         rows(b, c->id);
     }
@@ -73,7 +76,12 @@ static void report_parts(void)
     char line[BLY_NAME + 32];
     put(&b, "");
     for (int i = 0; i < doc.nparts; i++) {
-        snprintf(line, sizeof line, "%s%s|%d|0", i ? "\n" : "", doc.parts[i].name, doc.parts[i].id);
+        snprintf(line, sizeof line, "%s%s|%d|0", b.n ? "\n" : "", doc.parts[i].name, doc.parts[i].id);
+        put(&b, line);
+    }
+    for (int i = 0; i < doc.ncomps; i++) {
+        if (doc.comps[i].part) continue;
+        snprintf(line, sizeof line, "%s%s|a%d|0", b.n ? "\n" : "", doc.comps[i].name, doc.comps[i].id);
         put(&b, line);
     }
     send("PartList", b.s);

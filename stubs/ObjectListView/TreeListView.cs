@@ -92,7 +92,7 @@ namespace BrightIdeasSoftware
             set { roots = value; BuildList(); }
         }
 
-        internal bool CanExpand(object model) => CanExpandGetter == null || CanExpandGetter(model);
+        internal bool CanExpand(object model) => CanExpandGetter != null && CanExpandGetter(model);
 
         public bool IsExpanded(object model) => model != null && expanded.Contains(model);
 
@@ -153,10 +153,23 @@ namespace BrightIdeasSoftware
                     AddRow(c, level + 1, selected);
         }
 
+        private int mouseDownX = -1;
+        private DateTime mouseDownTime;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            mouseDownX = e.X;
+            mouseDownTime = DateTime.Now;
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>A check box changes from its box or the space key, not from a double click on the text.</summary>
         protected override void OnItemCheck(ItemCheckEventArgs e)
         {
+            if (!rebuilding && mouseDownX > 24 && (DateTime.Now - mouseDownTime).TotalMilliseconds < 500)
+                e.NewValue = e.CurrentValue;
             base.OnItemCheck(e);
-            if (rebuilding) return;
+            if (rebuilding || e.NewValue == e.CurrentValue) return;
             var model = ((OLVListItem)Items[e.Index]).RowObject;
             var state = e.NewValue;
             BeginInvoke(new Action(() =>

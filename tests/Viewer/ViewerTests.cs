@@ -53,7 +53,8 @@ namespace Tests.Viewer
         public void OpeningAFileFillsPartsAndTree()
         {
             R.OpenFile(WriteBly());
-            Assert.Equal(new[] { "assy.prt", "bolt.prt", "plate.prt" }, R.Assy.PLL.Select(p => p.partName));
+            Assert.Equal(new[] { "assy.prt", "bolt.prt", "plate.prt", "SubAssy" }, R.Assy.PLL.Select(p => p.partName));
+            Assert.Same(R.FindPart("a3"), R.FindComponent("3").Part);
             Assert.Equal("MainAssy", R.Assy.RootCompo.Name);
             Assert.Equal(new[] { "Bolt1", "SubAssy" }, Names(R.Assy.RootCompo));
             Assert.Equal("Plate1", R.FindComponent("4").Name);
@@ -73,6 +74,16 @@ namespace Tests.Viewer
             R.OpenFile(WriteBly());
             RenderC.ExecuteCommand(command);
             Assert.Equal(visible, R.AllCompoBlyR().Single(c => c.Name == name).isVisible);
+        }
+
+        [Fact]
+        public void IsolatingByPartNameLeavesTheOthersHidden()
+        {
+            R.OpenFile(WriteBly());
+            F.IsolateWithNameContains(R.Assy.RootCompo, "BOLT", false);
+            Assert.True(R.FindComponent("2").isVisible);
+            Assert.False(R.FindComponent("3").isVisible);
+            Assert.False(R.FindComponent("4").isVisible);
         }
 
         [Fact]
