@@ -60,22 +60,23 @@ namespace MileLin
         {
             Text = "Point";
             SuspendLayout();
-            ClientSize = new Size(330, 230);
+            int top = BSBpanel.Height + 8;   // below the window's header
+            ClientSize = new Size(330, top + 222);
             TextBox[] t = { XC, YC, ZC };
             Label[] n = { label4, label5, label6 }, u = { label1, label2, label3 };
             string[] names = { "X", "Y", "Z" };
             for (int i = 0; i < 3; i++)
             {
-                n[i].SetBounds(8, 10 + i * 28, 40, 22); n[i].Text = names[i];
-                t[i].SetBounds(50, 8 + i * 28, 120, 22); t[i].Name = names[i] + "C";
-                u[i].SetBounds(175, 10 + i * 28, 40, 22);
+                n[i].SetBounds(8, top + 2 + i * 28, 40, 22); n[i].Text = names[i];
+                t[i].SetBounds(50, top + i * 28, 120, 22); t[i].Name = names[i] + "C";
+                u[i].SetBounds(175, top + 2 + i * 28, 40, 22);
                 Controls.Add(n[i]); Controls.Add(t[i]); Controls.Add(u[i]);
             }
             UnitCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             UnitCombo.Items.AddRange(new object[] { "mm", "cm", "in" });
-            UnitCombo.SetBounds(220, 8, 100, 22);
+            UnitCombo.SetBounds(220, top, 100, 22);
             UnitCombo.SelectedIndexChanged += (s, e) => { if (!Skip) SettaLabelUnity(); };
-            label18.SetBounds(220, 36, 100, 22);
+            label18.SetBounds(220, top + 28, 100, 22);
             Controls.Add(UnitCombo); Controls.Add(label18);
             CheckBox[] snaps = { endPoints, controlPoints, arcCenter, pointOnCurve, pointOnFace, midPoint };
             string[] snapNames = { "endPoints", "controlPoints", "arcCenter", "pointOnCurve", "pointOnFace", "midPoint" };
@@ -83,12 +84,12 @@ namespace MileLin
             {
                 snaps[i].Name = snapNames[i];
                 snaps[i].Text = snapNames[i];
-                snaps[i].SetBounds(8 + (i % 3) * 106, 96 + (i / 3) * 24, 104, 22);
+                snaps[i].SetBounds(8 + (i % 3) * 106, top + 88 + (i / 3) * 24, 104, 22);
                 snaps[i].CheckedChanged += snapCheck_CheckedChanged;
                 Controls.Add(snaps[i]);
             }
             SelUnselAll.Text = "All";
-            SelUnselAll.SetBounds(8, 148, 100, 22);
+            SelUnselAll.SetBounds(8, top + 140, 100, 22);
             SelUnselAll.CheckedChanged += (s, e) =>
             {
                 if (skipcheck) return;
@@ -104,7 +105,7 @@ namespace MileLin
             {
                 b[i].Text = bn[i];
                 b[i].Name = bn[i] + "B";
-                b[i].SetBounds(8 + i * 106, 190, 100, 28);
+                b[i].SetBounds(8 + i * 106, top + 182, 100, 28);
                 Controls.Add(b[i]);
             }
             OkB.Click += OkB_Click;

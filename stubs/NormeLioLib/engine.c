@@ -10,6 +10,8 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <pthread.h>
+#include <unistd.h>
 #include "bly.h"
 
 #if defined(_WIN32)
@@ -243,7 +245,41 @@ static void isolate(void)
 
 static int starts(const char *s, const char *p) { return strncmp(s, p, strlen(p)) == 0; }
 
-EXPORT void CALL InitBlyBly(void *hwnd) { (void)hwnd; close_doc(); }
+/* Sends the reports written to the inbox file, from the engine's own thread as the real engine does. */
+static void *inbox_thread(void *arg)
+{
+    const char *inbox = arg;
+    char taken[4200], line[8192];
+    snprintf(taken, sizeof taken, "%s.taken", inbox);
+    for (;;) {
+        usleep(200000);
+        if (rename(inbox, taken) != 0) continue;
+        FILE *in = fopen(taken, "r");
+        while (in && fgets(line, sizeof line, in)) {
+            line[strcspn(line, "\r\n")] = 0;
+            if (!line[0]) continue;
+            char *bar = strchr(line, '|');
+            if (bar) *bar = 0;
+            send(line, bar ? bar + 1 : NULL);
+        }
+        if (in) fclose(in);
+        remove(taken);
+    }
+    return NULL;
+}
+
+EXPORT void CALL InitBlyBly(void *hwnd)
+{
+    static int started;
+    const char *inbox = getenv("NORMELIO_ENGINE_INBOX");
+    pthread_t t;
+    (void)hwnd;
+    close_doc();
+    if (inbox && *inbox && !started && pthread_create(&t, NULL, inbox_thread, (void *)inbox) == 0) {
+        pthread_detach(t);
+        started = 1;
+    }
+}
 
 EXPORT void CALL RegisterCbFunc(Callback f) { cb = f; }
 
