@@ -49,6 +49,13 @@ namespace Tests.Viewer
 
         string[] Names(ComponenteBlyR c) => c.ChildrenBly2.Select(x => x.Name).ToArray();
 
+        /// <summary>Clicks an item of the main window's context menu.</summary>
+        void Menu(string item)
+        {
+            var f = typeof(SymeNixL1).GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+            ((System.Windows.Forms.ToolStripItem)f.GetValue(F)).PerformClick();
+        }
+
         [Fact]
         public void OpeningAFileFillsPartsAndTree()
         {
@@ -62,6 +69,20 @@ namespace Tests.Viewer
             Assert.Same(R.FindPart("3"), R.FindComponent("4").Part);
             Assert.Single(R.BTC.Rows);
             Assert.Equal("MainAssy", R.BTC.Rows[0].C0.ToString());
+        }
+
+        [Fact]
+        public void ContextMenuHidesShowsAndIsolatesTheSelected()
+        {
+            R.OpenFile(WriteBly());
+            RenderC.ExecuteCommand("Selection_MultiSelect=2");
+            Menu("hideSelectedToolStripMenuItem");
+            Assert.False(R.FindComponent("2").isVisible);
+            Menu("showAllToolStripMenuItem");
+            Assert.True(R.FindComponent("2").isVisible);
+            Menu("isolateComponentToolStripMenuItem");
+            Assert.True(R.FindComponent("2").isVisible);
+            Assert.False(R.FindComponent("4").isVisible);
         }
 
         [Theory]
@@ -100,7 +121,7 @@ namespace Tests.Viewer
             Assert.Equal("Frame", sub.Name);
             Assert.Equal("Frame", sub.T.C0.ToString());
 
-            RenderC.ExecuteCommand("removecomponent");
+            Menu("removeComponentToolStripMenuItem");
             Assert.Equal(new[] { "Bolt1" }, Names(R.Assy.RootCompo));
             Assert.Null(R.FindComponent("3"));
             Assert.Null(R.FindComponent("4"));
@@ -115,11 +136,24 @@ namespace Tests.Viewer
         {
             R.OpenFile(WriteBly());
             RenderC.ExecuteCommand("Selection_MultiSelect=3");
-            RenderC.ExecuteCommand("copycomponent");
+            Menu("copyToolStripMenuItem");
             RenderC.ExecuteCommand("Selection_MultiDeSelect=3");
-            RenderC.ExecuteCommand("pastecomponent");
+            Menu("pasteToolStripMenuItem");
             Assert.Equal(new[] { "Bolt1", "SubAssy", "SubAssy" }, Names(R.Assy.RootCompo));
             Assert.Equal(new[] { "Plate1" }, Names(R.Assy.RootCompo.ChildrenBly2[2]));
+        }
+
+        [Fact]
+        public void AddingAFileAsAComponentBringsItsPartsAndTree()
+        {
+            string p = WriteBly();
+            R.OpenFile(p);
+            RenderC.ExecuteCommand("Selection_MultiSelect=3");
+            RenderC.ExecuteCommand("AddComponent=" + p);
+            var added = R.FindComponent("3").ChildrenBly2.Last();
+            Assert.Equal("MainAssy", added.Name);
+            Assert.Equal(new[] { "Bolt1", "SubAssy" }, Names(added));
+            Assert.Equal(8, R.Assy.PLL.Count);
         }
 
         [Theory]
