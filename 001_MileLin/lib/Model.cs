@@ -93,6 +93,9 @@ namespace MileLin
         /// <summary>Visibility as the engine last reported it; isVisible also tells the engine.</summary>
         public bool isVisible_;
         public bool hiddenByRefSet;
+        /// <summary>The dimensions and labels of the component that the engine lists ("Quote_Form").</summary>
+        public List<MileLin.Annotations.BTQuotes> QuotesToShow = new List<MileLin.Annotations.BTQuotes>();
+        public List<MileLin.Annotations.BTLabels> LabelsToShow = new List<MileLin.Annotations.BTLabels>();
 
         public bool isVisible
         {

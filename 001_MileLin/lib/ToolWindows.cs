@@ -75,6 +75,10 @@ namespace MileLin
     /// <summary>Mating conditions between components ("MatingConditions:" reports).</summary>
     public class MatingConditions : ReportWindow
     {
+        /// <summary>The components a gun drill can be placed on, and the gun drill being edited.</summary>
+        public ComboBox pieceParentCombo = new ComboBox();
+        public string GunDrillString;
+
         public MatingConditions(RenderC R_) : base(R_, "Mating Conditions")
         {
             R.MC = this;

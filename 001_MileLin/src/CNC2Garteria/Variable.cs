@@ -1,6 +1,5 @@
-using static ValteDor.Utils;
 
-namespace CNC2Garteria {
+namespace CNC2Bly {
     internal class Variable {
 
         internal double Value;

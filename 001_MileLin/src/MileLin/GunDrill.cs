@@ -249,6 +249,23 @@ namespace MileLin
             textBoxAZ.Text = selectedIndex == 3 ? str1 : str2;
         }
 
+        /// <summary>
+        /// Switches the grid between the activation and deactivation sequences: the one shown is
+        /// kept from the grid, then the chosen one is loaded into it.
+        /// </summary>
+        private void activationDeactivationSequenceB_Click(object sender, EventArgs e)
+        {
+            bool activate = sender == activationSequenceB;
+            if (activate == activateStringUsed)
+                return;
+            if (activateStringUsed)
+                ActivateString_ = GetGridString();
+            else
+                DeactivateString_ = GetGridString();
+            activateStringUsed = activate;
+            FillGrid(activate ? ActivateString_ : DeactivateString_);
+        }
+
         private void GunDrill_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Closing this dialog brings back the mating conditions window.

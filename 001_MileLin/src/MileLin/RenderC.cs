@@ -518,6 +518,7 @@ namespace MileLin {
 
         public Animations animations;
         public ThreePoints ThreePointsF;
+        public Quote_Form QTForm;
 
         static public String FiltroOpen = "All Supported 3D Files|*.bly;*.stp;*.step;*.igs;*.iges;*.wrml;*.wrl;*.obj;*.prt;*.x_t;*.jt;*.sldprt;*.sldasm;*.catpart;*.catproduct" +
                                           "|NormeLio Files|*.bly" +
