@@ -124,6 +124,7 @@ static int open_doc(const char *file)
         send("ShowErrorMSG", msg);
         return 0;
     }
+    if (open_) send("Selection_ResetSelection", "");   /* the old components' selection ends */
     close_doc();
     doc = d;
     grow_state();

@@ -34,6 +34,8 @@ namespace BrightIdeasSoftware
     {
         public OLVListItem(object model) { RowObject = model; }
         public object RowObject { get; private set; }
+        /// <summary>The indentation and expand mark shown before the row's text.</summary>
+        internal string Prefix = "";
     }
 
     public class TreeListView : ListView, System.ComponentModel.ISupportInitialize
@@ -129,12 +131,27 @@ namespace BrightIdeasSoftware
         {
             var selected = new HashSet<object>(SelectedItems.Cast<OLVListItem>().Select(i => i.RowObject));
             rebuilding = true;
-            BeginUpdate();
+            base.BeginUpdate();
             Items.Clear();
             if (roots != null)
                 foreach (object r in roots.Cast<object>().ToList())
                     AddRow(r, 0, selected);
-            EndUpdate();
+            base.EndUpdate();
+            rebuilding = false;
+        }
+
+        /// <summary>Ends an update and shows the rows' current texts and check states, as a redraw does.</summary>
+        public new void EndUpdate()
+        {
+            base.EndUpdate();
+            rebuilding = true;
+            foreach (OLVListItem i in Items)
+            {
+                string text = i.Prefix + ((OLVColumn)Columns[0]).GetText(i.RowObject);
+                if (i.Text != text) i.Text = text;
+                bool check = CheckStateGetter != null && CheckStateGetter(i.RowObject) == CheckState.Checked;
+                if (i.Checked != check) i.Checked = check;
+            }
             rebuilding = false;
         }
 
@@ -143,7 +160,8 @@ namespace BrightIdeasSoftware
             var col = (OLVColumn)Columns[0];
             bool canExpand = CanExpand(model);
             string mark = canExpand ? (IsExpanded(model) ? "- " : "+ ") : "  ";
-            var item = new OLVListItem(model) { Text = new string(' ', level * 4) + mark + col.GetText(model) };
+            var item = new OLVListItem(model) { Prefix = new string(' ', level * 4) + mark };
+            item.Text = item.Prefix + col.GetText(model);
             if (col.ImageGetter != null && col.ImageGetter(model) is string key) item.ImageKey = key;
             item.Checked = CheckStateGetter != null && CheckStateGetter(model) == CheckState.Checked;
             Items.Add(item);

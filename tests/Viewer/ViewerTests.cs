@@ -94,7 +94,11 @@ namespace Tests.Viewer
         {
             R.OpenFile(WriteBly());
             RenderC.ExecuteCommand(command);
-            Assert.Equal(visible, R.AllCompoBlyR().Single(c => c.Name == name).isVisible);
+            var c = R.AllCompoBlyR().Single(x => x.Name == name);
+            Assert.Equal(visible, c.isVisible);
+            var row = R.BTC.TreeView.Items.Cast<BrightIdeasSoftware.OLVListItem>().SingleOrDefault(i => i.RowObject == c.T);
+            if (row != null)
+                Assert.Equal(visible, row.Checked);
         }
 
         [Fact]
