@@ -135,6 +135,26 @@ namespace Tests.Viewer
             Assert.Empty(R.SelectedObjects);
         }
 
+        [Theory]
+        [InlineData("153", "3")]
+        [InlineData("152", "70")]
+        [InlineData("151", "71")]
+        [InlineData("150", "72")]
+        public void SelectionReportsFillTheListOfTheirTypeAndDeselectEmptiesIt(string type, string id)
+        {
+            R.OpenFile(WriteBly());
+            F.ProcessCommand2("Selection_AddToSelection", type + ";" + id);
+            var lists = new System.Collections.IList[] { R.SelectedCurves, R.SelectedFaces, R.SelectedModels, R.SelectedComponents };
+            int k = int.Parse(type) - 150;
+            for (int i = 0; i < lists.Length; i++)
+                Assert.Equal(i == k ? 1 : 0, lists[i].Count);
+            Assert.Equal(id, R.SelectedObjects.Single().I);
+
+            R.Deselect(id);
+            Assert.Empty(R.SelectedObjects);
+            Assert.All(lists, l => Assert.Empty(l));
+        }
+
         [Fact]
         public void CopyAndPasteAddsTheSubtree()
         {
