@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+
+namespace Tests.Viewer
+{
+    /// <summary>CNC2Bly: a Heidenhain program to Bly instructions.</summary>
+    public class Cnc2BlyTests
+    {
+        [Fact]
+        public void HeidenhainProgramBecomesBlyInstructions()
+        {
+            string p = Path.Combine(Path.GetTempPath(), "cnc_" + Guid.NewGuid().ToString("N") + ".h");
+            File.WriteAllText(p, "0 BEGIN PGM TEST MM\n1 FN0: Q1 = 500\n2 TOOL CALL 5 Z S1000\n" +
+                "3 L X+0 Y+0 Z+10 FMAX ; rapid\n4 L X+10 Y+0 Z+0 FQ1\n5 L Y+20\n6 END PGM TEST MM\n");
+            try
+            {
+                var code = CNC2Bly.Cnc2Bly.ConvertCnc2Bly2(p, out string bly, null);
+                Assert.Equal(CNC2Bly.Cnc2Bly.ErrorCode.Ok, code);
+                var root = XDocument.Parse(bly).Root;
+                Assert.Equal("5", root.Element("AggiungiAssemblato").Attribute("P1").Value);
+                var points = root.Elements("AddPoint").Select(e => e.Attribute("P1").Value + ";" + e.Attribute("P2").Value + ";" + e.Attribute("P3").Value);
+                Assert.Equal(new[] { "0;0;10", "10;0;0", "10;20;0" }, points);
+                var feeds = root.Elements("SetColor").Select(e => e.Attribute("P1").Value);
+                Assert.Equal(new[] { "40000", "500" }, feeds);
+            }
+            finally
+            {
+                File.Delete(p);
+            }
+        }
+    }
+}
