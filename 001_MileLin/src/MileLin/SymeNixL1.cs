@@ -2388,7 +2388,7 @@ namespace MileLin
 
         private void exportStepToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new VelsaNo.Input.ExportStep().Show(this);
+            ExportStep();
         }
 
         /// <summary>
