@@ -190,6 +190,19 @@ static void add_file(const char *file, int parent)
     bly_free(&d);
 }
 
+/* Adds component i and its subtree to out, under parent; its part goes along once. */
+static void export_tree(BlyDoc *out, int i, int parent)
+{
+    BlyComp c = doc.comps[i];
+    int has = 0;
+    for (int k = 0; k < out->nparts; k++) if (out->parts[k].id == c.part) has = 1;
+    for (int k = 0; c.part && !has && k < doc.nparts; k++)
+        if (doc.parts[k].id == c.part) { BlyPart *p = bly_add_part(out, doc.parts[k].name); p->id = c.part; }
+    BlyComp *n = bly_add_comp(out, parent, c.part, c.name, c.m);
+    n->id = c.id;
+    for (int k = 0; k < doc.ncomps; k++) if (doc.comps[k].parent == c.id) export_tree(out, k, c.id);
+}
+
 static int first_selected(void)
 {
     for (int i = 0; i < doc.ncomps; i++) if (sel[i]) return i;
@@ -372,6 +385,19 @@ EXPORT void CALL ExecuteCommand(const char *c)
         sscanf(c + 15, "%lf;%lf;%lf", &x, &y, &z);
         for (int i = 0; i < doc.ncomps; i++)
             if (sel[i]) { doc.comps[i].m[12] = x; doc.comps[i].m[13] = y; doc.comps[i].m[14] = z; modified = 1; }
+    } else if (starts(c, "Export_ExportSelected=")) {
+        int i = first_selected();
+        BlyDoc out = {0};
+        if (i < 0) return;
+        export_tree(&out, i, 0);
+        for (int k = 0; k < doc.nbodies; k++)
+            for (int j = 0; j < out.nparts; j++)
+                if (doc.bodies[k].part == out.parts[j].id) bly_add_body(&out, doc.bodies[k].part, doc.bodies[k].name, doc.bodies[k].layer);
+        for (int k = 0; k < doc.nattrs; k++)
+            for (int j = 0; j < out.nparts; j++)
+                if (doc.attrs[k].part == out.parts[j].id) bly_add_attr(&out, doc.attrs[k].part, doc.attrs[k].key, doc.attrs[k].value);
+        bly_write(c + 22, &out);
+        bly_free(&out);
     } else if (starts(c, "SaveBlyFile=")) {
         if (bly_write(c + 12, &doc)) { strncpy(path, c + 12, sizeof path - 1); modified = 0; }
     } else if (starts(c, "SetOverridePosition=")) {

@@ -156,6 +156,19 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void ExportingTheSelectedComponentWritesAFileThatOpens()
+        {
+            R.OpenFile(WriteBly());
+            RenderC.ExecuteCommand("Selection_MultiSelect=3");
+            string p = Path.Combine(dir, "sub.bly");
+            RenderC.ExecuteCommand("Export_ExportSelected=" + p);
+            R.OpenFile(p);
+            Assert.Equal("SubAssy", R.Assy.RootCompo.Name);
+            Assert.Equal(new[] { "Plate1" }, Names(R.Assy.RootCompo));
+            Assert.Empty(R.SelectedComponents);
+        }
+
+        [Fact]
         public void CopyAndPasteAddsTheSubtree()
         {
             R.OpenFile(WriteBly());
