@@ -298,7 +298,7 @@ namespace MileLin {
                 upd = true;
             }
             if (UpdateDeep)
-                BTC.UpdateTreeview();
+                BTC.UpdateTreeview(null);
             else {
                 if (NewRows.Count > 0)
                     BTC.UpdateTreeview(NewRows);
@@ -518,6 +518,7 @@ namespace MileLin {
 
         public Animations animations;
         public ThreePoints ThreePointsF;
+        public Quote_Form QTForm;
 
         static public String FiltroOpen = "All Supported 3D Files|*.bly;*.stp;*.step;*.igs;*.iges;*.wrml;*.wrl;*.obj;*.prt;*.x_t;*.jt;*.sldprt;*.sldasm;*.catpart;*.catproduct" +
                                           "|NormeLio Files|*.bly" +
@@ -586,7 +587,7 @@ namespace MileLin {
 
         public void ShowLabelForm(Form Owner) {
             if (LabelFormPanel == null || LabelFormPanel.IsDisposed) {
-                LabelFormPanel = new LabelForm(this);
+                LabelFormPanel = new LabelForm(this, null);
                 LabelFormPanel.Owner = Owner;
             }
             if (!LabelFormPanel.Visible)

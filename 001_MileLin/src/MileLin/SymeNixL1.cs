@@ -1573,7 +1573,7 @@ namespace MileLin
                 A = A.Substring("AxisSelection:".Length);
                 if (A == "Open")
                 {
-                    R.AxisSelectionF = new MileLin.AxisSelection(R);
+                    R.AxisSelectionF = new MileLin.AxisSelection(R, null);
                     R.AxisSelectionF.Show(R.F);
                 }
                 else
