@@ -41,6 +41,14 @@ void bly_add_body(BlyDoc *doc, int part, const char *name, int layer)
     copy(b->name, name);
 }
 
+void bly_add_curve(BlyDoc *doc, int part, const char *name, int layer)
+{
+    BlyBody *b = GROW(doc->curves, doc->ncurves);
+    b->part = part;
+    b->layer = layer;
+    copy(b->name, name);
+}
+
 void bly_add_attr(BlyDoc *doc, int part, const char *key, const char *value)
 {
     BlyAttr *a = GROW(doc->attrs, doc->nattrs);
@@ -75,6 +83,8 @@ int bly_read(const char *path, BlyDoc *doc)
             copy(p->name, f[2]);
         } else if (!strcmp(f[0], "BODY") && n >= 4) {
             bly_add_body(doc, atoi(f[1]), f[2], atoi(f[3]));
+        } else if (!strcmp(f[0], "CURVE") && n >= 4) {
+            bly_add_curve(doc, atoi(f[1]), f[2], atoi(f[3]));
         } else if (!strcmp(f[0], "COMP") && n >= 6) {
             double m[16] = {0};
             char *s = f[5];
@@ -98,6 +108,8 @@ int bly_write(const char *path, const BlyDoc *doc)
         fprintf(out, "PART\t%d\t%s\n", doc->parts[i].id, doc->parts[i].name);
     for (int i = 0; i < doc->nbodies; i++)
         fprintf(out, "BODY\t%d\t%s\t%d\n", doc->bodies[i].part, doc->bodies[i].name, doc->bodies[i].layer);
+    for (int i = 0; i < doc->ncurves; i++)
+        fprintf(out, "CURVE\t%d\t%s\t%d\n", doc->curves[i].part, doc->curves[i].name, doc->curves[i].layer);
     for (int i = 0; i < doc->ncomps; i++) {
         const BlyComp *c = &doc->comps[i];
         fprintf(out, "COMP\t%d\t%d\t%d\t%s\t", c->id, c->parent, c->part, c->name);
@@ -115,5 +127,6 @@ void bly_free(BlyDoc *doc)
     free(doc->bodies);
     free(doc->comps);
     free(doc->attrs);
+    free(doc->curves);
     memset(doc, 0, sizeof(*doc));
 }

@@ -6,6 +6,7 @@
  *   BLY\t1                                         first line
  *   PART\t<part id>\t<name>                         a part (ids are small integers, from 1)
  *   BODY\t<part id>\t<name>\t<layer>               a body of a part
+ *   CURVE\t<part id>\t<name>\t<layer>              a curve (wireframe) of a part
  *   COMP\t<id>\t<parent id>\t<part id>\t<name>\t<m0 ... m15>
  *                                                  a component; parent 0 for the root, part 0 when
  *                                                  it is an assembly node; the placement is a 4x4
@@ -30,6 +31,7 @@ typedef struct {
     BlyBody *bodies; int nbodies;
     BlyComp *comps; int ncomps;
     BlyAttr *attrs; int nattrs;
+    BlyBody *curves; int ncurves;
 } BlyDoc;
 
 /* Reads a .bly file; returns 0 when it can't be read or is no .bly. */
@@ -40,6 +42,7 @@ void bly_free(BlyDoc *doc);
 BlyPart *bly_add_part(BlyDoc *doc, const char *name);
 BlyComp *bly_add_comp(BlyDoc *doc, int parent, int part, const char *name, const double *m);
 void bly_add_body(BlyDoc *doc, int part, const char *name, int layer);
+void bly_add_curve(BlyDoc *doc, int part, const char *name, int layer);
 void bly_add_attr(BlyDoc *doc, int part, const char *key, const char *value);
 
 #endif

@@ -51,8 +51,8 @@ namespace GARRORIA
         }
 
         /// <summary>
-        /// Same shape as getLayersFilter but with "Layer!=", e.g. {true,false,true} gives
-        /// "(Layer!=0+Layer!=2)".
+        /// Same shape as getLayersFilter but with "Layer!=" joined by "&" (all of them), e.g.
+        /// {true,false,true} gives "(Layer!=0&Layer!=2)".
         /// </summary>
         public string getLayersToHide(bool[] list)
         {
@@ -62,11 +62,11 @@ namespace GARRORIA
                 bool currentLayer = list[i];
                 if (currentLayer)
                 {
-                    otherLayer += "Layer!=" + i.ToString() + "+";
+                    otherLayer += "Layer!=" + i.ToString() + "&";
                 }
 
             }
-            int pos = otherLayer.LastIndexOf("+");
+            int pos = otherLayer.LastIndexOf("&");
             otherLayer = otherLayer.Substring(0, pos > -1 ? pos : otherLayer.Count());
             otherLayer = "(" + otherLayer + ")";
 

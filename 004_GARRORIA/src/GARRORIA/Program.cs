@@ -138,7 +138,7 @@ namespace GARRORIA
                 // converted. Output goes beside it, with conversion and attributes on.
                 if (args.Length == 0 || runFromCatia)
                 {
-                    if (Catia == null) Catia = CatiaLib.Utility.initCat(false, ref ActiveDoc, ref catiaIsAlreadyRunning);
+                    if (Catia == null) Catia = CatiaLib.Utility.initCat(false, ref ActiveDoc, out catiaIsAlreadyRunning);
 
                     // A document whose path is not on disk cannot be exported. The run then ends
                     // with 0 before CATIA is quit.
@@ -259,7 +259,7 @@ namespace GARRORIA
                     if (sett.skipdialog || S.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         if (Catia == null)
-                            Catia = CatiaLib.Utility.initCat(false, ref ActiveDoc, ref catiaIsAlreadyRunning);
+                            Catia = CatiaLib.Utility.initCat(false, ref ActiveDoc, out catiaIsAlreadyRunning);
 
                         if (sett.skipdialog)
                         {

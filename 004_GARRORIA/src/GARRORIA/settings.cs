@@ -238,7 +238,7 @@ namespace GARRORIA
             // 
             // GALRINOLogo
             // 
-            this.GALRINOLogo.BackgroundImage = GARRORIA.Properties.Resources.GarteriaLogo;
+            this.GALRINOLogo.BackgroundImage = GARRORIA.Properties.Resources.BlyLogo;
             this.GALRINOLogo.BackgroundImageLayout = ImageLayout.Zoom;
             this.GALRINOLogo.Enabled = false;
             this.GALRINOLogo.FlatStyle = FlatStyle.Flat;

@@ -5,13 +5,12 @@ namespace INFITF {
     
     
     /// <summary>
-    /// Embedded COM interface: the Guid and TypeIdentifier make it equivalent to the same interface
-    /// in other assemblies. Dispatch ids must match the CATIA type library.
+    /// COM interface of the shared CATIA.Interop assembly (not embedded: the tools pass it to one
+    /// another). Dispatch ids must match the CATIA type library.
     /// </summary>
     [Guid("7D2C8116-DC44-0000-0280-030BA6000000")]
     [ComImport()]
-    [TypeIdentifier()]
-    public interface Application : INFITF.AnyObject {
+    public partial interface Application : INFITF.AnyObject {
         
         [DispId(1610940416)]
         INFITF.Documents Documents {
@@ -33,7 +32,6 @@ namespace INFITF {
     /// <summary>
     /// Values must match the type library: 0 shows, 1 hides.
     /// </summary>
-    [TypeIdentifier("14f197b2-0771-11d1-a5b1-00a0c9575177", "INFITF.CatVisPropertyShow")]
     public enum CatVisPropertyShow {
         
         catVisPropertyShowAttr = 0,
@@ -43,8 +41,7 @@ namespace INFITF {
     
     [Guid("7FBD9D5A-CFBA-0000-0280-030BA6000000")]
     [ComImport()]
-    [TypeIdentifier()]
-    public interface Document : INFITF.AnyObject {
+    public partial interface Document : INFITF.AnyObject {
         
         /// <summary>
         /// Program checks this path exists on disk before exporting.
@@ -79,8 +76,7 @@ namespace INFITF {
     
     [Guid("7FBD9BE6-3CBE-0000-0280-030BA6000000")]
     [ComImport()]
-    [TypeIdentifier()]
-    public interface Documents : INFITF.Collection {
+    public partial interface Documents : INFITF.Collection {
         
         [DispId(1610940418)]
         [MethodImpl(MethodImplOptions.InternalCall)]

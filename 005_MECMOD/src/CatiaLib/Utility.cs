@@ -88,6 +88,9 @@ namespace CatiaLib
             catch (Exception ex)
             {
                 MileLin.Macro.g_f_f(DateTime.Now.ToString() + Environment.NewLine + ex.Message + Environment.NewLine + ex.StackTrace);
+                // Mono has no COM registry: the ProgId names a loaded class there.
+                if (ex is NotImplementedException)
+                    oCatia = (Application)Microsoft.VisualBasic.Interaction.CreateObject("Catia.Application");
             }
             finally
             {

@@ -10,7 +10,6 @@ namespace MECMOD
     /// </summary>
     [ComImport]
     [Guid("005930B2-6A08-4BBA-AC77-9620A242C9C1")]
-    [TypeIdentifier]
     public interface OrderedGeometricalSet : AnyObject
     {
         HybridShapes HybridShapes

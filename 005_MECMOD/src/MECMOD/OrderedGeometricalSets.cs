@@ -6,7 +6,6 @@ using INFITF;
 namespace MECMOD
 {
     [ComImport]
-    [TypeIdentifier]
     [Guid("E2277638-E3C1-4430-800E-14F232A52F69")]
     public interface OrderedGeometricalSets : Collection, IEnumerable
     {

@@ -6,7 +6,6 @@ namespace MECMOD
 {
     [ComImport]
     [Guid("4928CA46-0E13-4081-A1D2-77D3B9613E08")]
-    [TypeIdentifier]
     public interface PartInfrastructureSettingAtt : SettingController
     {
         /// <summary>

@@ -12,6 +12,7 @@ using PARTITF;
 using MileLin;
 using UtilityWin;
 using ProductStructureTypeLib;
+using Application = INFITF.Application;
 
 namespace GL2CATIA
 {

@@ -5,7 +5,6 @@ namespace MECMOD{    using System;
     [ComImport]
     [Guid("D402D912-39A4-11D1-A26C-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Part : INFITF.AnyObject
     {
         // Property MainBody:
@@ -41,6 +40,12 @@ namespace MECMOD{    using System;
         get;            
         }
     
+        // Property HybridBodies and OrderedGeometricalSets (005's copy of Part):
+        [DispId(1610940421)]
+        MECMOD.HybridBodies HybridBodies { [return: MarshalAs(UnmanagedType.Interface)] [DispId(1610940421)] get; }
+        [DispId(1610940447)]
+        MECMOD.OrderedGeometricalSets OrderedGeometricalSets { [return: MarshalAs(UnmanagedType.Interface)] [DispId(1610940447)] get; }
+
         // Property ShapeFactory:
         [DispId(0x60050006)]
         MECMOD.Factory ShapeFactory

@@ -5,8 +5,7 @@ namespace MECMOD{    using System;
     [ComImport]
     [Guid("818C8B33-806B-0000-0280-030D3B000000")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
-    public interface PartDocument : INFITF.Document
+    public partial interface PartDocument : INFITF.Document
     {
         // Method GetItem
         // COM DispId: 1610874884

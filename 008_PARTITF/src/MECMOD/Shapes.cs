@@ -5,7 +5,6 @@ namespace MECMOD{    using System;
     [ComImport]
     [Guid("4865577D-3FF7-11D1-A26C-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Shapes : INFITF.Collection
     {
         // Method Item

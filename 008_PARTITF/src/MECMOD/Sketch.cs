@@ -5,7 +5,6 @@ namespace MECMOD{    using System;
     [ComImport]
     [Guid("EE3021B2-3B09-11D1-A26C-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Sketch : INFITF.AnyObject
     {
         // Property GeometricElements:

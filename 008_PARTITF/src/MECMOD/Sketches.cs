@@ -5,7 +5,6 @@ namespace MECMOD{    using System;
     [ComImport]
     [Guid("680371C6-3B2B-11D1-A26C-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Sketches : INFITF.Collection
     {
         // Method Add

@@ -5,7 +5,6 @@ namespace PARTITF{	using System;
     [ComImport]
     [Guid("003F3094-60B9-11D1-A27D-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Draft : PARTITF.DressUpShape
     {
         // Property DraftDomains:

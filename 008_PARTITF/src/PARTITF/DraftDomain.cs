@@ -5,7 +5,6 @@ namespace PARTITF{	using System;
     [ComImport]
     [Guid("FD532A56-60BE-11D1-A27D-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface DraftDomain : INFITF.AnyObject
     {
 

@@ -5,7 +5,6 @@ namespace PARTITF{	using System;
     [ComImport]
     [Guid("7CEF791F-60BD-11D1-A27D-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface DraftDomains : INFITF.Collection
     {
         // Method Item

@@ -5,7 +5,6 @@ namespace PARTITF{	using System;
     [ComImport]
     [Guid("6F5BFC7C-55F7-11D1-A272-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Limit : INFITF.AnyObject
     {
         // Property LimitMode:

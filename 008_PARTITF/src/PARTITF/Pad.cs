@@ -5,7 +5,6 @@ namespace PARTITF{	using System;
     [ComImport]
     [Guid("261D550A-3A50-11D1-A26C-0000F87546FD")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Pad : PARTITF.Prism
     {
         // Property FirstLimit:

@@ -5,7 +5,6 @@ namespace PARTITF{	using System;
     [ComImport]
     [Guid("80EBCAD7-85B6-0000-0280-030BA6000000")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Remove : PARTITF.BooleanShape
     {
         // Method get_Name

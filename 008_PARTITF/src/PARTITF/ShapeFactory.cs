@@ -5,7 +5,6 @@ namespace PARTITF{	using System;
     [ComImport]
     [Guid("81463C0E-BBCA-0000-0280-030BA6000000")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface ShapeFactory : MECMOD.Factory
     {
 

@@ -5,8 +5,7 @@ namespace ProductStructureTypeLib{	using System;
     [ComImport]
     [Guid("180C7AA4-5B43-11D1-A124-080009DCA4AE")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
-    public interface Product : INFITF.AnyObject
+    public partial interface Product : INFITF.AnyObject
     {
         // Property Products:
         [DispId(0x60050000)]

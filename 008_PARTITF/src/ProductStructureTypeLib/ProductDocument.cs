@@ -5,7 +5,6 @@ namespace ProductStructureTypeLib{	using System;
     [ComImport]
     [Guid("C9090BFC-5B42-11D1-A124-080009DCA4AE")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface ProductDocument : INFITF.Document
     {
         // Property Selection:

@@ -5,7 +5,6 @@ namespace ProductStructureTypeLib{	using System;
     [ComImport]
     [Guid("01B73398-5B43-11D1-A124-080009DCA4AE")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface Products : INFITF.Collection
     {
 
