@@ -88,7 +88,7 @@ namespace CatiaStandIn
         public void Close() => App.Closed(this);
 
         /// <summary>Writes an ISO-10303-21 file (AP214) of the document: a PRODUCT for each
-        /// document, a NEXT_ASSEMBLY_USAGE_OCCURRENCE for each component, and the shown bodies
+        /// document, a NEXT_ASSEMBLY_USAGE_OCCURRENCE and a placement for each component, and the shown bodies
         /// (MANIFOLD_SOLID_BREP) and curves (GEOMETRIC_CURVE_SET) of each part with their layers
         /// (all of them when the STEP setting AttShow is 1, "unblank all").</summary>
         public void ExportData(ref string fileName, ref string format)
@@ -96,7 +96,8 @@ namespace CatiaStandIn
             if (!format.Equals("stp", StringComparison.OrdinalIgnoreCase) && !format.Equals("step", StringComparison.OrdinalIgnoreCase))
                 throw new COMException("Format " + format + " is not supported");
             bool all = ((CATSdeSetting.StepSettingAtt)App.SettingControllers.Item("CATSdeStepSettingCtrl")).AttShow == 1;
-            var data = new List<string> { "#1=APPLICATION_CONTEXT('automotive design');", "#2=PRODUCT_CONTEXT('',#1,'mechanical');", "#3=PRODUCT_DEFINITION_CONTEXT('part definition',#1,'design');", "#4=GEOMETRIC_REPRESENTATION_CONTEXT(3);" };
+            var data = new List<string> { "#1=APPLICATION_CONTEXT('automotive design');", "#2=PRODUCT_CONTEXT('',#1,'mechanical');", "#3=PRODUCT_DEFINITION_CONTEXT('part definition',#1,'design');", "#4=GEOMETRIC_REPRESENTATION_CONTEXT(3);",
+                "#5=CARTESIAN_POINT('',(0.,0.,0.));", "#6=DIRECTION('',(0.,0.,1.));", "#7=DIRECTION('',(1.,0.,0.));", "#8=AXIS2_PLACEMENT_3D('',#5,#6,#7);" };
             var written = new Dictionary<Doc, int>();
             Step(data, written, all);
             string stamp = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
@@ -124,6 +125,9 @@ namespace CatiaStandIn
             StepContent(data, written, all, pd);
             return pd;
         }
+
+        /// <summary>The SHAPE_REPRESENTATION of the document in the STEP file being written.</summary>
+        internal int StepShape;
 
         protected abstract void StepContent(List<string> data, Dictionary<Doc, int> written, bool all, int pd);
     }
@@ -162,6 +166,7 @@ namespace CatiaStandIn
             int sr = data.Count + 1;
             data.Add("#" + sr + "=SHAPE_REPRESENTATION(" + Q(Root.PartNumber) + ",(" + string.Join(",", items.Select(i => "#" + i.Key)) + "),#4);");
             data.Add("#" + (sr + 1) + "=SHAPE_DEFINITION_REPRESENTATION(#" + (pd + 1) + ",#" + sr + ");");
+            StepShape = sr;
             foreach (var layer in items.GroupBy(i => i.Value.Layer))
                 data.Add("#" + (data.Count + 1) + "=PRESENTATION_LAYER_ASSIGNMENT('" + layer.Key + "','',(" + string.Join(",", layer.Select(i => "#" + i.Key)) + "));");
         }
@@ -192,12 +197,28 @@ namespace CatiaStandIn
             return file.StartsWith(dir) ? file.Substring(dir.Length) : file;
         }
 
+        /// <summary>Each component: its occurrence, and its placement as the transformation of a
+        /// CONTEXT_DEPENDENT_SHAPE_REPRESENTATION (x axis m0-m2, z axis m6-m8, origin m9-m11).</summary>
         protected override void StepContent(List<string> data, Dictionary<Doc, int> written, bool all, int pd)
         {
+            int sr = data.Count + 1;
+            data.Add("#" + sr + "=SHAPE_REPRESENTATION(" + Q(Root.PartNumber) + ",(),#4);");
+            data.Add("#" + (sr + 1) + "=SHAPE_DEFINITION_REPRESENTATION(#" + (pd + 1) + ",#" + sr + ");");
+            StepShape = sr;
             foreach (ProductItem c in Root.Children.Items)
             {
-                int child = c.Ref.Doc.Step(data, written, all);
-                data.Add("#" + (data.Count + 1) + "=NEXT_ASSEMBLY_USAGE_OCCURRENCE(" + Q(c.Name) + "," + Q(c.Name) + ",'',#" + pd + ",#" + child + ",$);");
+                Doc child = c.Ref.Doc;
+                int cpd = child.Step(data, written, all), n = data.Count + 1;
+                Func<int, string> v = i => string.Join(",", c.Matrix.Skip(i).Take(3).Select(x => x.ToString("0.0##########", CultureInfo.InvariantCulture)));
+                data.Add("#" + n + "=CARTESIAN_POINT('',(" + v(9) + "));");
+                data.Add("#" + (n + 1) + "=DIRECTION('',(" + v(6) + "));");
+                data.Add("#" + (n + 2) + "=DIRECTION('',(" + v(0) + "));");
+                data.Add("#" + (n + 3) + "=AXIS2_PLACEMENT_3D('',#" + n + ",#" + (n + 1) + ",#" + (n + 2) + ");");
+                data.Add("#" + (n + 4) + "=ITEM_DEFINED_TRANSFORMATION('','',#8,#" + (n + 3) + ");");
+                data.Add("#" + (n + 5) + "=(REPRESENTATION_RELATIONSHIP('','',#" + child.StepShape + ",#" + sr + ")REPRESENTATION_RELATIONSHIP_WITH_TRANSFORMATION(#" + (n + 4) + ")SHAPE_REPRESENTATION_RELATIONSHIP());");
+                data.Add("#" + (n + 6) + "=NEXT_ASSEMBLY_USAGE_OCCURRENCE(" + Q(c.Name) + "," + Q(c.Name) + ",'',#" + pd + ",#" + cpd + ",$);");
+                data.Add("#" + (n + 7) + "=PRODUCT_DEFINITION_SHAPE('','',#" + (n + 6) + ");");
+                data.Add("#" + (n + 8) + "=CONTEXT_DEPENDENT_SHAPE_REPRESENTATION(#" + (n + 5) + ",#" + (n + 7) + ");");
             }
         }
     }

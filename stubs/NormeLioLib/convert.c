@@ -101,7 +101,52 @@ static int refs(const char *args, int k, int *out, int max)
     return n;
 }
 
+/* The three numbers of the list argument k, "(x,y,z)", of an entity. */
+static int triple(Ent *e, int k, double *v)
+{
+    int depth = 0, q = 0;
+    const char *p = e ? e->args : "";
+    for (; *p && k > 0; p++) {
+        if (*p == '\'') q = !q;
+        else if (!q && *p == '(') depth++;
+        else if (!q && *p == ')') depth--;
+        else if (!q && *p == ',' && depth == 0) k--;
+    }
+    if (*p != '(') return 0;
+    char *s = (char *)p + 1;
+    for (int i = 0; i < 3; i++, s++) v[i] = strtod(s, &s);
+    return 1;
+}
+
 typedef struct { Ent *e; int n; BlyDoc *doc; int *part_of_pd; } Conv;
+
+/* The placement of an occurrence: PRODUCT_DEFINITION_SHAPE(occurrence) <- CONTEXT_DEPENDENT_
+ * SHAPE_REPRESENTATION -> REPRESENTATION_RELATIONSHIP_WITH_TRANSFORMATION -> ITEM_DEFINED_
+ * TRANSFORMATION -> its second AXIS2_PLACEMENT_3D (origin, z axis, x axis), as a 4x4 matrix with
+ * the axes in its rows and the origin in m12..m14. Identity when there is none. */
+static void placement(Conv *c, int nauo, double *m)
+{
+    int r, t, a, p, z, x;
+    double o[3], zd[3], xd[3];
+    for (int i = 0; i < 16; i++) m[i] = i % 5 == 0;
+    for (int i = 0; i < c->n; i++) {
+        if (strcmp(c->e[i].name, "PRODUCT_DEFINITION_SHAPE") || !arg(c->e[i].args, 2, NULL, 0, &r) || r != nauo) continue;
+        for (int k = 0; k < c->n; k++) {
+            Ent *rr, *idt, *ax;
+            const char *w;
+            if (strcmp(c->e[k].name, "CONTEXT_DEPENDENT_SHAPE_REPRESENTATION") || !arg(c->e[k].args, 1, NULL, 0, &r) || r != c->e[i].id) continue;
+            if (!arg(c->e[k].args, 0, NULL, 0, &r) || !(rr = find(c->e, c->n, r))) continue;
+            if (!(w = strstr(rr->args, "REPRESENTATION_RELATIONSHIP_WITH_TRANSFORMATION(#"))) continue;
+            t = atoi(w + strlen("REPRESENTATION_RELATIONSHIP_WITH_TRANSFORMATION(#"));
+            if (!(idt = find(c->e, c->n, t)) || !arg(idt->args, 3, NULL, 0, &a) || !(ax = find(c->e, c->n, a))) continue;
+            if (!arg(ax->args, 1, NULL, 0, &p) || !arg(ax->args, 2, NULL, 0, &z) || !arg(ax->args, 3, NULL, 0, &x)) continue;
+            if (!triple(find(c->e, c->n, p), 1, o) || !triple(find(c->e, c->n, z), 1, zd) || !triple(find(c->e, c->n, x), 1, xd)) continue;
+            double y[3] = { zd[1] * xd[2] - zd[2] * xd[1], zd[2] * xd[0] - zd[0] * xd[2], zd[0] * xd[1] - zd[1] * xd[0] };
+            for (int j = 0; j < 3; j++) { m[j] = xd[j]; m[4 + j] = y[j]; m[8 + j] = zd[j]; m[12 + j] = o[j]; }
+            return;
+        }
+    }
+}
 
 static int is_assembly(Conv *c, int pd)
 {
@@ -157,22 +202,24 @@ static int part_of(Conv *c, int pd)
     return id;
 }
 
-/* A component for a product definition and, below it, one for each of its occurrences. */
-static void walk(Conv *c, int pd, int parent, const char *name)
+/* A component for a product definition (placed by the occurrence nauo, 0 for a root) and, below
+ * it, one for each of its occurrences. */
+static void walk(Conv *c, int pd, int parent, const char *name, int nauo)
 {
-    int asmb = is_assembly(c, pd);
-    BlyComp *comp = bly_add_comp(c->doc, parent, asmb ? 0 : part_of(c, pd), name, NULL);
-    int id = comp->id, r, child;
+    int asmb = is_assembly(c, pd), part = asmb ? 0 : part_of(c, pd), r, child;
+    double m[16];
+    placement(c, nauo, m);
+    int id = bly_add_comp(c->doc, parent, part, name, m)->id;
     char occ[BLY_NAME];
     for (int i = 0; i < c->n; i++)
         if (!strcmp(c->e[i].name, "NEXT_ASSEMBLY_USAGE_OCCURRENCE") && arg(c->e[i].args, 3, NULL, 0, &r) && r == pd
             && arg(c->e[i].args, 4, NULL, 0, &child) && arg(c->e[i].args, 1, occ, BLY_NAME, NULL))
-            walk(c, child, id, occ);
+            walk(c, child, id, occ, c->e[i].id);
 }
 
 /* Converts a STEP file (AP203/AP214) to a .bly: each root product definition (one that no
  * NEXT_ASSEMBLY_USAGE_OCCURRENCE uses as its child) becomes a root component, each occurrence a
- * child component, each leaf product a part with its solids and curves. */
+ * child component with its placement, each leaf product a part with its solids and curves. */
 void ConvertToBly(const char *stp, const char *bly)
 {
     int n, r;
@@ -189,7 +236,7 @@ void ConvertToBly(const char *stp, const char *bly)
             used = !strcmp(e[k].name, "NEXT_ASSEMBLY_USAGE_OCCURRENCE") && arg(e[k].args, 4, NULL, 0, &r) && r == e[i].id;
         if (used) continue;
         product_name(&c, e[i].id, name);
-        walk(&c, e[i].id, 0, name);
+        walk(&c, e[i].id, 0, name, 0);
     }
     bly_write(bly, &doc);
     bly_free(&doc);

@@ -23,6 +23,7 @@ namespace Tests.Catia
             Assert.EndsWith("END-ISO-10303-21;\n", File.ReadAllText(P("out/asm.stp")));
             Assert.Equal(new[] { "PART\t1\tPLATE", "PART\t2\tJAW" }, Records("out/asm.bly", "PART"));
             Assert.Equal(new[] { "asm", "jaw.2", "jaw.3", "plate.1" }, Records("out/asm.bly", "COMP").Select(c => c.Split('\t')[4]).OrderBy(n => n));
+            Assert.EndsWith("\t1 0 0 0 0 1 0 0 0 0 1 0 10 0 0 1", Records("out/asm.bly", "COMP").Single(c => c.Contains("\tjaw.2\t")));
             Assert.Contains("ATTR\t2\tMaterial\tSteel", Records("out/asm.bly", "ATTR"));
             Assert.Equal(new[] { "BODY\t1\tPartBody\t0", "BODY\t1\tPocket\t4", "BODY\t1\tTool\t7" }, Records("out/plate.bly", "BODY"));
             Assert.Empty(Records("out/plate.bly", "CURVE"));
