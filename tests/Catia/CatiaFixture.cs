@@ -75,13 +75,14 @@ namespace Tests.Catia
             return ret;
         }
 
-        /// <summary>Waits for an open window of the type named; acts on it on its own thread
-        /// without waiting, so that the action may open a modal dialog.</summary>
-        public static void On(string type, Action<Form> act)
+        /// <summary>Waits for an open window of the type named (showing text, when given); acts on
+        /// it on its own thread without waiting, so that the action may open a modal dialog.</summary>
+        public static void On(string type, Action<Form> act, string text = null)
         {
             for (int i = 0; i < 600; i++)
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == type && x.Visible);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => (x.GetType().FullName == type || x.GetType().Name == type) && x.Visible
+                    && (text == null || x.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Any(fi => fi.FieldType == typeof(string) && (string)fi.GetValue(x) == text)));
                 if (f != null) { f.BeginInvoke(new Action(() => act(f))); return; }
                 Thread.Sleep(100);
             }

@@ -84,8 +84,8 @@ namespace Tests.Catia
             Part("plate.CATPart");
             int ret = InProcess(new[] { "-convert2Bly", "-savestep=false", P("plate.CATPart") }, () =>
             {
-                On("settings", f => Field<ComboBox>(f, "layers_cb").SelectedIndex = 2);
-                On("LayerSelection", f =>
+                On("GARRORIA.settings", f => Field<ComboBox>(f, "layers_cb").SelectedIndex = 2);
+                On("GARRORIA.LayerSelection", f =>
                 {
                     var list = Field<CheckedListBox>(f, "layersLB");
                     list.SetItemChecked(1, true);
@@ -93,7 +93,7 @@ namespace Tests.Catia
                     Field<Button>(f, "okB").PerformClick();
                 });
                 Gone("LayerSelection");
-                On("settings", f =>
+                On("GARRORIA.settings", f =>
                 {
                     Field<CheckBox>(f, "chkExportCurves").Checked = false;
                     Field<Button>(f, "okB").PerformClick();
@@ -110,7 +110,7 @@ namespace Tests.Catia
         {
             Part("plate.CATPart");
             int ret = InProcess(new[] { "-convert2Bly", P("plate.CATPart") }, () =>
-                On("settings", f => Field<Button>(f, "cancelB").PerformClick()));
+                On("GARRORIA.settings", f => Field<Button>(f, "cancelB").PerformClick()));
             Assert.Equal(1, ret);
             Assert.Null(GARRORIA.Program.Catia);
             Assert.False(File.Exists(P("plate.stp")));
@@ -122,7 +122,7 @@ namespace Tests.Catia
             Part("plate.CATPart");
             Product("asm.CATProduct", "plate.CATPart");
             File.WriteAllText(Session, P("plate.CATPart") + "\n" + P("asm.CATProduct") + "\n");
-            int ret = InProcess(new string[0], () => On("settings", f => Field<Button>(f, "okB").PerformClick()));
+            int ret = InProcess(new string[0], () => On("GARRORIA.settings", f => Field<Button>(f, "okB").PerformClick()));
             Assert.Equal(1, ret);
             Assert.Equal(new[] { "PART\t1\tPLATE" }, Records("asm.bly", "PART"));
             Assert.Contains("ATTR\t1\tMaterial\tSteel", Records("asm.bly", "ATTR"));
@@ -131,7 +131,7 @@ namespace Tests.Catia
         [Fact]
         public void WithNoOpenDocumentTheRunEndsWith0()
         {
-            int ret = InProcess(new string[0], () => On("MessageBoxForm", f => f.Close()));
+            int ret = InProcess(new string[0], () => On("MessageBoxForm", f => f.Close(), "Please, Open something"));
             Assert.Equal(0, ret);
         }
     }
