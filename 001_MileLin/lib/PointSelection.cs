@@ -7,9 +7,12 @@ namespace MileLin
 {
     /// <summary>
     /// Picks a point in the 3D view: the engine reports the picked point ("PointSelection:SetPoint"
-    /// with "x;y;z" in mm), the fields show it in the viewer's distance unit, the snap toggles say
-    /// which points of the geometry the pick snaps to, and OK or Apply send the typed coordinates
-    /// back ("&lt;fName&gt;:setpointcoords:x;y;z"). The measuring windows derive from it.
+    /// with "x;y;z" in mm, to the open point window, R.PointSelectionF), the fields show it in the
+    /// unit of UnitCombo (mm, cm, in; at first the viewer's), the snap toggles say which points of
+    /// the geometry the pick snaps to ("&lt;fName&gt;:snap:" and a 0/1 flag a toggle), the body,
+    /// face and curve checks of a derived window set the selection type, and OK or Apply send the
+    /// typed coordinates back in mm ("&lt;fName&gt;:setpointcoords:x;y;z", as Distance sends its
+    /// second point). fName is the window's class name. The measuring windows derive from it.
     /// </summary>
     public class PointSelection : TalteVio
     {
@@ -47,8 +50,14 @@ namespace MileLin
         {
             Skip = true;
             simplePointSel = !multi;
+            fName = GetType().Name;
             Layout_();
             if (R != null && R.F != null) Owner = R.F;
+            if (R != null)
+            {
+                R.PointSelectionF = this;
+                FormClosed += (s, e) => { if (R.PointSelectionF == this) R.PointSelectionF = null; };
+            }
             UnitLabels = new Label[] { label1, label2, label3 };
             CC = new Control[] { XC, YC, ZC };
             SettaLabelUnity();
@@ -75,7 +84,7 @@ namespace MileLin
             UnitCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             UnitCombo.Items.AddRange(new object[] { "mm", "cm", "in" });
             UnitCombo.SetBounds(220, top, 100, 22);
-            UnitCombo.SelectedIndexChanged += (s, e) => { if (!Skip) SettaLabelUnity(); };
+            UnitCombo.SelectedIndexChanged += UnitCombo_SelectedIndexChanged;
             label18.SetBounds(220, top + 28, 100, 22);
             Controls.Add(UnitCombo); Controls.Add(label18);
             CheckBox[] snaps = { endPoints, controlPoints, arcCenter, pointOnCurve, pointOnFace, midPoint };
@@ -114,26 +123,57 @@ namespace MileLin
             ResumeLayout(false);
         }
 
-        /// <summary>Shows the viewer's distance unit beside each field that carries it.</summary>
+        /// <summary>Millimetres in one unit of UnitCombo's items (mm, cm, in), as LabelForm reads them.</summary>
+        static readonly double[] MMPerUnit = { 1, 10, 25.4 };
+        int unitI = -1;
+
+        /// <summary>Millimetres in one unit of the fields.</summary>
+        public double UnitMM
+        {
+            get
+            {
+                if (unitI >= 0 && unitI < MMPerUnit.Length) return MMPerUnit[unitI];
+                return RenderC.DistanceMult == 0 ? 1 : 1 / RenderC.DistanceMult;
+            }
+        }
+
+        /// <summary>
+        /// Shows the fields' unit beside each field that carries it: UnitCombo's, which starts as the
+        /// viewer's distance unit.
+        /// </summary>
         public void SettaLabelUnity()
         {
             bool skip = Skip;
             Skip = true;
-            if (UnitCombo.Items.Count > RenderC.DistanceUnitI && RenderC.DistanceUnitI >= 0)
+            if (UnitCombo.SelectedIndex < 0 && UnitCombo.Items.Count > RenderC.DistanceUnitI && RenderC.DistanceUnitI >= 0)
                 UnitCombo.SelectedIndex = RenderC.DistanceUnitI;
+            unitI = UnitCombo.SelectedIndex;
+            string unit = unitI >= 0 ? UnitCombo.Text : RenderC.DistanceUnit ?? "mm";
             if (UnitLabels != null)
                 foreach (Label l in UnitLabels)
-                    if (l != null) l.Text = RenderC.DistanceUnit ?? "mm";
+                    if (l != null) l.Text = unit;
             Skip = skip;
         }
 
-        /// <summary>A length in mm as text in the viewer's unit; text that is no number is returned as it is.</summary>
+        /// <summary>A unit chosen by the user converts the numbers of the fields that carry the unit.</summary>
+        private void UnitCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!Skip && CC != null && unitI >= 0 && UnitCombo.SelectedIndex >= 0)
+            {
+                double f = MMPerUnit[unitI] / MMPerUnit[UnitCombo.SelectedIndex];
+                foreach (Control c in CC)
+                    if (c != null && double.TryParse(c.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double v))
+                        c.Text = (v * f).ToString("0.####", CultureInfo.InvariantCulture);
+            }
+            SettaLabelUnity();
+        }
+
+        /// <summary>A length in mm as text in the fields' unit; text that is no number is returned as it is.</summary>
         public string ConvertNumber(string mm)
         {
             if (!double.TryParse(mm, NumberStyles.Float, CultureInfo.InvariantCulture, out double v))
                 return mm;
-            double mult = RenderC.DistanceMult == 0 ? 1 : RenderC.DistanceMult;
-            return (v * mult).ToString("0.####", CultureInfo.InvariantCulture);
+            return (v / UnitMM).ToString("0.####", CultureInfo.InvariantCulture);
         }
 
         /// <summary>True when the field holds a number; otherwise the field turns red.</summary>
@@ -144,10 +184,20 @@ namespace MileLin
             return ok;
         }
 
-        /// <summary>Tells the engine which points a pick snaps to (flags in the order of the toggles).</summary>
+        /// <summary>
+        /// Tells the engine which points a pick snaps to (flags in the order of the toggles); the
+        /// body, face and curve checks set the selection type instead.
+        /// </summary>
         protected void snapCheck_CheckedChanged(object sender, EventArgs e)
         {
             if (Skip || skipcheck) return;
+            if (sender != null && (sender == selectBody || sender == selectFace || sender == selectCurve))
+            {
+                R.SelectionT = (selectBody != null && selectBody.Checked ? SelectionType.ModelSelection : SelectionType.None)
+                    | (selectFace != null && selectFace.Checked ? SelectionType.FaceSelection : SelectionType.None)
+                    | (selectCurve != null && selectCurve.Checked ? SelectionType.LoopSelection : SelectionType.None);
+                return;
+            }
             CheckBox[] snaps = { endPoints, controlPoints, arcCenter, pointOnCurve, pointOnFace, midPoint };
             string f = "";
             foreach (CheckBox c in snaps) f += c.Checked ? "1" : "0";
@@ -173,8 +223,7 @@ namespace MileLin
         {
             if (!CheckIsNumber(XC) | !CheckIsNumber(YC) | !CheckIsNumber(ZC))
                 return false;
-            double mult = RenderC.DistanceMult == 0 ? 1 : RenderC.DistanceMult;
-            Func<TextBox, string> mm = t => (double.Parse(t.Text, CultureInfo.InvariantCulture) / mult).ToString(CultureInfo.InvariantCulture);
+            Func<TextBox, string> mm = t => (double.Parse(t.Text, NumberStyles.Float, CultureInfo.InvariantCulture) * UnitMM).ToString("R", CultureInfo.InvariantCulture);
             RenderC.ExecuteCommand(fName + ":setpointcoords:" + mm(XC) + ";" + mm(YC) + ";" + mm(ZC));
             return true;
         }

@@ -37,81 +37,11 @@ namespace MileLin
         }
     }
 
-    /// <summary>Bounding box of the selected components or of everything ("boundingbox:" reports).</summary>
-    public class BoxForm : ReportWindow
-    {
-        public bool onlySelected;
-
-        public BoxForm(RenderC R_, bool onlySelected_) : base(R_, "Bounding Box")
-        {
-            R.Box_Panel = this;
-            FormClosed += (s, e) => R.Box_Panel = null;
-            UpdateB(onlySelected_);
-        }
-
-        public void UpdateSelectedCompos()
-        {
-            ReportL.Items.Clear();
-        }
-
-        /// <summary>Asks the engine for the box of the selected components or of the whole assembly.</summary>
-        public void UpdateB(bool onlySelected_)
-        {
-            onlySelected = onlySelected_;
-            RenderC.ExecuteCommand("boundingbox:Compute=" + (onlySelected ? "1" : "0"));
-        }
-    }
-
-    /// <summary>The live section ("livesection:" reports); closing it ends the section.</summary>
-    public class SectionForm : ReportWindow
-    {
-        public SectionForm(RenderC R_) : base(R_, "Live Section")
-        {
-            R.LS = this;
-            FormClosed += (s, e) => { R.LS = null; RenderC.ExecuteCommand("livesection:close"); };
-        }
-    }
-
-    /// <summary>Mating conditions between components ("MatingConditions:" reports).</summary>
-    public class MatingConditions : ReportWindow
-    {
-        /// <summary>The components a gun drill can be placed on, and the gun drill being edited.</summary>
-        public ComboBox pieceParentCombo = new ComboBox();
-        public string GunDrillString;
-
-        public MatingConditions(RenderC R_) : base(R_, "Mating Conditions")
-        {
-            R.MC = this;
-            FormClosed += (s, e) => R.MC = null;
-        }
-    }
-
-    public class ThreePoints : ReportWindow
-    {
-        public ThreePoints(RenderC R_) : base(R_, "Three Points") { }
-    }
-
-    public class InfoWindow : ReportWindow
-    {
-        public InfoWindow(RenderC R_) : base(R_, "Info")
-        {
-            FormClosed += (s, e) => R.InfoW = null;
-        }
-    }
-
     public class AdvancedSettings : ReportWindow
     {
         public AdvancedSettings(RenderC R_) : base(R_, "Advanced Settings")
         {
             FormClosed += (s, e) => { if (R.AdvSett == this) R.AdvSett = null; };
-        }
-    }
-
-    public class MinMaxRad : ReportWindow
-    {
-        public MinMaxRad(RenderC R_) : base(R_, "Min Max Radius")
-        {
-            FormClosed += (s, e) => R.MinMaxRadF = null;
         }
     }
 
@@ -239,20 +169,6 @@ namespace MileLin
         }
     }
 
-    /// <summary>A sphere of the sphere selection ("UpdateSfereAggiunte" rows: "x;y;z;radius").</summary>
-    public class SphereInfo
-    {
-        public double X, Y, Z, Radius;
-
-        public SphereInfo(string S)
-        {
-            string[] p = S.Split(';');
-            double[] v = new double[4];
-            for (int i = 0; i < 4 && i < p.Length; i++)
-                double.TryParse(p[i], NumberStyles.Float, CultureInfo.InvariantCulture, out v[i]);
-            X = v[0]; Y = v[1]; Z = v[2]; Radius = v[3];
-        }
-    }
 }
 
 namespace MileLin.VelsaNo
@@ -286,26 +202,6 @@ namespace MileLin.VelsaNo
         }
     }
 
-    /// <summary>Scaling of the selected components ("ScaleForm:" reports; "Open" shows it).</summary>
-    public class ScaleForm : ReportWindow
-    {
-        static ScaleForm current;
-
-        public ScaleForm(RenderC R_) : base(R_, "Scale")
-        {
-            FormClosed += (s, e) => current = null;
-        }
-
-        public static void ProcessCommand(RenderC R, string A, string B)
-        {
-            if (current == null)
-            {
-                current = new ScaleForm(R);
-                current.Show(R.F);
-            }
-            current.ProcessCommand2(A, B);
-        }
-    }
 }
 
 namespace MileLin

@@ -259,6 +259,543 @@ static void isolate(void)
 
 static int starts(const char *s, const char *p) { return strncmp(s, p, strlen(p)) == 0; }
 
+/* tool windows (issue 10) ---------------------------------------------------------------------
+ * The engine's own 3D tools behind the viewer's tool windows, by plain means: the stand-in has no
+ * geometry, so a click in the 3D view is "Engine:Pick=<component id>;x;y;z" (the component under
+ * the cursor, 0 for none, and the picked point in mm), a picked face's axis is its component's Z
+ * axis, an object's place is its component's origin, a click on the move handle is
+ * "Engine:Handle=<mode>" (0 free, 1/3/5 move along X/Y/Z, 2/4/6 turn about X/Y/Z) and a tool that
+ * the engine starts from its own 3D menu is "Engine:Tool=<None|Point|ThreePoints|Axis|Sphere|MinMaxRad|
+ * Layers|AlberoFacce|MatingConditions|Scale>". The inbox takes these as lines that start with '>'.
+ * The points, axes, box, radii and section work on the components' origins. With
+ * NORMELIO_ENGINE_LOG set, the commands that reach this block are added to that file. */
+#include <math.h>
+EXPORT void CALL ExecuteCommand(const char *c);
+enum { TW_NONE, TW_POINT, TW_DIST, TW_AXIS, TW_SPHERE, TW_FACEINFO, TW_THREE };
+static int tw_tool, tw_dist_axis, tw_mode, tw_handle_only, tw_has_flyaxis, tw_ncsys, tw_nsph;
+static char tw_fly_pick;                 /* what a point, axis or three points are for: 'P', 'A', 'T' */
+static char tw_axcmd[64] = "axisselection";
+static double tw_pt[3][3], tw_ax[2][3], tw_flyaxis[3] = {1, 0, 0}, tw_start[16];
+static int tw_ptset[3], tw_axset[2], tw_ptcomp[3], tw_act, tw_start_id;
+static double tw_r = 10, tw_dsnap = 1, tw_asnap = 15, tw_sph[16][4];
+static char tw_csys[16][64]; static double tw_csysm[16][16];
+static char tw_gundrill[4096];
+static int tw_layer_off[256], *tw_cut, tw_ncut, tw_section;
+
+static void tw_v3(char *b, size_t n, const double *v) { snprintf(b, n, "%g;%g;%g", v[0], v[1], v[2]); }
+static double tw_len(const double *v) { return sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]); }
+static double *tw_origin(int i) { return &doc.comps[i].m[12]; }
+static const char *tw_part_name(int part)
+{
+    for (int k = 0; k < doc.nparts; k++) if (doc.parts[k].id == part) return doc.parts[k].name;
+    return "";
+}
+
+/* Fly: the selected component's mode, place, snaps and handle ("Fly_ShowFly"). */
+static void tw_fly_report(void)
+{
+    char b[512];
+    int i = first_selected();
+    if (i < 0) { send("ShowErrorMSG", "Select a component to move"); return; }
+    double *o = tw_origin(i);
+    snprintf(b, sizeof b, "%d;%d;%g;%g;%g;%g;%g;0;%d", tw_handle_only, tw_mode, o[0], o[1], o[2], tw_dsnap, tw_asnap, tw_mode != 0);
+    send("Fly_ShowFly", b);
+}
+
+static void tw_csys_report(void)
+{
+    Buf b = {0};
+    char line[1200];
+    put(&b, "");
+    for (int k = tw_ncsys - 1; k >= 0; k--) {    /* the newest first: the combo shows it */
+        double *m = tw_csysm[k];
+        snprintf(line, sizeof line, "%s%s|%g %g %g %g %g %g %g %g %g %g %g %g %g %g %g %g", b.n ? "\n" : "", tw_csys[k],
+                 m[0], m[1], m[2], m[3], m[4], m[5], m[6], m[7], m[8], m[9], m[10], m[11], m[12], m[13], m[14], m[15]);
+        put(&b, line);
+    }
+    send("Fly_ShowHideCSysCombo", b.s);
+    free(b.s);
+}
+
+static void tw_save_csys(const char *name, const double *m)
+{
+    if (tw_ncsys == 16) { memmove(tw_csys, tw_csys[1], sizeof tw_csys[0] * 15); memmove(tw_csysm, tw_csysm[1], sizeof tw_csysm[0] * 15); tw_ncsys--; }
+    snprintf(tw_csys[tw_ncsys], sizeof tw_csys[0], "%s", name);
+    memcpy(tw_csysm[tw_ncsys++], m, sizeof(double) * 16);
+}
+
+/* Turns the 3x3 part of m by deg degrees about the unit axis a (Rodrigues). */
+static void tw_rotate(double *m, const double *a, double deg)
+{
+    double t = deg * M_PI / 180, c = cos(t), s = sin(t), k = 1 - c, r[9], o[9];
+    double x = a[0], y = a[1], z = a[2];
+    r[0] = c + x * x * k;     r[1] = x * y * k - z * s; r[2] = x * z * k + y * s;
+    r[3] = y * x * k + z * s; r[4] = c + y * y * k;     r[5] = y * z * k - x * s;
+    r[6] = z * x * k - y * s; r[7] = z * y * k + x * s; r[8] = c + z * z * k;
+    for (int col = 0; col < 3; col++)        /* column col of the rotation is m[4col..4col+2] */
+        for (int row = 0; row < 3; row++)
+            o[col * 3 + row] = r[row * 3] * m[col * 4] + r[row * 3 + 1] * m[col * 4 + 1] + r[row * 3 + 2] * m[col * 4 + 2];
+    for (int col = 0; col < 3; col++) for (int row = 0; row < 3; row++) m[col * 4 + row] = o[col * 3 + row];
+}
+
+static void tw_report_axis(void)
+{
+    char b[128];
+    int angle = !strcmp(tw_axcmd, "measureangle");
+    tw_v3(b, sizeof b, tw_ax[tw_act & 1]);
+    send(angle ? "Angle:Axis=" : "AxisSelection:Axis=", b);
+    if (angle && tw_axset[0] && tw_axset[1]) {
+        double d = tw_len(tw_ax[0]) * tw_len(tw_ax[1]), c = d > 0 ? (tw_ax[0][0] * tw_ax[1][0] + tw_ax[0][1] * tw_ax[1][1] + tw_ax[0][2] * tw_ax[1][2]) / d : 1;
+        snprintf(b, sizeof b, "%.4g", acos(c > 1 ? 1 : c < -1 ? -1 : c) * 180 / M_PI);
+        send("Angle:Angle=", b);
+    }
+}
+
+static void tw_report_distance(void)
+{
+    char b[256];
+    double d[3] = {tw_pt[1][0] - tw_pt[0][0], tw_pt[1][1] - tw_pt[0][1], tw_pt[1][2] - tw_pt[0][2]};
+    snprintf(b, sizeof b, "%g;%g;%g;%g", d[0], d[1], d[2], tw_len(d));
+    send("distanceselection:SetDistanceText", b);
+    int i = find(tw_ptcomp[0]), j = find(tw_ptcomp[1]);
+    if (i >= 0 && j >= 0) {                  /* the smallest distance between the two objects: their origins */
+        double *a = tw_origin(i), *c = tw_origin(j), e[3] = {c[0] - a[0], c[1] - a[1], c[2] - a[2]};
+        snprintf(b, sizeof b, "%g;%g;%g;%g", e[0], e[1], e[2], tw_len(e));
+        send("distanceselection:SetSmarDistanceText", b);
+    }
+}
+
+/* Three points: origin, X direction, XY plane; 0 when they lie on one line. */
+static int tw_three_csys(double p[3][3], double *m)
+{
+    double x[3], v[3], z[3], y[3];
+    for (int k = 0; k < 3; k++) { x[k] = p[1][k] - p[0][k]; v[k] = p[2][k] - p[0][k]; }
+    z[0] = x[1] * v[2] - x[2] * v[1]; z[1] = x[2] * v[0] - x[0] * v[2]; z[2] = x[0] * v[1] - x[1] * v[0];
+    double lx = tw_len(x), lz = tw_len(z);
+    if (lx < 1e-9 || lz < 1e-9) return 0;
+    for (int k = 0; k < 3; k++) { x[k] /= lx; z[k] /= lz; }
+    y[0] = z[1] * x[2] - z[2] * x[1]; y[1] = z[2] * x[0] - z[0] * x[2]; y[2] = z[0] * x[1] - z[1] * x[0];
+    for (int k = 0; k < 3; k++) { m[k] = x[k]; m[4 + k] = y[k]; m[8 + k] = z[k]; m[12 + k] = p[0][k]; }
+    m[3] = m[7] = m[11] = 0; m[15] = 1;
+    return 1;
+}
+
+/* The part components whose origin lies within r of c, then two folder ends, then the others
+ * of the same parts ("similar"); and the spheres so far. */
+static void tw_sphere_report(const double *c)
+{
+    Buf b = {0};
+    char id[32];
+    int *in = calloc(doc.ncomps + 1, sizeof(int));
+    put(&b, "");
+    for (int i = 0; i < doc.ncomps; i++) {
+        double *o = tw_origin(i), d[3] = {o[0] - c[0], o[1] - c[1], o[2] - c[2]};
+        if (doc.comps[i].part && tw_len(d) <= tw_r) { in[i] = 1; snprintf(id, sizeof id, "%d;", doc.comps[i].id); put(&b, id); }
+    }
+    put(&b, "-1;-1;");
+    for (int i = 0; i < doc.ncomps; i++) {
+        if (in[i] || !doc.comps[i].part) continue;
+        for (int k = 0; k < doc.ncomps; k++)
+            if (in[k] && doc.comps[k].part == doc.comps[i].part) { snprintf(id, sizeof id, "%d;", doc.comps[i].id); put(&b, id); break; }
+    }
+    free(in);
+    send("SphereSelection:InitTreeview", b.s);
+    free(b.s);
+    if (tw_nsph < 16) { memcpy(tw_sph[tw_nsph], c, sizeof(double) * 3); tw_sph[tw_nsph++][3] = tw_r; }
+    Buf s = {0};
+    char line[160];
+    put(&s, "");
+    for (int k = 0; k < tw_nsph; k++) { snprintf(line, sizeof line, "%g;%g;%g;%g\n", tw_sph[k][0], tw_sph[k][1], tw_sph[k][2], tw_sph[k][3]); put(&s, line); }
+    send("SphereSelection:UpdateSfereAggiunte", s.s);
+    free(s.s);
+}
+
+/* A point picked or typed, for the tool that is on. */
+static void tw_point(int comp, const double *p)
+{
+    char b[256];
+    int i = first_selected();
+    if (tw_tool == TW_POINT) {
+        tw_v3(b, sizeof b, p);
+        send("PointSelection:SetPoint", b);
+        if (tw_fly_pick == 'P' && i >= 0) { memcpy(tw_origin(i), p, sizeof(double) * 3); modified = 1; tw_fly_report(); }
+    } else if (tw_tool == TW_DIST) {
+        int k = tw_act & 1;
+        memcpy(tw_pt[k], p, sizeof(double) * 3); tw_ptset[k] = 1; tw_ptcomp[k] = comp;
+        if (k == 0) { tw_v3(b, sizeof b, p); send("PointSelection:SetPoint", b); tw_act = 1; send("distanceselection:ActivatePoint", "2"); }
+        if (tw_ptset[0] && tw_ptset[1]) tw_report_distance();
+    } else if (tw_tool == TW_THREE) {
+        int k = tw_act % 3;
+        memcpy(tw_pt[k], p, sizeof(double) * 3);
+        snprintf(b, sizeof b, "%d;%g;%g;%g", k + 1, p[0], p[1], p[2]);
+        send("ThreePoints:SetPoint", b);
+        tw_act = k + 1;
+    } else if (tw_tool == TW_SPHERE) {
+        tw_sphere_report(p);
+    }
+}
+
+static void tw_layers_report(void)
+{
+    Buf b = {0};
+    char line[64];
+    int count[256] = {0};
+    put(&b, "");
+    for (int k = 0; k < doc.nbodies; k++) if (doc.bodies[k].layer >= 0 && doc.bodies[k].layer < 256) count[doc.bodies[k].layer]++;
+    for (int l = 0; l < 256; l++) if (count[l]) { snprintf(line, sizeof line, "%d;%d;%d|", l, !tw_layer_off[l], count[l]); put(&b, line); }
+    char *s = malloc(b.n + 8);
+    sprintf(s, "Set=%s", b.s);
+    send("Layers", s);
+    free(s); free(b.s);
+}
+
+/* A component is shown when one of its part's bodies is on a layer that is on. */
+static void tw_apply_layers(void)
+{
+    for (int i = 0; i < doc.ncomps; i++) {
+        int bodies = 0, on = 0;
+        for (int k = 0; k < doc.nbodies; k++)
+            if (doc.bodies[k].part == doc.comps[i].part && doc.comps[i].part) { bodies++; if (!tw_layer_off[doc.bodies[k].layer & 255]) on = 1; }
+        if (bodies) vis[i] = on;
+    }
+    report_tree();
+}
+
+static void tw_xml(Buf *b, const char *s)
+{
+    char one[2] = {0, 0};
+    for (; *s; s++) {
+        if (*s == '<') put(b, "&lt;"); else if (*s == '>') put(b, "&gt;"); else if (*s == '&') put(b, "&amp;");
+        else { one[0] = *s; put(b, one); }
+    }
+}
+
+/* A component as an AlberoFacce.NodoBCKW: its subcomponents, or its part's bodies. With compare
+ * on, a body is green when a body of that name is in another top component, red when not. */
+static void tw_node(Buf *b, int i, int compare)
+{
+    char line[128];
+    BlyComp *c = &doc.comps[i];
+    put(b, "<NodoBCKW><ChildrenBCKW>");
+    for (int k = 0; k < doc.ncomps; k++) if (doc.comps[k].parent == c->id) tw_node(b, k, compare);
+    for (int k = 0; c->part && k < doc.nbodies; k++) {
+        if (doc.bodies[k].part != c->part) continue;
+        put(b, "<NodoBCKW><NameBCKW>");
+        tw_xml(b, doc.bodies[k].name);
+        put(b, "</NameBCKW>");
+        if (compare) {
+            int top = i, same = 0;
+            while (find(doc.comps[top].parent) >= 0 && doc.comps[find(doc.comps[top].parent)].parent != 0) top = find(doc.comps[top].parent);
+            for (int j = 0; j < doc.ncomps; j++) {
+                if (!doc.comps[j].part || is_under(j, doc.comps[top].id)) continue;
+                for (int q = 0; q < doc.nbodies; q++)
+                    if (doc.bodies[q].part == doc.comps[j].part && !strcmp(doc.bodies[q].name, doc.bodies[k].name)) same = 1;
+            }
+            put(b, same ? "<R>0</R><G>160</G><B>0</B>" : "<R>200</R><G>0</G><B>0</B>");
+        }
+        snprintf(line, sizeof line, "<ID>b%d_%d</ID></NodoBCKW>", c->id, k);   /* in NodoBCKW's order */
+        put(b, line);
+    }
+    put(b, "</ChildrenBCKW><NameBCKW>");
+    tw_xml(b, c->name);
+    snprintf(line, sizeof line, "</NameBCKW><ID>c%d</ID></NodoBCKW>", c->id);
+    put(b, line);
+}
+
+static void tw_tree_report(int compare)
+{
+    Buf b = {0};
+    put(&b, "<NodoBCKW><ChildrenBCKW>");
+    for (int i = 0; i < doc.ncomps; i++) if (doc.comps[i].parent == 0) tw_node(&b, i, compare);
+    put(&b, "</ChildrenBCKW></NodoBCKW>");
+    send("AlberoFacce:CompileTree", b.s);
+    free(b.s);
+}
+
+/* Radius: the distance of a part component's origin from the Z axis; of the selected ones, or of all. */
+static void tw_minmax_report(void)
+{
+    char b[128];
+    double lo = 0, hi = 0;
+    int any = 0, selected = first_selected() >= 0;
+    for (int i = 0; i < doc.ncomps; i++) {
+        if (!doc.comps[i].part || (selected && !sel[i])) continue;
+        double r = hypot(tw_origin(i)[0], tw_origin(i)[1]);
+        if (!any || r < lo) lo = r;
+        if (!any || r > hi) hi = r;
+        any = 1;
+    }
+    snprintf(b, sizeof b, "%g;%g", lo, hi);
+    send("MinMaxRad:Set", b);
+}
+
+static void tw_box_report(int only_selected)
+{
+    char b[256];
+    double lo[3] = {0, 0, 0}, hi[3] = {0, 0, 0};
+    int any = 0;
+    for (int i = 0; i < doc.ncomps; i++) {
+        if (!doc.comps[i].part || !vis[i] || (only_selected && !sel[i])) continue;
+        for (int k = 0; k < 3; k++) {
+            double v = tw_origin(i)[k];
+            if (!any || v < lo[k]) lo[k] = v;
+            if (!any || v > hi[k]) hi[k] = v;
+        }
+        any = 1;
+    }
+    snprintf(b, sizeof b, "%g;%g;%g;%g;%g;%g", lo[0], lo[1], lo[2], hi[0], hi[1], hi[2]);
+    send("boundingbox:Box", b);
+}
+
+static void tw_section_end(void)
+{
+    for (int k = 0; k < tw_ncut; k++) { int i = find(tw_cut[k]); if (i >= 0) vis[i] = 1; }
+    free(tw_cut); tw_cut = NULL; tw_ncut = 0;
+}
+
+static void tw_info(const char *text)
+{
+    send("Info_Text", text);
+}
+
+/* Returns 1 when c was a tool window's command. */
+static int tool_windows_command(const char *c)
+{
+    char b[4096];
+    double p[3] = {0, 0, 0};
+    int i = first_selected(), id = 0;
+    const char *log = getenv("NORMELIO_ENGINE_LOG");   /* the commands that reach the tools, one a line */
+    FILE *lf = log && *log ? fopen(log, "a") : NULL;
+    if (lf) { fprintf(lf, "%s\n", c); fclose(lf); }
+    if (starts(c, "Engine:Pick=")) {
+        sscanf(c + 12, "%d;%lf;%lf;%lf", &id, &p[0], &p[1], &p[2]);
+        int k = find(id);
+        if (k >= 0) {                         /* what lies under the cursor: the picked component and those behind it */
+            Buf oa = {0};
+            char t[128];
+            put(&oa, "");
+            for (int pass = 0; pass < 2; pass++)
+                for (int j = 0; j < doc.ncomps; j++) {
+                    double *a = tw_origin(j), *o = tw_origin(k);
+                    if ((pass == 0) != (j == k) || !doc.comps[j].part || !vis[j] || fabs(a[0] - o[0]) > 1e-6 || fabs(a[1] - o[1]) > 1e-6) continue;
+                    snprintf(t, sizeof t, "%s0,f%d,%d,m%d", oa.n ? ";" : "", doc.comps[j].id, doc.comps[j].id, doc.comps[j].id);
+                    put(&oa, t);
+                }
+            send("Selection_SetOA", oa.s);
+            free(oa.s);
+        }
+        if (tw_tool == TW_AXIS && k >= 0) {
+            int a = tw_act & 1;
+            memcpy(tw_ax[a], &doc.comps[k].m[8], sizeof(double) * 3); tw_axset[a] = 1;
+            tw_report_axis();
+            if (!strcmp(tw_axcmd, "measureangle") && a == 0 && !tw_axset[1]) { tw_act = 1; send("Angle:ActivatePoint", "2"); }
+        } else if (tw_tool == TW_FACEINFO && k >= 0) {
+            BlyComp *q = &doc.comps[k];
+            Buf t = {0};
+            char line[1200];
+            snprintf(line, sizeof line, "Component: %s (%d)\nPart: %s\n", q->name, q->id, tw_part_name(q->part));
+            put(&t, line);
+            for (int j = 0; j < doc.nbodies; j++)
+                if (q->part && doc.bodies[j].part == q->part) { snprintf(line, sizeof line, "Body: %s, layer %d\n", doc.bodies[j].name, doc.bodies[j].layer); put(&t, line); }
+            snprintf(line, sizeof line, "Point: %g;%g;%g\nAxis: %g;%g;%g\n\n", p[0], p[1], p[2], q->m[8], q->m[9], q->m[10]);
+            put(&t, line);
+            send("FaceInfo_Text", t.s);
+            free(t.s);
+        } else if (tw_tool == TW_NONE && k >= 0) {
+            for (int j = 0; j < doc.ncomps; j++) if (j != k) select_report(j, 0);
+            select_report(k, 1);
+        } else tw_point(id, p);
+    } else if (strstr(c, ":setpointcoords:")) {
+        sscanf(strstr(c, ":setpointcoords:") + 16, "%lf;%lf;%lf", &p[0], &p[1], &p[2]);
+        tw_point(0, p);
+    } else if (starts(c, "Engine:Handle=")) {
+        tw_mode = atoi(c + 14);
+        if (tw_mode > 0) { double *a = tw_flyaxis; a[0] = a[1] = a[2] = 0; a[(tw_mode - 1) / 2 % 3] = 1; }
+        tw_fly_report();
+    } else if (starts(c, "Engine:Tool=")) {
+        const char *t = c + 12;
+        if (!strcmp(t, "None")) { tw_tool = TW_NONE; tw_fly_pick = 0; }
+        else if (!strcmp(t, "Point")) { tw_tool = TW_POINT; tw_fly_pick = 0; send("PointSelection:Open", ""); }
+        else if (!strcmp(t, "ThreePoints")) { tw_tool = TW_THREE; tw_act = 0; tw_fly_pick = 0; send("ThreePoints:Open", ""); }
+        else if (!strcmp(t, "Axis")) { tw_fly_pick = 0; send("AxisSelection:Open", ""); }
+        else if (!strcmp(t, "Sphere")) send("SphereSelection:Open", "");
+        else if (!strcmp(t, "MinMaxRad")) tw_minmax_report();
+        else if (!strcmp(t, "Layers")) tw_layers_report();
+        else if (!strcmp(t, "AlberoFacce")) tw_tree_report(0);
+        else if (!strcmp(t, "Scale")) send("ScaleForm:Open", "");
+        else if (!strcmp(t, "MatingConditions")) {
+            Buf m = {0};
+            put(&m, "");
+            for (int j = 0; j < doc.ncomps; j++) if (doc.comps[j].part) { put(&m, doc.comps[j].name); put(&m, "\n"); }
+            if (tw_gundrill[0]) { put(&m, "$GunDrill="); put(&m, tw_gundrill); }
+            send("MatingConditions:Show", m.s);
+            free(m.s);
+        } else return 0;
+    } else if (!strcmp(c, "setRotationPointB")) {
+        tw_tool = TW_POINT; tw_fly_pick = 0;
+    } else if (!strcmp(c, "distanceselection")) {
+        tw_tool = TW_DIST; tw_act = 0; tw_ptset[0] = tw_ptset[1] = 0; tw_dist_axis = 0;
+    } else if (starts(c, "distanceselection:")) {
+        const char *t = c + 18;
+        if (!strcmp(t, "point1:true")) tw_act = 0;
+        else if (!strcmp(t, "point2:true")) tw_act = 1;
+        else if (!strcmp(t, "AxisSelection")) tw_dist_axis = 1;
+        else if (!strcmp(t, "close")) tw_tool = TW_NONE;
+    } else if (!strcmp(c, "Distance:ShowInfo")) {
+        snprintf(b, sizeof b, "Point 1: %g;%g;%g\nPoint 2: %g;%g;%g\nDistance: %g", tw_pt[0][0], tw_pt[0][1], tw_pt[0][2], tw_pt[1][0], tw_pt[1][1], tw_pt[1][2],
+                 tw_len((double[]){tw_pt[1][0] - tw_pt[0][0], tw_pt[1][1] - tw_pt[0][1], tw_pt[1][2] - tw_pt[0][2]}));
+        tw_info(b);
+    } else if (!strcmp(c, "ShowInfoForSelected")) {
+        Buf t = {0};
+        char line[1200];
+        put(&t, "");
+        for (int j = 0; j < doc.ncomps; j++) {
+            if (!sel[j]) continue;
+            double *o = tw_origin(j);
+            snprintf(line, sizeof line, "%s: part %s, origin %g;%g;%g\n", doc.comps[j].name, doc.comps[j].part ? tw_part_name(doc.comps[j].part) : "(assembly)", o[0], o[1], o[2]);
+            put(&t, line);
+        }
+        tw_info(t.n ? t.s : "No component selected");
+        free(t.s);
+    } else if (!strcmp(c, "axisselection") || !strcmp(c, "measureangle")) {
+        snprintf(tw_axcmd, sizeof tw_axcmd, "%s", c);
+        tw_tool = TW_AXIS; tw_act = 0; tw_axset[0] = tw_axset[1] = 0;
+    } else if (starts(c, "axisselection:") || (starts(c, tw_axcmd) && c[strlen(tw_axcmd)] == ':')) {
+        const char *t = strchr(c, ':') + 1;     /* the axis window sends "axisselection:", its opener's prefix only to open and close */
+        int a = tw_act & 1;
+        static const double combo[6][3] = {{1, 0, 0}, {0, 1, 0}, {0, 0, 1}, {-1, 0, 0}, {0, -1, 0}, {0, 0, -1}};
+        if (!strcmp(t, "axis1:true")) tw_act = 0;
+        else if (!strcmp(t, "axis2:true")) tw_act = 1;
+        else if (!strcmp(t, "ReverseB") && tw_axset[a]) { for (int k = 0; k < 3; k++) tw_ax[a][k] = -tw_ax[a][k] + 0.0; tw_report_axis(); }
+        else if (starts(t, "SetAxisOnCombo:") && atoi(t + 15) >= 0 && atoi(t + 15) < 6) { memcpy(tw_ax[a], combo[atoi(t + 15)], sizeof(double) * 3); tw_axset[a] = 1; tw_report_axis(); }
+        else if (!strcmp(t, "Apply") && tw_fly_pick == 'A' && tw_axset[a]) { memcpy(tw_flyaxis, tw_ax[a], sizeof(double) * 3); tw_has_flyaxis = 1; }
+        else if (!strcmp(t, "close")) {
+            tw_tool = TW_NONE;
+            if (tw_dist_axis) { tw_tool = TW_DIST; tw_dist_axis = 0; send("distanceselection:ReShowForm", ""); }
+            if (tw_fly_pick == 'A') { tw_fly_pick = 0; send("Fly_ReShowForm", ""); tw_fly_report(); }
+        }
+    } else if (!strcmp(c, "faceinfo")) {
+        tw_tool = TW_FACEINFO;
+    } else if (!strcmp(c, "faceinfo:close")) {
+        tw_tool = TW_NONE;
+    } else if (starts(c, "SphereSelection:")) {
+        const char *t = c + 16;
+        if (!strcmp(t, "Show")) { tw_tool = TW_SPHERE; tw_nsph = 0; }
+        else if (starts(t, "SetRadiusBar_")) tw_r = atof(t + 13);
+        else if (!strcmp(t, "Close")) tw_tool = TW_NONE;
+        else if (starts(t, "AddSphere=") || starts(t, "NodeSelection_")) {
+            const char *s = strpbrk(t, "=_") + 1;
+            for (int j = 0; j < doc.ncomps; j++) select_report(j, 0);
+            while (*s) { int q = find(atoi(s)); if (q >= 0) select_report(q, 1); s += strcspn(s, "|"); if (*s) s++; }
+        }
+    } else if (!strcmp(c, "moveclicked")) {
+        if (i < 0) { send("ShowErrorMSG", "Select a component to move"); return 1; }
+        tw_mode = 0; tw_start_id = doc.comps[i].id; memcpy(tw_start, doc.comps[i].m, sizeof tw_start);
+        tw_fly_report();
+    } else if (starts(c, "Fly_") && !starts(c, "Fly_SetItemMat=")) {
+        const char *t = c + 4;
+        if (i < 0) return 1;
+        double *m = doc.comps[i].m;
+        if (starts(t, "GoDelta=")) {
+            double d = atof(t + 8);
+            if (tw_mode % 2 == 1) { for (int k = 0; k < 3; k++) m[12 + k] += d * tw_flyaxis[k]; }
+            else if (tw_mode > 0) tw_rotate(m, tw_flyaxis, d);
+            modified = 1;
+        } else if (starts(t, "SetSnap=")) {
+            if (t[8] == 'A') tw_asnap = atof(t + 10); else tw_dsnap = atof(t + 10);
+        } else if (starts(t, "TransformHandleOnly=")) tw_handle_only = atoi(t + 20);
+        else if (!strcmp(t, "AlignToAbsolute")) { for (int k = 0; k < 11; k++) m[k] = (k % 5 == 0); modified = 1; }
+        else if (starts(t, "Align") && strlen(t) >= 6) {
+            tw_flyaxis[0] = tw_flyaxis[1] = tw_flyaxis[2] = 0;
+            tw_flyaxis[(t[5] - 'X') % 3] = t[6] == 'M' ? -1 : 1;
+            tw_has_flyaxis = 1;
+        } else if (!strcmp(t, "AxisSelection")) { tw_fly_pick = 'A'; send("AxisSelection:Open", ""); return 1; }
+        else if (!strcmp(t, "PointSelection")) { tw_fly_pick = 'P'; tw_tool = TW_POINT; send("PointSelection:Open", ""); return 1; }
+        else if (!strcmp(t, "ThreePoints")) { tw_fly_pick = 'T'; tw_tool = TW_THREE; tw_act = 0; send("ThreePoints:Open", ""); return 1; }
+        else if (!strcmp(t, "ReSetItemMat") && doc.comps[i].id == tw_start_id) { memcpy(m, tw_start, sizeof tw_start); modified = 1; }
+        else if (starts(t, "saveCsysB|")) { tw_save_csys(t + 10, m); tw_csys_report(); return 1; }
+        else if (!strcmp(t, "DeleteSave") && tw_ncsys > 0) { tw_ncsys--; tw_csys_report(); return 1; }
+        else if (starts(t, "SetCsys=")) {
+            double n[16];
+            if (sscanf(t + 8, "%lf %lf %lf %lf %lf %lf %lf %lf %lf %lf %lf %lf %lf %lf %lf %lf", &n[0], &n[1], &n[2], &n[3], &n[4], &n[5], &n[6], &n[7],
+                       &n[8], &n[9], &n[10], &n[11], &n[12], &n[13], &n[14], &n[15]) == 16) { memcpy(m, n, sizeof n); modified = 1; }
+        } else return 1;
+        tw_fly_report();
+    } else if (starts(c, "ThreePoints:Apply=")) {
+        double m[16], q[3][3];
+        if (sscanf(c + 18, "%lf;%lf;%lf;%lf;%lf;%lf;%lf;%lf;%lf", &q[0][0], &q[0][1], &q[0][2], &q[1][0], &q[1][1], &q[1][2], &q[2][0], &q[2][1], &q[2][2]) != 9 || !tw_three_csys(q, m)) {
+            send("ShowErrorMSG", "The three points do not make a coordinate system");
+            return 1;
+        }
+        snprintf(b, sizeof b, "3 Points %d", tw_ncsys + 1);
+        tw_save_csys(b, m);
+        tw_tool = TW_NONE;
+        if (tw_fly_pick == 'T' && i >= 0) { memcpy(doc.comps[i].m, m, sizeof m); modified = 1; tw_fly_pick = 0; tw_fly_report(); send("Fly_ReShowForm", ""); }
+        else tw_csys_report();
+    } else if (starts(c, "MinMaxRad:Select=")) {
+        double lo = 0, hi = 0;
+        sscanf(c + 17, "%lf;%lf", &lo, &hi);
+        for (int j = 0; j < doc.ncomps; j++) {
+            double r = hypot(tw_origin(j)[0], tw_origin(j)[1]);
+            select_report(j, doc.comps[j].part && r >= lo - 1e-9 && r <= hi + 1e-9);
+        }
+        tw_minmax_report();
+    } else if (starts(c, "boundingbox:Compute=")) {
+        tw_box_report(atoi(c + 20));
+    } else if (!strcmp(c, "LiveSection")) {
+        if (tw_section) { tw_section = 0; tw_section_end(); report_tree(); send("livesection:close", ""); }
+        else { tw_section = 1; send("livesection:show", ""); }
+    } else if (starts(c, "livesection:plane:")) {
+        int axis = 0; double at = 0;
+        sscanf(c + 18, "%d;%lf", &axis, &at);
+        tw_section_end();
+        for (int j = 0; j < doc.ncomps; j++)
+            if (doc.comps[j].part && vis[j] && tw_origin(j)[axis % 3] > at) {
+                vis[j] = 0;
+                tw_cut = realloc(tw_cut, sizeof(int) * (tw_ncut + 1)); tw_cut[tw_ncut++] = doc.comps[j].id;
+            }
+        report_tree();
+        snprintf(b, sizeof b, "%d", tw_ncut);
+        send("livesection:cut", b);
+    } else if (!strcmp(c, "livesection:close")) {
+        tw_section = 0; tw_section_end(); report_tree();
+    } else if (starts(c, "ScaleForm:Scale=")) {
+        double f = atof(c + 16);
+        int n = 0;
+        if (f <= 0) return 1;
+        for (int j = 0; j < doc.ncomps; j++) if (sel[j]) { for (int k = 0; k < 11; k++) if (k % 4 != 3) doc.comps[j].m[k] *= f; n++; modified = 1; }
+        snprintf(b, sizeof b, "%d;%g", n, f);
+        send("ScaleForm:Scaled", b);
+    } else if (starts(c, "Layers:Set=")) {
+        const char *s = c + 11;
+        while (*s) { int l = atoi(s), on = 1; const char *semi = strchr(s, ';'); if (semi) on = atoi(semi + 1); if (l >= 0 && l < 256) tw_layer_off[l] = !on; s += strcspn(s, "|"); if (*s) s++; }
+        tw_apply_layers();
+    } else if (starts(c, "AlberoFacce:SelectNodo=c")) {
+        int q = find(atoi(c + 24));
+        const char *bar = strchr(c, '|');
+        if (q >= 0 && bar) vis[q] = atoi(bar + 1);
+    } else if (!strcmp(c, "AlberoFacce:AggiornaVis2")) {
+        report_tree();
+    } else if (starts(c, "AlberoFacce:AddComponent=")) {
+        char files[4096], *f, *save;
+        snprintf(files, sizeof files, "%s", c + 25);
+        for (f = strtok_r(files, "|", &save); f; f = strtok_r(NULL, "|", &save)) add_file(f, doc.ncomps ? doc.comps[0].id : 0);
+        modified = 1;
+        report_parts(); report_tree(); tw_tree_report(0);
+    } else if (!strcmp(c, "AlberoFacce:Run") || !strcmp(c, "AlberoFacce:CompareSelected")) {
+        tw_tree_report(1);
+    } else if (starts(c, "MatingConditions:SetGunDrill=$GunDrill=")) {
+        snprintf(tw_gundrill, sizeof tw_gundrill, "%s", c + 39);
+        send("MatingConditions:SetGunDrill", tw_gundrill);
+    } else if (starts(c, "Selection_Select=")) {
+        const char *t = c + 17;
+        if (t[0] == 'f' || t[0] == 'm') { snprintf(b, sizeof b, "%s;%s", t[0] == 'f' ? "151" : "152", t); send("Selection_AddToSelection", b); }
+        else { int q = find(atoi(t)); if (q >= 0) select_report(q, 1); }
+    } else return 0;
+    return 1;
+}
+/* end of tool windows (issue 10) */
+
 /* Sends the reports written to the inbox file, from the engine's own thread as the real engine does. */
 static void *inbox_thread(void *arg)
 {
@@ -272,6 +809,7 @@ static void *inbox_thread(void *arg)
         while (in && fgets(line, sizeof line, in)) {
             line[strcspn(line, "\r\n")] = 0;
             if (!line[0]) continue;
+            if (line[0] == '>') { ExecuteCommand(line + 1); continue; }   /* tool windows (issue 10): the user's own 3D actions */
             char *bar = strchr(line, '|');
             if (bar) *bar = 0;
             send(line, bar ? bar + 1 : NULL);
@@ -320,6 +858,7 @@ EXPORT void CALL ExecuteCommand(const char *c)
         send("LicenseActivation", "NOLICENSE");
     } else if (!open_) {
         return;
+    } else if (tool_windows_command(c)) {   /* tool windows (issue 10) */
     } else if (starts(c, "BlyDisplayO:SetIsVisible=")) {
         set_vis_to = flag_after_colon(c) == 0;
         each_id(c + 25, set_vis);
