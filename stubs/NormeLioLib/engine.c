@@ -681,7 +681,11 @@ static int tool_windows_command(const char *c)
     } else if (starts(c, "SphereSelection:")) {
         const char *t = c + 16;
         if (!strcmp(t, "Show")) { tw_tool = TW_SPHERE; tw_nsph = 0; }
-        else if (starts(t, "SetRadiusBar_")) tw_r = atof(t + 13);
+        else if (starts(t, "SetRadiusBar_")) {      /* the window writes it in the user's culture: 2,5 or 2.5 */
+            snprintf(b, sizeof b, "%s", t + 13);
+            if (strchr(b, ',')) *strchr(b, ',') = '.';
+            tw_r = atof(b);
+        }
         else if (!strcmp(t, "Close")) tw_tool = TW_NONE;
         else if (starts(t, "AddSphere=") || starts(t, "NodeSelection_")) {
             const char *s = strpbrk(t, "=_") + 1;
@@ -697,7 +701,10 @@ static int tool_windows_command(const char *c)
         if (i < 0) return 1;
         double *m = doc.comps[i].m;
         if (starts(t, "GoDelta=")) {
-            double d = atof(t + 8);
+            double d;
+            char *end;
+            d = strtod(t + 8, &end);
+            if (end == t + 8 || *end) { send("ShowErrorMSG", "The delta is not a number"); return 1; }
             if (tw_mode % 2 == 1) { for (int k = 0; k < 3; k++) m[12 + k] += d * tw_flyaxis[k]; }
             else if (tw_mode > 0) tw_rotate(m, tw_flyaxis, d);
             modified = 1;
@@ -713,6 +720,7 @@ static int tool_windows_command(const char *c)
         else if (!strcmp(t, "PointSelection")) { tw_fly_pick = 'P'; tw_tool = TW_POINT; send("PointSelection:Open", ""); return 1; }
         else if (!strcmp(t, "ThreePoints")) { tw_fly_pick = 'T'; tw_tool = TW_THREE; tw_act = 0; send("ThreePoints:Open", ""); return 1; }
         else if (!strcmp(t, "ReSetItemMat") && doc.comps[i].id == tw_start_id) { memcpy(m, tw_start, sizeof tw_start); modified = 1; }
+        else if (!strcmp(t, "saveCsysB|")) { send("ShowErrorMSG", "The coordinate system needs a name"); return 1; }
         else if (starts(t, "saveCsysB|")) { tw_save_csys(t + 10, m); tw_csys_report(); return 1; }
         else if (!strcmp(t, "DeleteSave") && tw_ncsys > 0) { tw_ncsys--; tw_csys_report(); return 1; }
         else if (starts(t, "SetCsys=")) {
@@ -768,7 +776,7 @@ static int tool_windows_command(const char *c)
         send("ScaleForm:Scaled", b);
     } else if (starts(c, "Layers:Set=")) {
         const char *s = c + 11;
-        while (*s) { int l = atoi(s), on = 1; const char *semi = strchr(s, ';'); if (semi) on = atoi(semi + 1); if (l >= 0 && l < 256) tw_layer_off[l] = !on; s += strcspn(s, "|"); if (*s) s++; }
+        while (*s) { int l = atoi(s), on = 1; const char *semi = strchr(s, ';'); if (semi) on = atoi(semi + 1); if (l >= 0 && l < 256 && *s != ';') tw_layer_off[l] = !on; s += strcspn(s, "|"); if (*s) s++; }
         tw_apply_layers();
     } else if (starts(c, "AlberoFacce:SelectNodo=c")) {
         int q = find(atoi(c + 24));
@@ -785,6 +793,7 @@ static int tool_windows_command(const char *c)
     } else if (!strcmp(c, "AlberoFacce:Run") || !strcmp(c, "AlberoFacce:CompareSelected")) {
         tw_tree_report(1);
     } else if (starts(c, "MatingConditions:SetGunDrill=$GunDrill=")) {
+        if (!strncmp(c + 39, "AXE_,", 5)) { send("ShowErrorMSG", "The gun drill needs a parent"); return 1; }
         snprintf(tw_gundrill, sizeof tw_gundrill, "%s", c + 39);
         send("MatingConditions:SetGunDrill", tw_gundrill);
     } else if (starts(c, "Selection_Select=")) {

@@ -63,6 +63,9 @@ namespace MileLin
         {
             R = R_;
             InitializeComponent();
+            // Mono sizes a grow-and-shrink form with docked children down to its border: there the
+            // form keeps its designed size.
+            if (Type.GetType("Mono.Runtime") != null) AutoSize = false;
         }
 
         private void Fly2_Load(object sender, EventArgs e)
