@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using MileLin;
 using Xunit;
 
-// The viewer's tests share one engine (its callback and documents are process-wide): no two run at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests.Viewer
 {
