@@ -17,7 +17,7 @@ namespace NXOpen.Assemblies
 
         /// <summary>The component that stands for the part itself; null when the part has no
         /// components.</summary>
-        public Component RootComponent => part.Lines.Count == 0 ? null : root ??= new Component(part, null);
+        public Component RootComponent => part.Lines.Count == 0 ? null : root ??= new Component(part, null, part, null);
 
         /// <summary>Loads the parts of the given components, each with its own components as the
         /// load options say.</summary>
@@ -26,7 +26,7 @@ namespace NXOpen.Assemblies
             var status = new PartLoadStatus();
             PartCollection parts = Session.GetSession().Parts;
             openStatus = components
-                .Select(c => c.Prototype != null || parts.Load(c.Line.FullPath, status) != null
+                .Select(c => c.Prototype != null || parts.Load(c.Line, c.Parent.Prototype as BasePart ?? part, status) != null
                     ? OpenComponentStatus.Opened : OpenComponentStatus.NotOpened)
                 .ToArray();
             return status;
@@ -38,12 +38,29 @@ namespace NXOpen.Assemblies
         readonly BasePart root;
         Component[] children;
 
-        /// <summary>A component of a part file's line, or the root component of a part when the
-        /// line is null.</summary>
-        internal Component(BasePart root, ComponentLine line)
+        /// <summary>A component of a part file's line, below its parent in the assembly of the
+        /// owning part, or the root component of a part when the line is null.</summary>
+        internal Component(BasePart root, ComponentLine line, BasePart owningPart, Component parent)
         {
             this.root = root;
             Line = line;
+            OwningPart = owningPart;
+            Parent = parent;
+            if (line != null) Name = System.IO.Path.GetFileNameWithoutExtension(line.FullPath).ToUpper();
+        }
+
+        /// <summary>The part whose assembly this component is an occurrence of.</summary>
+        public BasePart OwningPart { get; }
+
+        public Component Parent { get; }
+
+        /// <summary>Where the component sits in its parent's part: the origin of its line, no
+        /// rotation.</summary>
+        public void GetPosition(out Point3d position, out Matrix3x3 orientation)
+        {
+            double[] at = Line?.At ?? new double[3];
+            position = new Point3d(at[0], at[1], at[2]);
+            orientation = new Matrix3x3 { Xx = 1, Yy = 1, Zz = 1 };
         }
 
         internal ComponentLine Line { get; }
@@ -53,13 +70,13 @@ namespace NXOpen.Assemblies
         public string ReferenceSet => Line == null ? "Entire Part" : Line.ReferenceSet;
 
         /// <summary>The component's part, while it is loaded.</summary>
-        public override NXObject Prototype => Line == null ? root : Session.GetSession().Parts.Find(Line.FullPath);
+        public override NXObject Prototype => Line == null ? root : Line.Part ?? Session.GetSession().Parts.Find(Line.FullPath);
 
         /// <summary>The components of this component's part, once it is loaded; none before.</summary>
         public Component[] GetChildren()
         {
             if (children == null && Prototype is BasePart part)
-                children = part.Lines.Select(l => new Component(null, l)).ToArray();
+                children = part.Lines.Select(l => new Component(null, l, OwningPart, this)).ToArray();
             return children ?? new Component[0];
         }
     }

@@ -8,7 +8,9 @@ namespace NXOpen
 {
     public class LoadOptions
     {
-        public enum LoadMethod { AsSaved }
+        /// <summary>Where a component's part is looked for: the path it was saved with, the folder of
+        /// the part that holds the component, or the search directories.</summary>
+        public enum LoadMethod { AsSaved, FromDirectory, SearchDirectories }
 
         /// <summary>All: every component; AsSaved: those loaded when the assembly was saved.</summary>
         public enum LoadComponents { AsSaved, All }
@@ -75,6 +77,8 @@ namespace NXOpen
             Set("SearchDirectories", string.Join("|", directories));
             Set("SearchSubdirectories", string.Join("|", includeSubdirectories));
         }
+
+        internal string[] SearchDirectories => values["SearchDirectories"].Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
 
         internal IEnumerable<string> Lines => values.Select(v => v.Key + "=" + v.Value);
 

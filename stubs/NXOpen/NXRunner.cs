@@ -1,7 +1,9 @@
 // Stand-in for the NX host program: opens a part as the displayed and work part, loads a plug-in
 // library and calls its entry as NX does (Startup, or Main with the arguments, then
-// GetUnloadOption), then prints what the session holds. Message boxes are printed and answered OK.
-//   mono NXRunner.exe [-part=<file.prt>] [-loadoptions=<file>] [-startup] <plugin.dll> [argument...]
+// GetUnloadOption), then prints what the session holds. Message boxes are printed and answered OK;
+// -click=<text> makes the user, on answering one, also press the enabled button of that text in
+// the plug-in's other open dialogs (e.g. Abort in a progress dialog).
+//   mono NXRunner.exe [-part=<file.prt>] [-loadoptions=<file>] [-click=<text>] [-startup] <plugin.dll> [argument...]
 using System;
 using System.IO;
 using System.Linq;
@@ -15,17 +17,18 @@ static class NXRunner
     static int Main(string[] args)
     {
         int i = 0;
-        string part = null, options = null;
+        string part = null, options = null, click = null;
         bool startup = false;
         for (; i < args.Length && args[i].StartsWith("-"); i++)
         {
             if (args[i].StartsWith("-part=")) part = args[i].Substring(6);
             else if (args[i].StartsWith("-loadoptions=")) options = args[i].Substring(13);
+            else if (args[i].StartsWith("-click=")) click = args[i].Substring(7);
             else if (args[i] == "-startup") startup = true;
         }
         if (i >= args.Length)
         {
-            Console.Error.WriteLine("usage: NXRunner [-part=<file.prt>] [-loadoptions=<file>] [-startup] <plugin.dll> [argument...]");
+            Console.Error.WriteLine("usage: NXRunner [-part=<file.prt>] [-loadoptions=<file>] [-click=<text>] [-startup] <plugin.dll> [argument...]");
             return 2;
         }
         Session session = Session.GetSession();
@@ -46,11 +49,22 @@ static class NXRunner
         var answer = new Timer { Interval = 100 };
         answer.Tick += (s, e) =>
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+            Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+            foreach (Form f in forms)
             {
-                object text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f);
-                Console.WriteLine("message: " + f.Text + ": " + text);
+                FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (!f.Modal || message == null) continue;
+                Console.WriteLine("message: " + f.Text + ": " + message.GetValue(f));
                 f.Close();
+                foreach (Form d in forms.Where(d => d != f && click != null))
+                    d.Invoke(new Action(() =>
+                    {
+                        foreach (Button b in d.Controls.Cast<Control>().OfType<Button>().Where(b => b.Text == click && b.Enabled))
+                        {
+                            Console.WriteLine("clicked: " + d.Text + ": " + click);
+                            b.PerformClick();
+                        }
+                    }));
             }
         };
         answer.Start();

@@ -2,15 +2,18 @@
 // plain text file of its own format, one item a line, '#' starting a comment:
 //
 //   units Millimeters|Inches            the part's units (Millimeters when missing)
-//   component <file> [refset=<name>] [unloaded] [dead]
+//   component <file> [refset=<name>] [unloaded] [dead] [at=x,y,z]
 //                                       a component: <file> is the component's part, as saved,
 //                                       relative to this part's folder; refset its reference set
 //                                       ("Entire Part" when missing, "Empty" shows nothing);
 //                                       unloaded: its part was not loaded when this one was saved;
-//                                       dead: the component object is no longer alive
+//                                       dead: the component object is no longer alive; at: its
+//                                       origin in this part (in this part's units)
+//   body <name> layer=<n>               a solid body on a layer (1 to 256, 1 when missing)
+//   attribute <title>=<value>           a string attribute of the part (the rest of the line)
 //
-// Kept for the other NX plug-ins, not read yet: "body <name> layer=<n>", "refset <name> <member>...",
-// "attribute <title>=<value>", "udo <class> <value>..." and "at=x,y,z" on a component line.
+// A part whose units are none of the two does not load (an NXException). Kept for the other NX
+// plug-ins, not read yet: "refset <name> <member>...", "udo <class> <value>...".
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -31,7 +34,14 @@ namespace NXOpen
             {
                 string[] w = raw.Split('#')[0].Split(new[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
                 if (w.Length > 1 && w[0] == "units")
-                    PartUnits = (Units)System.Enum.Parse(typeof(Units), w[1]);
+                    PartUnits = System.Enum.TryParse(w[1], out Units u) ? u : throw new NXException("Cannot load " + fullPath + ": no units " + w[1]);
+                else if (w.Length > 1 && w[0] == "body")
+                    Bodies.Add(new Body(this, w[1], w.Skip(2).Where(x => x.StartsWith("layer=")).Select(x => int.Parse(x.Substring(6))).DefaultIfEmpty(1).First()));
+                else if (w.Length > 1 && w[0] == "attribute" && raw.Contains("="))
+                {
+                    string a = raw.Substring(raw.IndexOf("attribute") + 9).Trim();
+                    Attributes.Add(new AttributeInformation { Title = a.Substring(0, a.IndexOf('=')), StringValue = a.Substring(a.IndexOf('=') + 1) });
+                }
                 else if (w.Length > 1 && w[0] == "component")
                     Lines.Add(new ComponentLine
                     {
@@ -39,10 +49,18 @@ namespace NXOpen
                         ReferenceSet = w.Skip(2).Where(x => x.StartsWith("refset=")).Select(x => x.Substring(7)).FirstOrDefault() ?? "Entire Part",
                         Unloaded = w.Contains("unloaded"),
                         Dead = w.Contains("dead"),
+                        At = w.Where(x => x.StartsWith("at=")).Select(x => x.Substring(3).Split(',').Select(double.Parse).ToArray()).FirstOrDefault() ?? new double[3],
                     });
             }
             ComponentAssembly = new ComponentAssembly(this);
+            Layers = new Layer.LayerManager();
         }
+
+        public BodyCollection Bodies { get; } = new BodyCollection();
+
+        public Layer.LayerManager Layers { get; }
+
+        public ModelingViewCollection ModelingViews { get; } = new ModelingViewCollection();
 
         public string FullPath { get; }
 
@@ -65,6 +83,9 @@ namespace NXOpen
     {
         public string FullPath, ReferenceSet;
         public bool Unloaded, Dead;
+        public double[] At;
+        /// <summary>The part loaded for it, wherever the load method found it.</summary>
+        public Part Part;
     }
 
     /// <summary>The parts that failed to load in one operation, with the reasons.</summary>
@@ -81,7 +102,8 @@ namespace NXOpen
         public void Dispose() { }
     }
 
-    public class PartCollection
+    /// <summary>The parts in session, in the order they were loaded.</summary>
+    public class PartCollection : IEnumerable<Part>
     {
         /// <summary>The parts in session, in the order they were loaded.</summary>
         internal readonly List<Part> Loaded = new List<Part>();
@@ -118,6 +140,10 @@ namespace NXOpen
             return part;
         }
 
+        public IEnumerator<Part> GetEnumerator() => Loaded.GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+
         internal Part Find(string fullPath) => Loaded.FirstOrDefault(p => p.FullPath == fullPath);
 
         /// <summary>Loads a part unless it is in session, then its components as the load options
@@ -135,10 +161,40 @@ namespace NXOpen
             part = new Part(fullPath);
             Loaded.Add(part);
             bool all = LoadOptions.ComponentsToLoad == LoadOptions.LoadComponents.All;
+            // A component's part that can't be read leaves it unloaded; opening that component
+            // itself (ComponentAssembly.OpenComponents) raises the error.
             foreach (ComponentLine c in part.Lines)
                 if (!c.Dead && c.ReferenceSet != "Empty" && (all || !c.Unloaded))
-                    Load(c.FullPath, status);
+                {
+                    try { Load(c, part, status); }
+                    catch (NXException e) { status.Failures.Add(new[] { c.FullPath, e.Message }); }
+                }
             return part;
         }
+
+        /// <summary>Loads a component's part where the component load method looks for it: as
+        /// saved, in the folder of the part that holds the component, or in the search
+        /// directories.</summary>
+        internal Part Load(ComponentLine line, BasePart holder, PartLoadStatus status)
+        {
+            if (line.Part != null) return line.Part;
+            string name = Path.GetFileName(line.FullPath);
+            string[] places = LoadOptions.ComponentLoadMethod == LoadOptions.LoadMethod.AsSaved ? new[] { line.FullPath }
+                : LoadOptions.ComponentLoadMethod == LoadOptions.LoadMethod.FromDirectory ? new[] { Path.Combine(Path.GetDirectoryName(holder.FullPath), name) }
+                : LoadOptions.SearchDirectories.Select(d => Path.GetFullPath(Path.Combine(d, name))).ToArray();
+            string found = places.FirstOrDefault(File.Exists);
+            if (found == null)
+            {
+                status.Failures.Add(new[] { line.FullPath, "File not found" });
+                return null;
+            }
+            return line.Part = Load(Path.GetFullPath(found), status);
+        }
     }
+}
+
+namespace NXOpen.Drawings
+{
+    /// <summary>A drawing sheet; the stand-in's parts hold none.</summary>
+    public class DrawingSheet : NXObject { }
 }

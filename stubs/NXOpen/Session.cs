@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NXRunner")]
 
+namespace NXOpen.Utilities
+{
+    public static class NXObjectManager
+    {
+        /// <summary>The object of a tag; null for no object.</summary>
+        public static TaggedObject Get(Tag objectTag) => Session.Get(objectTag);
+    }
+}
+
 namespace NXOpen
 {
     /// <summary>An object's handle in the session; Null is no object.</summary>
@@ -73,10 +82,26 @@ namespace NXOpen
         public Tag Tag { get; }
     }
 
-    public class NXObject : TaggedObject
+    public partial class NXObject : TaggedObject
     {
         /// <summary>The object an occurrence stands for; null for one that is no occurrence or
         /// whose part is not loaded.</summary>
         public virtual NXObject Prototype => null;
+    }
+}
+
+namespace NXOpen
+{
+    public struct Point3d
+    {
+        public double X, Y, Z;
+
+        public Point3d(double x, double y, double z) { X = x; Y = y; Z = z; }
+    }
+
+    /// <summary>A rotation: the rows are the X, Y and Z axes.</summary>
+    public struct Matrix3x3
+    {
+        public double Xx, Xy, Xz, Yx, Yy, Yz, Zx, Zy, Zz;
     }
 }

@@ -54,15 +54,15 @@ namespace NX2NormelioLib2cpp
             *Module1.ExportSurfDataFlag = esportaSurfData;
             *Module1.ExportDrawingsFlag = esportaTavole;
             *Module1.ExportCurvesFlag = esportaCurve;
-            NX2GarteriaSSta.readFaceNames = esportNomiFacce;
+            NX2BlySSta.readFaceNames = esportNomiFacce;
             // The arrays and list-like values are shared by reference, not copied.
-            NX2GarteriaSSta.LoadMethodAS = LoadMethodA;
-            NX2GarteriaSSta.LoadMethodACheckedS = LoadMethodAChecked;
-            NX2GarteriaSSta.layerOptions = layerOptions;
-            NX2GarteriaSSta.layers = layers;
-            NX2GarteriaSSta.GarteriaVersionS = GarteriaVersion;
-            NX2GarteriaSSta.memorySaveModeS = memorySaveMode;
-            NX2GarteriaSSta.exportBlankedS = exportBlanked;
+            NX2BlySSta.LoadMethodAS = LoadMethodA;
+            NX2BlySSta.LoadMethodACheckedS = LoadMethodAChecked;
+            NX2BlySSta.layerOptions = layerOptions;
+            NX2BlySSta.layers = layers;
+            NX2BlySSta.BlyVersionS = GarteriaVersion;
+            NX2BlySSta.memorySaveModeS = memorySaveMode;
+            NX2BlySSta.exportBlankedS = exportBlanked;
 
 
         }

@@ -4,11 +4,8 @@ using NXOpen.Assemblies;
 using NXOpen.Drawings;
 using NXOpen.UF;
 using NXOpen.Utilities;
-using NXOpen.Facetting;
-using NXOpen.LogOperations;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using NXOpen.VectorArithmetic;
 
 namespace NX2NormelioLib2cpp
 {

@@ -12,7 +12,7 @@ using GalriNo;
 
 namespace NX2NormelioLib2cpp
 {
-    public class ErroreBly
+    public partial class ErroreBly
     {
         List<string> Messaggi = new List<string>();
         internal Form1 F1;
@@ -168,7 +168,7 @@ namespace NX2NormelioLib2cpp
 
         public delegate string TableNameDelegateF(NXOpen.Drawings.DrawingSheet D);
         public static TableNameDelegateF TableNameDelegate = null;
-        public NX2BlyS nx2BlySett;
+        public NX2GarteriaS nx2BlySett;
 
         public unsafe delegate void PreGenBlyF(GalriNo.AssemblyBly* Assy);
         public static PreGenBlyF PreGenBly = null;

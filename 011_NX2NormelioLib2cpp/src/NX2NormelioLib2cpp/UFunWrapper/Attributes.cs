@@ -3,11 +3,18 @@ using NXOpen;
 namespace NX2NormelioLib2cpp.UFunWrapper
 {
     /// <summary>
-    /// Holds attribute helpers for NX objects; the shown body declares no members.
+    /// Holds attribute helpers for NX objects.
     /// </summary>
     public class Attributes
     {
-        
+        /// <summary>
+        /// The string attributes of the object of tag M, as "title=value".
+        /// </summary>
+        public static string[] GetAttributes(uint M)
+        {
+            NXObject o = (NXObject)NXOpen.Utilities.NXObjectManager.Get((Tag)M);
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(o.GetUserAttributes(), a => a.Title + "=" + a.StringValue));
+        }
     }
 
 }
