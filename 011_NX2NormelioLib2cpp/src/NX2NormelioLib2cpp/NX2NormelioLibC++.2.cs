@@ -132,7 +132,8 @@ namespace NX2NormelioLib2cpp
         /// <summary>
         /// Writes one .bly for the part in session named So: the part, with its bodies on the layers
         /// shown and its attributes, and, for an assembly, every part below it once, placed by its
-        /// components. The root sits at tranformMat when a coordinate system was specified.
+        /// components. The root sits at tranformMat when a coordinate system was specified. The
+        /// output folder is made when missing.
         /// </summary>
         unsafe void ConvertNXToBly(string So, string OutputFile)
         {
@@ -152,6 +153,7 @@ namespace NX2NormelioLib2cpp
                 Componenti(top, P, P.ComponentAssembly.RootComponent);
             if (PreGenBly != null) PreGenBly(B.Ably);
             B.ProcessNewEntityW();
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(OutputFile)));
             B.genBlyW(OutputFile);
             if (!File.Exists(OutputFile))
                 NX2BlySSta.Errors.Add(OutputFile + ": cannot be written");
