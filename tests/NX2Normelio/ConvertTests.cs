@@ -45,6 +45,7 @@ namespace Tests.NX2Normelio
                 nx.Write("asm/top.prt", "units Inches\nattribute DESCRIPTION=Fixture, left\ncomponent plate,1.prt at=1,2,3\ncomponent sub/screw.prt\n");
                 nx.Write("asm/plate,1.prt", "units Millimeters\nbody PLATE_BODY layer=1\nbody CUTTER layer=5\nattribute MATERIAL=Steel\n");
                 nx.Write("asm/sub/screw.prt", "units Millimeters\nbody SCREW\n");
+                nx.Write("tmp/MELNOTORLog.txt", "an old run\n");
 
                 string output = Run(nx, "<OutputDir>out</OutputDir>", "-part=asm/top.prt");
 
@@ -65,6 +66,7 @@ namespace Tests.NX2Normelio
                 Assert.Equal(new[] { "PART\t1\tPLATE,1", "BODY\t1\tPLATE_BODY\t1", "BODY\t1\tCUTTER\t5" },
                     File.ReadAllLines(Path.Combine(nx.Root, "out", "plate_1.bly")).Where(l => l.StartsWith("PART") || l.StartsWith("BODY")));
                 Assert.DoesNotContain("notepad:", output);
+                Assert.Equal(new[] { "plate,1.prt-", "screw.prt-", "top.prt-" }, File.ReadAllLines(Path.Combine(nx.Temp, "MELNOTORLog.txt")).Select(Path.GetFileName));
             }
         }
 
