@@ -5,10 +5,6 @@ using System.Text.RegularExpressions;
 using Tests.NX;
 using Xunit;
 
-// The NX stand-in's session is one per process, as NX's: tests that open parts in it run one at a
-// time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests.NX2Normelio
 {
     /// <summary>NX2Normelio run in the NX stand-in host on parts written here.</summary>

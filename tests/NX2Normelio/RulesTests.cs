@@ -13,19 +13,15 @@ namespace Tests.NX2Normelio
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "nx2n_" + Guid.NewGuid().ToString("N"));
         readonly PartCollection parts = Session.GetSession().Parts;
-        readonly string options;
 
         public RulesTests()
         {
             Directory.CreateDirectory(dir);
-            options = Path.Combine(dir, "user.opt");
-            parts.LoadOptions.Save(options);
             NX2Bly_.nxus = UFSession.GetUFSession();
         }
 
         public void Dispose()
         {
-            parts.LoadOptions.Restore(options);
             NX2Bly_.isactive = false;
             Directory.Delete(dir, true);
         }
