@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -117,13 +120,21 @@ namespace MileLin
 
     public class AttributesForm : ReportWindow
     {
-        public AttributesForm(RenderC R_) : base(R_, "Attributes") { }
+        public AttributesForm(RenderC R_) : base(R_, "Attributes")
+        {
+            R.Attr = this;
+            FormClosed += (s, e) => { if (R.Attr == this) R.Attr = null; };
+        }
     }
 
     /// <summary>Recorded animations ("BlyRecorder:" reports).</summary>
     public class Animations : ReportWindow
     {
-        public Animations(RenderC R_) : base(R_, "Animations") { }
+        public Animations(RenderC R_) : base(R_, "Animations")
+        {
+            R.animations = this;
+            FormClosed += (s, e) => { if (R.animations == this) R.animations = null; };
+        }
 
         public void ParseCommand(string A, string B)
         {
@@ -133,7 +144,11 @@ namespace MileLin
 
     public class DocGen : ReportWindow
     {
-        public DocGen(RenderC R_) : base(R_, "Documents") { }
+        public DocGen(RenderC R_) : base(R_, "Documents")
+        {
+            R.DG = this;
+            FormClosed += (s, e) => { if (R.DG == this) R.DG = null; };
+        }
     }
 
     /// <summary>Progress of a long engine task: "UpdateProgressReport" sends "value;maximum" or a text.</summary>
@@ -346,11 +361,21 @@ namespace MileLin
 
 namespace MileLin.VelsaNo.Extra
 {
-    /// <summary>The columns of the parts list (BOM), opened from its settings button.</summary>
+    /// <summary>
+    /// The columns of the parts list (BOM), opened from its settings button: one row a column
+    /// (header, type $NAME/$QTY/$WEIGHT/$FIXED/$ATTRIBUTE, reference, key column for the merge of
+    /// equal rows) and the column filters ("Header|value1;value2", one a line). OK checks them,
+    /// saves the settings file and compiles the BOM again.
+    /// </summary>
     public class BomSettings : Form
     {
         public BOM Bom;
         public RenderC R;
+        public DataGridView ColumnsG = new DataGridView();
+        public TextBox FiltersT = new TextBox();
+        public Button OkB = new Button();
+        internal BindingList<BOMColumnData> columns;
+        static readonly string[] types = { "$NAME", "$QTY", "$WEIGHT", "$FIXED", "$ATTRIBUTE" };
 
         public BomSettings(BOM Bom_, RenderC R_)
         {
@@ -358,7 +383,53 @@ namespace MileLin.VelsaNo.Extra
             R = R_;
             Text = "BOM Settings";
             Name = "BomSettings";
+            ClientSize = new Size(520, 330);
+            BOMData bd = Bom.bomBlySett.currentBOM;
+            columns = new BindingList<BOMColumnData>(bd.bcdL.Select(c => c.Clone()).ToList());
+            ColumnsG.SetBounds(8, 8, 504, 200);
+            ColumnsG.AutoGenerateColumns = false;
+            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "HeaderText", HeaderText = "Header" });
+            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "TypeC", HeaderText = "Type: " + string.Join(" ", types) });
+            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Reference", HeaderText = "Attribute / Text" });
+            ColumnsG.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = "keyColumn", HeaderText = "Key" });
+            ColumnsG.DataSource = columns;
+            FiltersT.Multiline = true;
+            FiltersT.ScrollBars = ScrollBars.Vertical;
+            FiltersT.SetBounds(8, 214, 400, 108);
+            FiltersT.Text = string.Join(Environment.NewLine, bd.ColumnFilter);
+            OkB.Text = "OK";
+            OkB.SetBounds(416, 294, 96, 28);
+            OkB.Click += (s, e) => { if (Apply()) Close(); };
+            Controls.AddRange(new Control[] { ColumnsG, FiltersT, OkB });
             FormClosed += (s, e) => Bom.Show();
+        }
+
+        /// <summary>Checks the columns, then puts them and the filters in the current BOM, saves and compiles.</summary>
+        internal bool Apply()
+        {
+            ColumnsG.EndEdit();
+            var rows = columns.Where(c => !string.IsNullOrEmpty(c.HeaderText) || !string.IsNullOrEmpty(c.TypeC)).ToList();
+            string error = rows.Count > 13 ? "At most 13 columns" : null;
+            foreach (var c in rows)
+                if (string.IsNullOrEmpty(c.HeaderText) || !types.Contains(c.TypeC))
+                    error = "Each column needs a header and a type";
+                else if ((c.TypeC == "$ATTRIBUTE" || c.TypeC == "$FIXED") && string.IsNullOrEmpty(c.Reference))
+                    error = "Column " + c.HeaderText + " needs an attribute or a text";
+            var filters = FiltersT.Lines.Where(l => l.Trim().Length > 0).ToList();
+            if (filters.Any(f => !f.Contains("|")))
+                error = "A filter is written Header|value1;value2";
+            if (error != null)
+            {
+                MessageBly.Show(error, "BOM Settings");
+                return false;
+            }
+            BOMData bd = Bom.bomBlySett.currentBOM;
+            bd.bcdL = rows;
+            bd.ColumnFilter = filters;
+            Directory.CreateDirectory(Path.GetDirectoryName(BOMGarteriaSettings.BomDataFilename));
+            File.WriteAllText(BOMGarteriaSettings.BomDataFilename, Utility2.Serialize(Bom.bomBlySett));
+            Bom.Compile();
+            return true;
         }
     }
 }

@@ -282,6 +282,288 @@ static void *inbox_thread(void *arg)
     return NULL;
 }
 
+/* other tool windows (issue 11): the parts list's and the filters' attributes ("BOM:GetAttributes"
+ * answered by "BOM:AllAttributes" rows "componentId|key=value|..."), the search by name and
+ * attributes ("Attributes:get=AND|OR" then rules "key=regex" joined by 'ç', answered by
+ * "Attributes:SetC" with one component id a line), the 3D labels ("LabelCompoRManager:", shown
+ * through "TextOnRenderPanel" with $NAME, $WEIGHT and $ATTR:x: filled in from the component they
+ * are placed on; while the label window is on, selecting a component places one on it with the
+ * template last sent for ALL, as a pick in the 3D view does), the dimensions and labels list ("QuoteForm_", answered by "QuoteForm_UpdateRows"
+ * rows "LBL#id#text#visible" joined by ';'), and the markups' screenshot ("Markup3D:GetScreenShot",
+ * a base64 BMP of one bar a visible component, since nothing is drawn). */
+#include <regex.h>
+
+typedef struct { int id, comp, visible; double x, y, z; char text[BLY_NAME]; } Label11;
+static Label11 *labels11;
+static int nlabels11, nextlabel11 = 1, labelmode11;
+static char template11[BLY_NAME] = "$NAME";
+
+static const char *attr11(int part, const char *key)
+{
+    for (int k = 0; part && k < doc.nattrs; k++)
+        if (doc.attrs[k].part == part && !strcmp(doc.attrs[k].key, key)) return doc.attrs[k].value;
+    return NULL;
+}
+
+/* "\n<id>|key=value|..." with every attribute of component i's part. */
+static void attr_row11(Buf *b, int i)
+{
+    char t[2 * BLY_NAME + 4];
+    snprintf(t, sizeof t, "%s%d", b->n ? "\n" : "", doc.comps[i].id);
+    put(b, t);
+    for (int k = 0; doc.comps[i].part && k < doc.nattrs; k++)
+        if (doc.attrs[k].part == doc.comps[i].part) {
+            snprintf(t, sizeof t, "|%s=%s", doc.attrs[k].key, doc.attrs[k].value);
+            put(b, t);
+        }
+}
+
+/* s is "title=value|attr|attr...": components whose part has attribute title equal to value are left out. */
+static void bom_attributes11(const char *s)
+{
+    char title[BLY_NAME] = "", value[BLY_NAME] = "";
+    const char *eq = strchr(s, '='), *bar = strchr(s, '|');
+    if (eq && (!bar || eq < bar)) {
+        snprintf(title, sizeof title, "%.*s", (int)(eq - s), s);
+        snprintf(value, sizeof value, "%.*s", (int)((bar ? bar : eq + strlen(eq)) - eq - 1), eq + 1);
+    }
+    Buf b = {0};
+    put(&b, "");
+    for (int i = 0; i < doc.ncomps; i++) {
+        const char *v = title[0] ? attr11(doc.comps[i].part, title) : NULL;
+        if (v && !strcmp(v, value)) continue;
+        attr_row11(&b, i);
+    }
+    send("BOM:AllAttributes", b.s);
+    free(b.s);
+}
+
+static int rule_matches11(int i, const char *key, const char *pattern)
+{
+    regex_t re;
+    int ok = 0;
+    const char *v = !strcmp(key, "$NAME") ? doc.comps[i].name : attr11(doc.comps[i].part, key);
+    if (!v || regcomp(&re, pattern, REG_EXTENDED | REG_ICASE | REG_NOSUB) != 0) return 0;
+    ok = regexec(&re, v, 0, NULL, 0) == 0;
+    regfree(&re);
+    return ok;
+}
+
+/* q is "AND" or "OR", then rules "key=pattern", each after the separator 'ç' (UTF-8 or Latin-1). */
+static void find11(const char *q)
+{
+    char rules[8192], *r[64];
+    int n = 0, and_ = starts(q, "AND");
+    strncpy(rules, q, sizeof rules - 1); rules[sizeof rules - 1] = 0;
+    for (char *p = rules; *p && n < 64; ) {
+        char *sep = strstr(p, "\xc3\xa7"), *sep1 = strchr(p, '\xe7');
+        int len = 2;
+        if (!sep || (sep1 && sep1 < sep)) { sep = sep1; len = 1; }
+        if (!sep) { if (p != rules) r[n++] = p; break; }
+        *sep = 0;
+        if (p != rules) r[n++] = p;
+        p = sep + len;
+    }
+    Buf b = {0};
+    put(&b, "");
+    for (int i = 0; i < doc.ncomps; i++) {
+        int hits = 0;
+        for (int k = 0; k < n; k++) {
+            char *eq = strchr(r[k], '=');
+            if (!eq) continue;
+            *eq = 0;
+            hits += rule_matches11(i, r[k], eq + 1);
+            *eq = '=';
+        }
+        if (n && (and_ ? hits == n : hits > 0)) {
+            char t[32];
+            snprintf(t, sizeof t, "%s%d", b.n ? "\n" : "", doc.comps[i].id);
+            put(&b, t);
+        }
+    }
+    send("Attributes:SetC", b.s);
+    free(b.s);
+}
+
+/* The label text with $NAME, $WEIGHT and $ATTR:key: of component index ci filled in. */
+static void expand11(char *out, size_t size, const char *t, int ci)
+{
+    size_t n = 0;
+    const char *v;
+    char key[BLY_NAME];
+    out[0] = 0;
+    while (*t && n + 1 < size) {
+        v = NULL;
+        if (ci >= 0 && starts(t, "$NAME")) { v = doc.comps[ci].name; t += 5; }
+        else if (ci >= 0 && starts(t, "$WEIGHT")) { v = attr11(doc.comps[ci].part, "Weight"); if (!v) v = "0"; t += 7; }
+        else if (ci >= 0 && starts(t, "$ATTR:") && strchr(t + 6, ':')) {
+            const char *e = strchr(t + 6, ':');
+            snprintf(key, sizeof key, "%.*s", (int)(e - t - 6), t + 6);
+            v = attr11(doc.comps[ci].part, key);
+            if (!v) v = "";
+            t = e + 1;
+        }
+        if (v) { n += snprintf(out + n, size - n, "%s", v); if (n >= size) n = size - 1; }
+        else out[n++] = *t++, out[n] = 0;
+    }
+}
+
+static void report_labels11(void)
+{
+    Buf b = {0};
+    char text[BLY_NAME], t[2 * BLY_NAME];
+    put(&b, "");
+    for (int k = 0; k < nlabels11; k++) {
+        if (!labels11[k].visible) continue;
+        expand11(text, sizeof text, labels11[k].text, find(labels11[k].comp));
+        for (char *p = text; *p; p++) if (*p == '|') *p = '/';
+        snprintf(t, sizeof t, "L%d|%s|%d;%d|1\xc2\xa7", labels11[k].id, text, 200 + (int)labels11[k].x, 200 + (int)labels11[k].y);
+        put(&b, t);
+    }
+    send("TextOnRenderPanel", b.s);
+    free(b.s);
+}
+
+static void add_label11(double x, double y, double z, const char *text, int comp)
+{
+    labels11 = realloc(labels11, sizeof(Label11) * (nlabels11 + 1));
+    Label11 *l = &labels11[nlabels11++];
+    l->id = nextlabel11++; l->comp = comp; l->visible = 1;
+    l->x = x; l->y = y; l->z = z;
+    strncpy(l->text, text, BLY_NAME - 1); l->text[BLY_NAME - 1] = 0;
+}
+
+static void quote_rows11(void)
+{
+    Buf b = {0};
+    char t[2 * BLY_NAME];
+    put(&b, "");
+    for (int k = 0; k < nlabels11; k++) {
+        snprintf(t, sizeof t, "%sLBL#%d#\"%s\"#%d", b.n ? ";" : "", labels11[k].id, labels11[k].text, labels11[k].visible);
+        put(&b, t);
+    }
+    send("QuoteForm_UpdateRows", b.s);
+    free(b.s);
+}
+
+static Label11 *label11(int id)
+{
+    for (int k = 0; k < nlabels11; k++) if (labels11[k].id == id) return &labels11[k];
+    return NULL;
+}
+
+static void base64_11(Buf *b, const unsigned char *d, size_t n)
+{
+    static const char *a = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/";
+    char q[5] = {0};
+    for (size_t i = 0; i < n; i += 3) {
+        unsigned v = d[i] << 16 | (i + 1 < n ? d[i + 1] << 8 : 0) | (i + 2 < n ? d[i + 2] : 0);
+        q[0] = a[v >> 18 & 63]; q[1] = a[v >> 12 & 63];
+        q[2] = i + 1 < n ? a[v >> 6 & 63] : '='; q[3] = i + 2 < n ? a[v & 63] : '=';
+        put(b, q);
+    }
+}
+
+/* A 96x64 24-bit BMP: light grey, one dark bar a visible component. */
+static void screenshot11(void)
+{
+    enum { W = 96, H = 64, SIZE = 54 + W * H * 3 };
+    static unsigned char bmp[SIZE];
+    unsigned hdr[] = { SIZE, 0, 54, 40, W, H, 1 | 24 << 16, 0, W * H * 3, 2835, 2835, 0, 0 };
+    bmp[0] = 'B'; bmp[1] = 'M';
+    memcpy(bmp + 2, hdr, sizeof hdr);
+    int bars = 0;
+    for (int i = 0; i < doc.ncomps; i++) bars += vis[i] && doc.comps[i].part;
+    for (int y = 0; y < H; y++)
+        for (int x = 0; x < W; x++) {
+            int bar = bars ? x * bars / W : -1, in = bars && x % (W / bars) > 2 && y > 8 && y < H - 8;
+            unsigned char *p = bmp + 54 + (y * W + x) * 3;
+            p[0] = p[1] = p[2] = in && bar >= 0 ? 90 : 220;
+        }
+    Buf b = {0};
+    put(&b, "");
+    base64_11(&b, bmp, SIZE);
+    send("Markup3D:SetScreenShot", b.s);
+    free(b.s);
+}
+
+/* Handles the commands above; returns 0 for any other command. */
+static int tools11(const char *c)
+{
+    double x, y, z;
+    int n = 0;
+    static const BlyComp *labeldoc11;
+    if (doc.comps != labeldoc11) { nlabels11 = 0; labeldoc11 = doc.comps; }   /* labels belong to the open document */
+    if (starts(c, "BOM:GetAttributes|")) bom_attributes11(c + 18);
+    else if (starts(c, "Attributes:get=")) find11(c + 15);
+    else if (starts(c, "LabelCompoRManager:AggiungiLabel_") && sscanf(c + 33, "%lf;%lf;%lf;%n", &x, &y, &z, &n) == 3 && n) {
+        int i = first_selected();
+        add_label11(x, y, z, c + 33 + n, i >= 0 ? doc.comps[i].id : 0);
+        report_labels11();
+    } else if (labelmode11 && starts(c, "Selection_MultiSelect=") && find(atoi(c + 22)) >= 0) {
+        int i = find(atoi(c + 22));
+        add_label11(doc.comps[i].m[12], doc.comps[i].m[13] + 30 * nlabels11, doc.comps[i].m[14], template11, doc.comps[i].id);
+        report_labels11();
+        return 0;   /* the selection itself goes on */
+    } else if (starts(c, "LabelCompoRManager:On") || starts(c, "LabelCompoRManager:Off")) {
+        labelmode11 = c[20] == 'n';
+    } else if (starts(c, "LabelCompoRManager:SetTextTemplate=")) {
+        const char *bar = strchr(c + 35, '|');
+        if (!bar) return 1;
+        if (starts(c + 35, "ALL|")) { strncpy(template11, bar + 1, BLY_NAME - 1); template11[BLY_NAME - 1] = 0; }
+        for (int k = 0; k < nlabels11; k++)
+            if (starts(c + 35, "ALL|") || (c[35] == 'L' && atoi(c + 36) == labels11[k].id))
+                { strncpy(labels11[k].text, bar + 1, BLY_NAME - 1); labels11[k].text[BLY_NAME - 1] = 0; }
+        report_labels11();
+    } else if (starts(c, "LabelCompoRManager:")) {
+        /* Save=ALL: the labels stay in the engine's memory */
+    } else if (!strcmp(c, "QuoteForm_Open")) quote_rows11();
+    else if (starts(c, "QuoteForm_ReverseVisible_") && label11(atoi(c + 25))) {
+        label11(atoi(c + 25))->visible ^= 1;
+        report_labels11();
+    } else if (starts(c, "QuoteForm_Delete_") && label11(atoi(c + 17))) {
+        Label11 *l = label11(atoi(c + 17));
+        memmove(l, l + 1, sizeof(Label11) * (labels11 + nlabels11 - l - 1));
+        nlabels11--;
+        report_labels11();
+    } else if (!strcmp(c, "QuoteForm_DeleteAll")) {
+        nlabels11 = 0;
+        report_labels11();
+        quote_rows11();
+    } else if (!strcmp(c, "QuoteForm_HideAll") || !strcmp(c, "QuoteForm_ShowAll")) {
+        for (int k = 0; k < nlabels11; k++) labels11[k].visible = c[10] == 'S';
+        report_labels11();
+        quote_rows11();
+    } else if (starts(c, "QuoteForm_SalvaQuote_")) {
+        FILE *f = fopen(c + 21, "w");
+        if (!f) { send("ShowErrorMSG", "Cannot write the labels file"); return 1; }
+        for (int k = 0; k < nlabels11; k++)
+            fprintf(f, "LABEL\t%d\t%d\t%g\t%g\t%g\t%s\n", labels11[k].comp, labels11[k].visible, labels11[k].x, labels11[k].y, labels11[k].z, labels11[k].text);
+        fclose(f);
+    } else if (starts(c, "QuoteForm_LeggiQuote_")) {
+        FILE *f = fopen(c + 21, "r");
+        char line[2 * BLY_NAME];
+        int comp, v, p;
+        if (!f) { send("ShowErrorMSG", "Cannot read the labels file"); return 1; }
+        while (fgets(line, sizeof line, f)) {
+            line[strcspn(line, "\r\n")] = 0;
+            if (sscanf(line, "LABEL\t%d\t%d\t%lf\t%lf\t%lf\t%n", &comp, &v, &x, &y, &z, &p) == 5 && p) {
+                add_label11(x, y, z, line + p, comp);
+                labels11[nlabels11 - 1].visible = v;
+            }
+        }
+        fclose(f);
+        report_labels11();
+        quote_rows11();
+    } else if (starts(c, "QuoteForm_")) {
+        /* Select_, UnselectAll, Close: nothing drawn to highlight */
+    } else if (!strcmp(c, "Markup3D:GetScreenShot")) screenshot11();
+    else if (starts(c, "Markup3D:")) {
+        /* the spheres are drawn by the real engine only */
+    } else return 0;
+    return 1;
+}
+
 EXPORT void CALL InitBlyBly(void *hwnd)
 {
     static int started;
@@ -320,6 +602,7 @@ EXPORT void CALL ExecuteCommand(const char *c)
         send("LicenseActivation", "NOLICENSE");
     } else if (!open_) {
         return;
+    } else if (tools11(c)) {
     } else if (starts(c, "BlyDisplayO:SetIsVisible=")) {
         set_vis_to = flag_after_colon(c) == 0;
         each_id(c + 25, set_vis);

@@ -31,5 +31,24 @@ namespace Tests.Viewer
                 File.Delete(p);
             }
         }
+
+        [Theory]
+        [InlineData("1 CC X+10 Y+10\n2 C X+20 Y+10 DR-\n", new string[0])]
+        [InlineData("1 L X+1 Y+2 Z+3 F200\n2 CC X+10 Y+10\n3 C X+20 Y+10 DR+\n4 L Z+50 FMAX\n", new[] { "1;2;3", "1;2;50" })]
+        public void CirclesGiveNoPointsAndLinesKeepTheLastCoordinates(string body, string[] expected)
+        {
+            string p = Path.Combine(Path.GetTempPath(), "cnc_" + Guid.NewGuid().ToString("N") + ".h");
+            File.WriteAllText(p, "0 BEGIN PGM C MM\n" + body + "9 END PGM C MM\n");
+            try
+            {
+                Assert.Equal(CNC2Bly.Cnc2Bly.ErrorCode.Ok, CNC2Bly.Cnc2Bly.ConvertCnc2Bly2(p, out string bly, null));
+                var points = XDocument.Parse(bly).Root.Elements("AddPoint").Select(e => e.Attribute("P1").Value + ";" + e.Attribute("P2").Value + ";" + e.Attribute("P3").Value);
+                Assert.Equal(expected, points);
+            }
+            finally
+            {
+                File.Delete(p);
+            }
+        }
     }
 }

@@ -1997,6 +1997,14 @@ namespace MileLin
                     R.Attr.ProcessCommand2(A, B);
                 }
             }
+            else if (A.StartsWith("QuoteForm_"))
+            {
+                A = A.Substring("QuoteForm_".Length);
+                if (R.QTForm != null)
+                {
+                    R.QTForm.ProcessCommand2(A, B);
+                }
+            }
             else if (A.StartsWith("AssemblyChanged"))
             {
             }

@@ -85,6 +85,8 @@ namespace MileLin.VelsaNo.Extra
 			}
 			List<string> AttrToBeRequested = new List<string>();
 
+			// Unbound first, so the columns added below bind when the grid is compiled again.
+			dataGridView1.DataSource = null;
 			dataGridView1.Columns.Clear();
 			foreach (BOMColumnData BCD in bomBlySett.currentBOM.bcdL)
 			{
