@@ -393,9 +393,10 @@ namespace MileLin.VelsaNo.Extra
             ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Reference", HeaderText = "Attribute / Text" });
             ColumnsG.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = "keyColumn", HeaderText = "Key" });
             ColumnsG.DataSource = columns;
+            Controls.Add(new Label { Text = "Column filters, one a line: Header|value1;value2", Bounds = new Rectangle(8, 212, 400, 18) });
             FiltersT.Multiline = true;
             FiltersT.ScrollBars = ScrollBars.Vertical;
-            FiltersT.SetBounds(8, 214, 400, 108);
+            FiltersT.SetBounds(8, 232, 400, 90);
             FiltersT.Text = string.Join(Environment.NewLine, bd.ColumnFilter);
             OkB.Text = "OK";
             OkB.SetBounds(416, 294, 96, 28);

@@ -112,6 +112,16 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void BomOfTheSelectionKeepsItsRowsWhenCompiledAgain()
+        {
+            RenderC.ExecuteCommand("Selection_MultiSelect=3;4");
+            var B = new BOM(R, true);
+            B.Show(F);
+            B.Compile();
+            Assert.Equal(new[] { "pin.prt,Steel,1", "plate.prt,Aluminium,1" }, Rows(Field<DataGridView>(B, "dataGridView1")).OrderBy(x => x));
+        }
+
+        [Fact]
         public void BomRowSelectionSelectsItsComponentsInTheViewer()
         {
             var B = OpenBom();

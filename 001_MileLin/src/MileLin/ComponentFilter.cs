@@ -124,7 +124,7 @@ namespace MileLin
       ComponenteBlyR prima = GetRootSubAsembly(R, RootSubAssemblyRegex);
       // A selection skips both the root regex and the discard list.
       if (selectedOnly)
-        CRL = R.SelectedComponents;
+        CRL = R.SelectedComponents.ToList();   // a copy: the next Compile clears CRL
       else
       {
         // The root sub-assembly itself is never added, only its descendants.
