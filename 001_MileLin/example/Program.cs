@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using MileLin;
 
@@ -9,7 +10,8 @@ namespace ViewerExample
     /// <summary>
     /// ViewerExample.exe cnc program.h out.xml | excel book.xlsx | window model.bly, where window is
     /// quote, markup, notes, attributes, animations or docgen: the viewer opens the model and the
-    /// window as a caller of MileLin opens it. Markups are kept in model.markups.xml.
+    /// window as a caller of MileLin opens it (menu:itemName clicks an item of the main window's
+    /// context menu). Markups are kept in model.markups.xml.
     /// </summary>
     static class Program
     {
@@ -29,7 +31,7 @@ namespace ViewerExample
                         Console.WriteLine(t.TableName + ": " + string.Join(";", r.ItemArray));
                 return 0;
             }
-            if (args.Length != 2) { Console.WriteLine("ViewerExample.exe cnc program.h out.xml | excel book.xlsx | quote|markup|notes|attributes|animations|docgen model.bly"); return 1; }
+            if (args.Length != 2) { Console.WriteLine("ViewerExample.exe cnc program.h out.xml | excel book.xlsx | quote|markup|notes|attributes|animations|docgen|menu:item model.bly"); return 1; }
             string store = Path.ChangeExtension(Path.GetFullPath(args[1]), ".markups.xml");
             MarKup3DSelection.storeInDB = (m3dA, m3d) => StoreMarkup(store, m3d);
             MarKup3DSelection.getFromDB = (m3dA, name) => ReadMarkups(store, m3dA, name);
@@ -48,6 +50,8 @@ namespace ViewerExample
             else if (window == "attributes") { new AttributesForm(R); R.Attr.Show(R.F); }
             else if (window == "animations") new Animations(R).Show(R.F);
             else if (window == "docgen") new DocGen(R).Show(R.F);
+            else if (window.StartsWith("menu:"))   // an item of the main window's context menu, which Mono can't open over the render panel
+                ((ToolStripItem)typeof(SymeNixL1).GetField(window.Substring(5), BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(R.F)).PerformClick();
         }
 
         static DataTable Table(string store)

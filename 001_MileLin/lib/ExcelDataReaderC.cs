@@ -6,7 +6,8 @@ namespace MileLin
 {
     /// <summary>
     /// Reads a whole Excel workbook (.xls or .xlsx) from a stream into WorkbookData: one table a
-    /// sheet, named after it, with columns Column0, Column1, ... and one row a sheet row.
+    /// sheet, named after it, with columns Column0, Column1, ... and one row a sheet row. The
+    /// stream stays open.
     /// </summary>
     public class ExcelDataReaderC
     {
@@ -14,7 +15,8 @@ namespace MileLin
 
         public ExcelDataReaderC(Stream stream)
         {
-            using (IExcelDataReader reader = ExcelReaderFactory.CreateReader(stream))
+            // The caller flushes and closes the stream itself afterwards, so the reader leaves it open.
+            using (IExcelDataReader reader = ExcelReaderFactory.CreateReader(stream, new ExcelReaderConfiguration { LeaveOpen = true }))
             {
                 do
                 {

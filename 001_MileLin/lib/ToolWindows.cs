@@ -342,7 +342,7 @@ namespace MileLin
         {
             Text = "Advanced Selection";
             Name = "AdvancedSelection";
-            faceFilterC1 = new MileLin.VelsaNo.Controls.FaceFilterC();
+            faceFilterC1 = new MileLin.VelsaNo.Controls.FaceFilterC { R = R_ };
             faceFilterC1.Dock = DockStyle.Fill;
             var counts = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 28 };
             counts.Controls.AddRange(new Control[] { label5, label4, label9 });

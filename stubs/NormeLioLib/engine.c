@@ -289,7 +289,9 @@ static void *inbox_thread(void *arg)
  * through "TextOnRenderPanel" with $NAME, $WEIGHT and $ATTR:x: filled in from the component they
  * are placed on; while the label window is on, selecting a component places one on it with the
  * template last sent for ALL, as a pick in the 3D view does), the dimensions and labels list ("QuoteForm_", answered by "QuoteForm_UpdateRows"
- * rows "LBL#id#text#visible" joined by ';'), and the markups' screenshot ("Markup3D:GetScreenShot",
+ * rows "LBL#id#text#visible" joined by ';'), the face selection by rules (opened by
+ * "Selection_AdvancedSelection=StartF"; a plain .bly holds no faces, so every rule set selects
+ * none), and the markups' screenshot ("Markup3D:GetScreenShot",
  * a base64 BMP of one bar a visible component, since nothing is drawn). */
 #include <regex.h>
 
@@ -557,8 +559,15 @@ static int tools11(const char *c)
         quote_rows11();
     } else if (starts(c, "QuoteForm_")) {
         /* Select_, UnselectAll, Close: nothing drawn to highlight */
-    } else if (!strcmp(c, "Markup3D:GetScreenShot")) screenshot11();
-    else if (starts(c, "Markup3D:")) {
+    } else if (!strcmp(c, "Selection_AdvancedSelection=StartF")) {
+        send("Selection_AdvancedSelection", "");
+    } else if (starts(c, "Selection_AdvancedSelection=ApplyFilter=")) {
+        send("Selection_AdvancedSelectionSetData", c[40] ? "0|0|0 faces (a plain .bly holds none)" : "0|0|no rule");
+    } else if (!strcmp(c, "Selection_AdvancedSelection=GetFilterFromSelected")) {
+        send("Selection_AdvancedSelectionSetFilter", "");   /* no face is selected */
+    } else if (!strcmp(c, "Markup3D:GetScreenShot")) {
+        screenshot11();
+    } else if (starts(c, "Markup3D:")) {
         /* the spheres are drawn by the real engine only */
     } else return 0;
     return 1;

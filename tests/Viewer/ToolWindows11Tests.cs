@@ -250,5 +250,47 @@ namespace Tests.Viewer
                 MarKup3DSelection.getFromDB = null;
             }
         }
+
+        [Fact]
+        public void FaceFilterRulesGoToTheEngineAndASetIsSaved()
+        {
+            RenderC.ExecuteCommand("Selection_AdvancedSelection=StartF");
+            var AS = R.AS;
+            Assert.NotNull(AS);
+            var ff = AS.faceFilterC1;
+            Field<ComboBox>(ff, "comboBoxFaceType").SelectedIndex = 1;   // Cylinder
+            Field<CheckBox>(ff, "checkBoxFaceTypeUsed").Checked = true;
+            Field<TextBox>(ff, "textBoxRMinCyl").Text = "2";
+            Field<TextBox>(ff, "textBoxRMaxCyl").Text = "5";
+            Field<Button>(ff, "addFilterB").PerformClick();
+            Assert.Equal("0 faces (a plain .bly holds none)", AS.label9.Text);
+            Field<MileLin.VelsaNo.Controls.ADVFaceSelFilterData>(ff, "curF").Name = "Holes";
+            Field<Button>(ff, "saveB").PerformClick();
+            Assert.Contains("<Name>Holes</Name>", RenderC.Setts.ADVFilters);
+            Assert.Contains("<faceType>1</faceType>", RenderC.Setts.ADVFilters);
+            AS.Close();
+        }
+
+        [Fact]
+        public void ExcelUtilityReadsAWorkbook()
+        {
+            string x = Path.Combine(dir, "book.xlsx");
+            using (var z = System.IO.Compression.ZipFile.Open(x, System.IO.Compression.ZipArchiveMode.Create))
+            {
+                void Put(string name, string text) { using (var w = new StreamWriter(z.CreateEntry(name).Open())) w.Write(text); }
+                const string pr = "http://schemas.openxmlformats.org/package/2006/relationships", od = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+                Put("[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/>" +
+                    "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+                Put("_rels/.rels", "<Relationships xmlns=\"" + pr + "\"><Relationship Id=\"r1\" Type=\"" + od + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+                Put("xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + od + "\"><sheets><sheet name=\"Colors\" sheetId=\"1\" r:id=\"r1\"/></sheets></workbook>");
+                Put("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + pr + "\"><Relationship Id=\"r1\" Type=\"" + od + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+                Put("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData><row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>H7</t></is></c><c r=\"B1\"><v>12.5</v></c></row></sheetData></worksheet>");
+            }
+            var ds = ExcelUtility.LeggiFileExcel(x);
+            var t = Assert.Single(ds.Tables.Cast<System.Data.DataTable>());
+            Assert.Equal("Colors", t.TableName);
+            Assert.Equal(new object[] { "H7", 12.5 }, t.Rows[0].ItemArray);
+            Assert.True(File.Exists(x));
+        }
     }
 }
