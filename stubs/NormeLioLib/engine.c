@@ -410,6 +410,20 @@ static void expand11(char *out, size_t size, const char *t, int ci)
     }
 }
 
+static void quote_rows11(void)
+{
+    Buf b = {0};
+    char t[2 * BLY_NAME];
+    put(&b, "");
+    for (int k = 0; k < nlabels11; k++) {
+        snprintf(t, sizeof t, "%sLBL#%d#\"%s\"#%d", b.n ? ";" : "", labels11[k].id, labels11[k].text, labels11[k].visible);
+        put(&b, t);
+    }
+    send("QuoteForm_UpdateRows", b.s);
+    free(b.s);
+}
+
+/* The labels on the view, and the list of the dimensions window. */
 static void report_labels11(void)
 {
     Buf b = {0};
@@ -424,6 +438,7 @@ static void report_labels11(void)
     }
     send("TextOnRenderPanel", b.s);
     free(b.s);
+    quote_rows11();
 }
 
 static void add_label11(double x, double y, double z, const char *text, int comp)
@@ -433,19 +448,6 @@ static void add_label11(double x, double y, double z, const char *text, int comp
     l->id = nextlabel11++; l->comp = comp; l->visible = 1;
     l->x = x; l->y = y; l->z = z;
     strncpy(l->text, text, BLY_NAME - 1); l->text[BLY_NAME - 1] = 0;
-}
-
-static void quote_rows11(void)
-{
-    Buf b = {0};
-    char t[2 * BLY_NAME];
-    put(&b, "");
-    for (int k = 0; k < nlabels11; k++) {
-        snprintf(t, sizeof t, "%sLBL#%d#\"%s\"#%d", b.n ? ";" : "", labels11[k].id, labels11[k].text, labels11[k].visible);
-        put(&b, t);
-    }
-    send("QuoteForm_UpdateRows", b.s);
-    free(b.s);
 }
 
 static Label11 *label11(int id)
@@ -531,11 +533,9 @@ static int tools11(const char *c)
     } else if (!strcmp(c, "QuoteForm_DeleteAll")) {
         nlabels11 = 0;
         report_labels11();
-        quote_rows11();
     } else if (!strcmp(c, "QuoteForm_HideAll") || !strcmp(c, "QuoteForm_ShowAll")) {
         for (int k = 0; k < nlabels11; k++) labels11[k].visible = c[10] == 'S';
         report_labels11();
-        quote_rows11();
     } else if (starts(c, "QuoteForm_SalvaQuote_")) {
         FILE *f = fopen(c + 21, "w");
         if (!f) { send("ShowErrorMSG", "Cannot write the labels file"); return 1; }
@@ -556,7 +556,6 @@ static int tools11(const char *c)
         }
         fclose(f);
         report_labels11();
-        quote_rows11();
     } else if (starts(c, "QuoteForm_")) {
         /* Select_, UnselectAll, Close: nothing drawn to highlight */
     } else if (!strcmp(c, "Selection_AdvancedSelection=StartF")) {
