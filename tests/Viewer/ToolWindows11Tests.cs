@@ -162,19 +162,49 @@ namespace Tests.Viewer
         }
 
         [Fact]
-        public void FindComponentFindsByAttributeStepsAndSavesAFilter()
+        public void FindComponentFindsByAttributeAndStepsThroughTheHits()
         {
             var FC = new MileLin.VelsaNo.Input.FindComponent(R);
             FC.Show(F);
-            var supplier = (TextBox)FC.Controls.Find("txt_Supplier", true).OfType<TextBox>().Single();
-            supplier.Text = "Gamma";
-            Assert.Equal(new[] { "Pin1" }, R.SelectedComponents.Select(c => c.Name));
-            supplier.Text = "";
-            var material = (TextBox)FC.Controls.Find("txt_Material", true).OfType<TextBox>().Single();
-            material.Text = "Alu";
-            Assert.Equal(new[] { "Plate1" }, R.SelectedComponents.Select(c => c.Name));
+            var material = FC.Controls.Find("txt_Material", true).OfType<TextBox>().Single();
+            material.Text = "Steel";
+            Assert.Equal("Showing N° 1 of 4", Field<Label>(FC, "label1").Text);
+            var first = R.SelectedComponents.Single();
+            Field<Button>(FC, "OkB").PerformClick();   // Next
+            Assert.Equal("Showing N° 2 of 4", Field<Label>(FC, "label1").Text);
+            Assert.NotSame(first, R.SelectedComponents.Single());
+            FC.Controls.Find("txt_Supplier", true).OfType<TextBox>().Single().Text = "Gamma";   // AND
             Assert.Equal("Showing N° 1 of 1", Field<Label>(FC, "label1").Text);
+            Assert.Equal(new[] { "Pin1" }, R.SelectedComponents.Select(c => c.Name));
             FC.Close();
+        }
+
+        [Fact]
+        public void FastMenuOpensTheBomOfTheSelection()
+        {
+            RenderC.ExecuteCommand("Selection_MultiSelect=3;4");
+            typeof(MileLin.VelsaNo.ViewerForms.FastMenu).GetMethod("BomB_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(F.FM, new object[] { null, EventArgs.Empty });
+            Assert.NotNull(R.BOMF);
+            Assert.Equal(new[] { "pin.prt,Steel,1", "plate.prt,Aluminium,1" }, Rows(Field<DataGridView>(R.BOMF, "dataGridView1")).OrderBy(x => x));
+            R.BOMF.Close();
+        }
+
+        [Fact]
+        public void MacroWindowInsertsAMacroIntoTheLabelTemplate()
+        {
+            R.ShowLabelForm(F);
+            var L = R.LabelFormPanel;
+            var text = Field<RichTextBox>(L, "richTextBoxNote");
+            text.Text = "";
+            Field<Button>(L, "macroB").PerformClick();
+            var M = L.OwnedForms.OfType<MacroTextGarteria>().Single();
+            var g = Field<DataGridView>(M, "dataGridView1");
+            g.ClearSelection();
+            g.Rows[1].Selected = true;   // $WEIGHT
+            Field<Button>(M, "insertB").PerformClick();
+            Assert.Equal("$WEIGHT", text.Text);
+            M.Close();
+            L.Close();
         }
 
         [Fact]
