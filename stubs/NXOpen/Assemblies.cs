@@ -4,9 +4,9 @@ using System.Linq;
 
 namespace NXOpen.Assemblies
 {
-    public class ComponentAssembly
+    public partial class ComponentAssembly
     {
-        public enum OpenOption { WithParts }
+        public enum OpenOption { WithParts, ComponentOnly }
 
         public enum OpenComponentStatus { Opened, NotOpened }
 
@@ -33,10 +33,10 @@ namespace NXOpen.Assemblies
         }
     }
 
-    public class Component : NXObject
+    public partial class Component : DisplayableObject
     {
         readonly BasePart root;
-        Component[] children;
+        internal System.Collections.Generic.List<Component> children;
 
         /// <summary>A component of a part file's line, below its parent in the assembly of the
         /// owning part, or the root component of a part when the line is null.</summary>
@@ -54,13 +54,14 @@ namespace NXOpen.Assemblies
 
         public Component Parent { get; }
 
-        /// <summary>Where the component sits in its parent's part: the origin of its line, no
-        /// rotation.</summary>
+        /// <summary>Where the component sits in its parent's part: the origin and rotation of its
+        /// line.</summary>
         public void GetPosition(out Point3d position, out Matrix3x3 orientation)
         {
             double[] at = Line?.At ?? new double[3];
             position = new Point3d(at[0], at[1], at[2]);
-            orientation = new Matrix3x3 { Xx = 1, Yy = 1, Zz = 1 };
+            double[] r = Line?.Rot ?? new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 };
+            orientation = new Matrix3x3 { Xx = r[0], Xy = r[1], Xz = r[2], Yx = r[3], Yy = r[4], Yz = r[5], Zx = r[6], Zy = r[7], Zz = r[8] };
         }
 
         internal ComponentLine Line { get; }
@@ -76,8 +77,8 @@ namespace NXOpen.Assemblies
         public Component[] GetChildren()
         {
             if (children == null && Prototype is BasePart part)
-                children = part.Lines.Select(l => new Component(null, l, OwningPart, this)).ToArray();
-            return children ?? new Component[0];
+                children = part.Lines.Select(l => new Component(null, l, OwningPart, this)).ToList();
+            return children?.ToArray() ?? new Component[0];
         }
     }
 }

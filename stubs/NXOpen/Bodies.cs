@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace NXOpen
 {
-    public class Body : NXObject
+    public partial class Body : DisplayableObject
     {
         internal Body(BasePart owner, string name, int layer)
         {
@@ -19,9 +19,6 @@ namespace NXOpen
         public BasePart OwningPart { get; }
 
         public int Layer { get; }
-
-        /// <summary>The stand-in's bodies are the parts' own, never occurrences.</summary>
-        public bool IsOccurrence => false;
     }
 
     public class BodyCollection : IEnumerable<Body>
@@ -29,6 +26,8 @@ namespace NXOpen
         readonly List<Body> bodies = new List<Body>();
 
         internal void Add(Body b) { bodies.Add(b); }
+
+        internal void Remove(Body b) { bodies.Remove(b); }
 
         public IEnumerator<Body> GetEnumerator() => bodies.GetEnumerator();
 
@@ -52,11 +51,14 @@ namespace NXOpen
         {
             public string Title;
             public string StringValue;
+            public AttributeType Type;
         }
 
         internal readonly List<AttributeInformation> Attributes = new List<AttributeInformation>();
 
-        public string Name { get; protected set; }
+        string name;
+
+        public virtual string Name { get => name; protected internal set => name = value; }
 
         public AttributeInformation[] GetUserAttributes() => Attributes.ToArray();
     }

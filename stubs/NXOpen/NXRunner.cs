@@ -1,6 +1,6 @@
 // Stand-in for the NX host program: opens a part as the displayed and work part, loads a plug-in
 // library and calls its entry as NX does (Startup, or Main with the arguments, then
-// GetUnloadOption), then prints what the session holds. Message boxes are printed and answered OK;
+// GetUnloadOption), then prints what the session holds (with the displayed part's UDOs). Message boxes are printed and answered OK;
 // -click=<text> makes the user, on answering one, also press the enabled button of that text in
 // the plug-in's other open dialogs (e.g. Abort in a progress dialog).
 //   mono NXRunner.exe [-part=<file.prt>] [-loadoptions=<file>] [-click=<text>] [-startup] <plugin.dll> [argument...]
@@ -86,6 +86,8 @@ static class NXRunner
         Console.WriteLine("work part: " + Path.GetFileName(session.Parts.Work?.FullPath));
         Console.WriteLine("parts in session: " + string.Join(" ", session.Parts.Loaded.Select(p => Path.GetFileName(p.FullPath))));
         Console.WriteLine("load options: " + string.Join(" ", session.Parts.LoadOptions.Lines));
+        foreach (var u in session.Parts.Display?.UserDefinedObjectManager.All ?? new System.Collections.Generic.List<NXOpen.UserDefinedObjects.UserDefinedObject>())
+            Console.WriteLine("udo: " + u.ClassName + " " + string.Join(" ", u.GetStrings()) + " links: " + string.Join(" ", u.GetLinks(NXOpen.UserDefinedObjects.UserDefinedObject.LinkType.Type3).Select(l => BasePart.Ref(l.AssociatedObject))));
         return 0;
     }
 }

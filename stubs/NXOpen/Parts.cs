@@ -21,7 +21,7 @@ using NXOpen.Assemblies;
 
 namespace NXOpen
 {
-    public class BasePart : NXObject
+    public partial class BasePart : NXObject
     {
         public enum Units { Millimeters, Inches }
 
@@ -36,7 +36,12 @@ namespace NXOpen
                 if (w.Length > 1 && w[0] == "units")
                     PartUnits = System.Enum.TryParse(w[1], out Units u) ? u : throw new NXException("Cannot load " + fullPath + ": no units " + w[1]);
                 else if (w.Length > 1 && w[0] == "body")
-                    Bodies.Add(new Body(this, w[1], w.Skip(2).Where(x => x.StartsWith("layer=")).Select(x => int.Parse(x.Substring(6))).DefaultIfEmpty(1).First()));
+                    Bodies.Add(new Body(this, w[1], w.Skip(2).Where(x => x.StartsWith("layer=")).Select(x => int.Parse(x.Substring(6))).DefaultIfEmpty(1).First())
+                    { Box = w.Where(x => x.StartsWith("box=")).Select(x => x.Substring(4).Split(',').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).FirstOrDefault() });
+                else if (w.Length > 2 && w[0] == "udo")
+                    UdoLines.Add(w);
+                else if (w.Length > 0 && w[0] != "units" && w[0] != "attribute" && w[0] != "component")
+                    OtherLines.Add(raw);
                 else if (w.Length > 1 && w[0] == "attribute" && raw.Contains("="))
                 {
                     string a = raw.Substring(raw.IndexOf("attribute") + 9).Trim();
@@ -50,6 +55,7 @@ namespace NXOpen
                         Unloaded = w.Contains("unloaded"),
                         Dead = w.Contains("dead"),
                         At = w.Where(x => x.StartsWith("at=")).Select(x => x.Substring(3).Split(',').Select(double.Parse).ToArray()).FirstOrDefault() ?? new double[3],
+                        Rot = w.Where(x => x.StartsWith("rot=")).Select(x => x.Substring(4).Split(',').Select(double.Parse).ToArray()).FirstOrDefault() ?? new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 },
                     });
             }
             ComponentAssembly = new ComponentAssembly(this);
@@ -69,13 +75,10 @@ namespace NXOpen
         public ComponentAssembly ComponentAssembly { get; }
     }
 
-    public class Part : BasePart
+    public partial class Part : BasePart
     {
         internal Part(string fullPath) : base(fullPath) { }
 
-        /// <summary>The stand-in always reads the whole part file, so a part is always fully
-        /// loaded.</summary>
-        public void LoadFully() { }
     }
 
     /// <summary>A component line of a part file.</summary>
@@ -84,6 +87,8 @@ namespace NXOpen
         public string FullPath, ReferenceSet;
         public bool Unloaded, Dead;
         public double[] At;
+        /// <summary>The rotation: the rows X, Y and Z axes, 9 numbers.</summary>
+        public double[] Rot;
         /// <summary>The part loaded for it, wherever the load method found it.</summary>
         public Part Part;
     }
@@ -121,13 +126,13 @@ namespace NXOpen
 
         public Part Display { get; private set; }
 
-        public void SetWork(Part part) { Work = part; }
+        public void SetWork(BasePart part) { Work = (Part)part; }
 
         /// <summary>The displayed part becomes the work part too.</summary>
-        public void SetDisplay(Part part, bool useLightweight, bool partialLoad, out PartLoadStatus loadStatus)
+        public void SetDisplay(BasePart part, bool useLightweight, bool partialLoad, out PartLoadStatus loadStatus)
         {
             loadStatus = new PartLoadStatus();
-            Display = Work = part;
+            Display = Work = (Part)part;
         }
 
         /// <summary>Opens a part file as the displayed and work part (the host's File Open).</summary>

@@ -23,14 +23,18 @@ namespace NXOpen
     public class NXException : System.Exception
     {
         internal NXException(string message) : base(message) { }
+
+        internal NXException(string message, int errorCode) : base(message) { ErrorCode = errorCode; }
+
+        public int ErrorCode { get; }
     }
 
-    public class Session
+    public partial class Session
     {
         /// <summary>What a library's GetUnloadOption answers; 013 answers 1 for Immediately.</summary>
         public enum LibraryUnloadOption { Immediately = 1 }
 
-        public enum MarkVisibility { Invisible }
+        public enum MarkVisibility { Invisible, Visible }
 
         public enum UndoMarkId { }
 

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace NXOpen.UF
 {
-    public static class UFConstants
+    public static partial class UFConstants
     {
         public const int UF_OBJ_DELETED = 0;
         public const int UF_OBJ_CONDEMNED = 1;
@@ -15,7 +15,7 @@ namespace NXOpen.UF
         public const int UF_UI_CANCEL = 2;
     }
 
-    public class UFSession
+    public partial class UFSession
     {
         static UFSession theUfSession;
 
@@ -34,7 +34,7 @@ namespace NXOpen.UF
         public UFUi Ui { get; } = new UFUi();
     }
 
-    public class UFPart
+    public partial class UFPart
     {
         readonly List<int[]> histories = new List<int[]>();
 
@@ -87,7 +87,7 @@ namespace NXOpen.UF
         }
     }
 
-    public class UFUi
+    public partial class UFUi
     {
         /// <summary>The CSYS dialog: the stand-in's user accepts the coordinate system it opens
         /// with (matrix, 9 numbers by rows, and origin), and creates no CSYS object.</summary>
@@ -98,7 +98,7 @@ namespace NXOpen.UF
         }
     }
 
-    public class UFObj
+    public partial class UFObj
     {
         /// <summary>Alive, condemned (a dead component) or deleted (no such object).</summary>
         public int AskStatus(Tag tag) =>

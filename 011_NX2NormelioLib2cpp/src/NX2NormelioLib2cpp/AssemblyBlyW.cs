@@ -45,6 +45,10 @@ namespace NX2NormelioLib2cpp
             Module1.bwf(this.Ably, (sbyte*)nf.ToPointer());
         }
 
+        unsafe public int PLLAddList() { return this.Ably->PLLAddList(); }
+
+        unsafe public void PllAddPart(int list, ParteBlyW part) { this.Ably->PllAddPart(list, part.PBbly); }
+
         unsafe public void ProcessNewEntityW()
         {
             *(sbyte*)Module1.bas = 0;

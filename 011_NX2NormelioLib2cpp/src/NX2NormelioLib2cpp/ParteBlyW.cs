@@ -35,6 +35,21 @@ namespace NX2NormelioLib2cpp
         }
 
 
+        unsafe public void stringheAdd(string s)
+        {
+            IntPtr sp = Marshal.StringToHGlobalAnsi(s);
+            PBbly->stringheAdd((sbyte*)sp);
+            Marshal.FreeHGlobal(sp);
+        }
+
+        unsafe public void AllocStringhe() { PBbly->AllocStringhe(); }
+
+        unsafe public int ChildrenBlyAdd(ComponenteBlyW c) { return PBbly->ChildrenBlyAdd(c.Cbly); }
+
+        unsafe public void setChildrenMat(int index, double[] mat16) { fixed (double* m = mat16) PBbly->setChildrenMat(index, m); }
+
+        unsafe public int getChildrenCount() { return PBbly->getChildrenCount(); }
+
         /// <summary>
         /// The revision stamp comes from the part history while the session is active, and from the
         /// file's last-write time otherwise.

@@ -15,7 +15,7 @@ namespace NX2GL
         {
             NXOpen.Point3d ot; NXOpen.Matrix3x3 mx;
             compoInClamp.GetPosition(out ot, out mx);
-            GlobalMembersNXClamp.getMatrixString(ot, mx, false, out this.compoMat, out this.CompoMatrixString, scale);
+            GlobalMembersNXClamp.getMatrixString(ot, mx, false, ref this.compoMat, ref this.CompoMatrixString, scale);
         }
         public static bool DBNameFromCo(string coName, ref string coFileName)
         {

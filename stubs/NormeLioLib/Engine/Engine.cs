@@ -26,6 +26,18 @@ namespace GalriNo
 
         /// <summary>The placement of the index-th component, a 4x4 matrix (translation in 12..14).</summary>
         public void setChildrenMat(int index, double* mat16) { NormeLioLib.Native.nxbly_comp_matrix(NormeLioLib.Native.nxbly_part_child_at(p, index), mat16); }
+
+        /// <summary>Makes the part's list of strings; the stand-in's list grows as strings come,
+        /// so there is nothing to make.</summary>
+        public void AllocStringhe() { }
+
+        /// <summary>The number of components placed in this part.</summary>
+        public int getChildrenCount()
+        {
+            int n = 0;
+            while (NormeLioLib.Native.nxbly_part_child_at(p, n) != IntPtr.Zero) n++;
+            return n;
+        }
     }
 
     /// <summary>A component: a part placed in another, at the origin until placed.</summary>
@@ -43,6 +55,13 @@ namespace GalriNo
         internal IntPtr a;
 
         public void PllAddPart(ParteBly* part) { NormeLioLib.Native.nxbly_assembly_part(a, part->p); }
+
+        /// <summary>Adds a list of parts (the root's); returns its index. The stand-in's assembly
+        /// keeps its parts in one list, made with it: the index is always 0.</summary>
+        public int PLLAddList() => 0;
+
+        /// <summary>Adds a part to the list of that index (see PLLAddList).</summary>
+        public void PllAddPart(int list, ParteBly* part) { PllAddPart(part); }
 
         /// <summary>The placement of the root components.</summary>
         public void setRootMat(double* mat16) { NormeLioLib.Native.nxbly_assembly_matrix(a, mat16); }
