@@ -31,7 +31,7 @@ namespace Tests.NX2GL
                 Assert.Contains("entry: Main returned 0", output);
                 Assert.Contains("udo: MELNOTOR_GL MELNOTOR_GL_MODELLO S1 $NXTAG=", output);
                 Assert.Contains("links: PIECE/A PIECE/B", output);
-                Assert.Contains("udo: MELNOTOR_GL MELNOTOR_GL_STOCK S1 $NXTAG=piece.prt|S links: PIECE/S", output);
+                Assert.Contains("udo: MELNOTOR_GL MELNOTOR_GL_STOCK S1 $NXTAG=piece.prt|2 links: PIECE/S", output);
                 string bly = Path.Combine(nx.Root, "asm", "PS", "PS_TOP_S1.bly");
                 string[] lines = File.ReadAllLines(bly);
                 Assert.Equal(new[] { "PART\t1\tPS_S1", "PART\t2\tBody_S1", "PART\t3\tStock_S1" }, lines.Where(l => l.StartsWith("PART")));
@@ -49,13 +49,13 @@ namespace Tests.NX2GL
         }
 
         /// <summary>A set is written again only when out of date: its bodies' stored versions
-        /// ($NXTAG) differ from theirs now, or its file is missing.</summary>
+        /// ($NXTAG, a body's place in its part file) differ from theirs now, or its file is missing.</summary>
         [Theory]
-        [InlineData("$NXTAG=piece.prt|A $NXTAG=piece.prt|B", "$NXTAG=piece.prt|S", true, false)]
-        [InlineData("$NXTAG=piece.prt|A $NXTAG=piece.prt|OLD", "$NXTAG=piece.prt|S", true, true)]
-        [InlineData("$NXTAG=piece.prt|A $NXTAG=piece.prt|B", "$NXTAG=old.prt|S", true, true)]
-        [InlineData("$NXTAG=piece.prt|A", "$NXTAG=piece.prt|S", true, true)]
-        [InlineData("$NXTAG=piece.prt|A $NXTAG=piece.prt|B", "$NXTAG=piece.prt|S", false, true)]
+        [InlineData("$NXTAG=piece.prt|0 $NXTAG=piece.prt|1", "$NXTAG=piece.prt|2", true, false)]
+        [InlineData("$NXTAG=piece.prt|0 $NXTAG=piece.prt|7", "$NXTAG=piece.prt|2", true, true)]
+        [InlineData("$NXTAG=piece.prt|0 $NXTAG=piece.prt|1", "$NXTAG=old.prt|2", true, true)]
+        [InlineData("$NXTAG=piece.prt|0", "$NXTAG=piece.prt|2", true, true)]
+        [InlineData("$NXTAG=piece.prt|0 $NXTAG=piece.prt|1", "$NXTAG=piece.prt|2", false, true)]
         public void WritesASetOnlyWhenOutOfDate(string modello, string stock, bool fileThere, bool written)
         {
             using (var nx = GLHost.Make())

@@ -1,6 +1,7 @@
 // Stand-in for the native engine NormeLioLib.dll: its reading of NX bodies (ModelloBlyNX, a body's
 // model for a .bly part, and MODNXBLY, the NX helpers of the writer).
 using System;
+using System.Linq;
 using System.IO;
 using System.Runtime.InteropServices;
 using NXOpen;
@@ -31,11 +32,11 @@ public unsafe struct ModelloBlyNX
 
 public static unsafe class MODNXBLY
 {
-    /// <summary>A handle of an object that stays the same from session to session: for a body, its
-    /// part file and name; else its tag.</summary>
+    /// <summary>A handle of an object that stays the same from session to session, whatever its name:
+    /// for a body, its part file and its place among the part's bodies; else its tag.</summary>
     public static sbyte* GetNXTAG(Tag T)
     {
-        string s = NXObjectManager.Get(T) is Body b ? Path.GetFileName(b.OwningPart.FullPath) + "|" + b.Name : ((uint)T).ToString();
+        string s = NXObjectManager.Get(T) is Body b ? Path.GetFileName(b.OwningPart.FullPath) + "|" + b.OwningPart.Bodies.ToList().IndexOf(b) : ((uint)T).ToString();
         return (sbyte*)Marshal.StringToHGlobalAnsi(s);
     }
 
