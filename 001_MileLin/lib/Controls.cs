@@ -119,5 +119,12 @@ namespace MileLin
             using (var m = new MessageBly(null, text, caption))
                 return m.ShowDialog();
         }
+
+        /// <summary>The message over the viewer's window (AlsaRel's ToolLibrary calls it so).</summary>
+        public static DialogResult Show(RenderC R, string text, string caption)
+        {
+            using (var m = new MessageBly(R, text, caption))
+                return m.ShowDialog(R?.F);
+        }
     }
 }

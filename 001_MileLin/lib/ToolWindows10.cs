@@ -216,9 +216,19 @@ namespace MileLin
             Controls.Add(ComposL);
             R.Box_Panel = this;
             FormClosed += (s, e) => { if (R.Box_Panel == this) R.Box_Panel = null; };
+            // The orient buttons and panels an add-on (AlsaRel's Orient Piece) reuses.
+            foreach (var b in new[] { orientXB, orientYB, orientZB }) { b.Width = 120; b.Click += (s, e) => RenderC.ExecuteCommand("boundingbox:Orient=" + ((Button)s).Text); panel4.Controls.Add(b); }
+            panel4.Dock = DockStyle.Top; panel4.AutoSize = true; Controls.Add(panel4);
             UpdateSelectedCompos();
             UpdateB(onlySelected_);
         }
+
+        public FlowLayoutPanel panel4 = new FlowLayoutPanel();
+        public Panel panel1 = new Panel(), panel3 = new Panel(), densityPanel3 = new Panel();
+        public Button orientXB = new Button { Text = "X" }, orientYB = new Button { Text = "Y" }, orientZB = new Button { Text = "Z" };
+
+        /// <summary>Fits the window's height to its docked controls.</summary>
+        public void ResizeToFit() { ClientSize = new Size(ClientSize.Width, Controls.Cast<Control>().Where(c => c.Visible).Max(c => c.Bottom) + 8); }
 
         /// <summary>Shows which components the box is of.</summary>
         public void UpdateSelectedCompos()

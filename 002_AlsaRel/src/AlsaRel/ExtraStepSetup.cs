@@ -191,7 +191,7 @@ namespace AlsaRel
             base.ShowInTaskbar = false;
             base.Text = "Extra Step Setup";
             base.TopMost = true;
-            base.FormClosing += OnFormClosing;
+            base.FormClosing += ExtraStepSetup_FormClosing;
             Shown += ExtraStepSetup_Shown;
             base.Controls.SetChildIndex(base.BSBpanel, 0);
             base.Controls.SetChildIndex(radioButton2, 0);

@@ -302,7 +302,7 @@ namespace AlsaRel
             // IMG is replaced by the resized bitmap, so each call shrinks the previous result
             // again rather than the first image.
             this.IMG = this.ResizeImage(this.IMG, W, H);
-            this.Pdf_IMG_ = iTextSharp.text.Image.GetInstance(this.IMG, ImageFormat.Bmp);
+            this.Pdf_IMG_ = iTextSharp.text.Image.GetInstance(Module1.ImageToBytes(this.IMG));
 
             GC.KeepAlive(this);
             return this.Pdf_IMG_;
@@ -314,7 +314,7 @@ namespace AlsaRel
             // Pdf_IMG_Resized rebuilds it.
             if (this.Pdf_IMG_ == null)
             {
-                this.Pdf_IMG_ = iTextSharp.text.Image.GetInstance(this.IMG, ImageFormat.Bmp);
+                this.Pdf_IMG_ = iTextSharp.text.Image.GetInstance(Module1.ImageToBytes(this.IMG));
             }
             GC.KeepAlive(this);
             return this.Pdf_IMG_;

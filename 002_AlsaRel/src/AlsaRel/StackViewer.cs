@@ -13,7 +13,7 @@ namespace AlsaRel
     /// <summary>
     /// Prompt window that holds a native viewer pointer and a stdcall callback.
     /// </summary>
-    public class StackViewer : TalteVio
+    public partial class StackViewer : TalteVio
     {
         private FlowLayoutPanel flowLayoutPanel1;
         private Label SWLabel1;

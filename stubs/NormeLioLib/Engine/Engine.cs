@@ -86,7 +86,7 @@ namespace GalriNo
 namespace NormeLioLib
 {
     /// <summary>The engine's module functions and export flags.</summary>
-    public unsafe class Module1
+    public unsafe partial class Module1
     {
         protected Module1() { }
 

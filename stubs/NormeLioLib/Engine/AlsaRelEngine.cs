@@ -1,0 +1,530 @@
+// Stand-in for the native engine NormeLioLib.dll: the clamping and machining module that AlsaRel (002)
+// reaches through pointers: its types (MileLinGL, SolveLin, GalriNo, MileLinCalbeno and the global
+// ones) and the module's globals and functions under the names the code calls. The stand-in draws
+// nothing: a GL session holds one piece (the stock), its clamps, stacks and pillars as plain
+// records, and every function that acts on them writes one line "GL:<function> <values>" to the
+// file named by NORMELIO_ENGINE_LOG (the log of engine.c's tools), so that a run shows its effect.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+
+/// <summary>The GL session: the current piece, the selected clamp, and at offset 328 the text of
+/// the position shown in the viewer's header.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 400)]
+public unsafe partial struct GLMain
+{
+    [FieldOffset(0)] public GLCube* Cube;
+    [FieldOffset(8)] public GLCompoR* SelectedClamp;
+    [FieldOffset(16)] public int Clamps;
+    [FieldOffset(20)] public int Room;
+    [FieldOffset(328)] public fixed sbyte Position[64];
+}
+
+/// <summary>A piece (the stock): its file, its stock offsets and its choices.</summary>
+public unsafe partial struct GLCube
+{
+    public StringBly* File;
+    public fixed double Stock[6];
+    public fixed double Dist[4];
+    public int ClampedItem, FinishRough, Orientation, Terraces, Locked;
+}
+
+/// <summary>A stack or clamp component: its level and height.</summary>
+public unsafe partial struct GLCompoR
+{
+    public StringBly* File;
+    public int Level;
+    public double Z;
+    public fixed double Delta[3];
+}
+
+/// <summary>An engine string: the text and its length.</summary>
+public unsafe partial struct StringBly
+{
+    public sbyte* s;
+    public long n, cap;
+}
+
+public unsafe partial struct GLStackPieceBase { public GLCube Cube; }
+public unsafe partial struct GLStack { public GLCompoR Compo; }
+public unsafe partial struct GLHoleR { public double X, Y, Z, D; }
+public unsafe partial struct GLVise { public int Plane, Centered, Edits; }
+public unsafe partial struct GLProLavNative { public int Machine; }
+/// <summary>A drilling step of a machining: its name (UTF-16) first.</summary>
+public unsafe partial struct DrillSublav { public char* Name; }
+public unsafe partial struct BreilM { public int Id; }
+/// <summary>A pillar of a blended terrace: its type, height and whether it is shown.</summary>
+public unsafe partial struct PillarData { public int Type, Shown; public double H; public fixed double V[7]; }
+public unsafe partial struct PiecePosition { public int Index; }
+/// <summary>A group of hole faces: the drill point text and the clamp text.</summary>
+public unsafe partial struct Face_Group_DataR { public fixed sbyte Punta[64]; public fixed sbyte Clamp[64]; public PiecePosition Pos; }
+public unsafe partial struct FacciaProInSequence { public int Index; }
+public unsafe partial struct FacciaProCLavEval { public fixed sbyte Clamp[64]; public PiecePosition Pos; }
+public unsafe partial struct GLProfileSolid { public int Index; }
+public unsafe partial struct StackViewerC { public int Index; }
+/// <summary>The hole specifier: its offset and the holes it marked.</summary>
+public unsafe partial struct HoleSpecifierC
+{
+    public double Offset;
+    public int Holes, Shown, FinishRough, Size;
+    /// <summary>The holes marked: finish (0) or rough (1), and the size index, for each.</summary>
+    public fixed int HoleFinish[64];
+    public fixed int HoleSize[64];
+}
+public unsafe partial struct mm { public int Index; }
+public unsafe partial struct ModelloResInt3 { public int Index; }
+public unsafe partial struct Overlay { public int Index; }
+public unsafe partial struct NativeFaceGroup { public int Index; }
+public unsafe partial struct NativeFaceHandle { public int Index; }
+public unsafe partial struct PieceHandle { public int Index; }
+public unsafe partial struct PiecePositionHoleMap { public int Index; }
+public unsafe partial struct STaffCombo { public int Index; }
+public unsafe partial struct BestStaffCombos { public int Index; }
+public unsafe partial struct DiffSummary { public int Index; }
+public unsafe partial struct DistribuzioneForiXPosizione { public int Index; }
+public unsafe partial struct SaveProfile { public int Index; }
+/// <summary>A tool table: the tool names first (the callers read it as StringBly**), then their
+/// number.</summary>
+public unsafe partial struct ToolTable { public StringBly** Names; public int Count; }
+public unsafe partial struct Threatment { public int Index; }
+/// <summary>A material of the tool library.</summary>
+public unsafe partial struct MaterialPro { public fixed sbyte Name[64]; public double Density; public fixed sbyte Group[64]; }
+public unsafe partial struct Assemblato { public int Index; }
+public unsafe partial struct MacchinaEParametri { public int Index; }
+public unsafe partial struct datiMacchina { public int Index; }
+public unsafe partial struct datiHolder { public int Index; }
+public unsafe partial struct datiShank { public int Index; }
+public unsafe partial struct datiCutter { public int Index; }
+public unsafe partial struct DatiGun { public int Index; }
+public unsafe partial struct HWND__ { public int unused; }
+/// <summary>A product of the finishing: its name.</summary>
+public unsafe partial struct Product { public StringBly* Name; public long Id; }
+/// <summary>The finishing's product list.</summary>
+public unsafe partial struct NativeProductList { public Product** Items; public int Count, Capacity; }
+
+namespace MileLinGL
+{
+    public unsafe partial struct Zone { public int Number; }
+    public unsafe partial struct GLProLav { public int Machine; }
+    /// <summary>A mirrored clamp: the axis (X or Y) and the offset.</summary>
+    public unsafe partial struct MirrorClampData { public int AlongX, Applied; public double Offset; }
+    public unsafe partial struct GLCubeR { public GLCube Cube; }
+}
+
+namespace SolveLin
+{
+    public unsafe partial struct HoleFacesRule { public int Index; }
+    public unsafe partial struct ThreadDef { public int Index; }
+    public unsafe partial struct DescrizioneFF { public int Index; }
+    public unsafe partial struct Strategy { public int Index; }
+    public unsafe partial struct WorkingPhase { public int Index; }
+    public unsafe partial struct HolesSQLConnect { public int Index; }
+    public unsafe partial struct Lavorazione { public int Index; }
+    public unsafe partial struct SequenzaForo { public int Index; }
+    public unsafe partial struct Regole_Lav { public int Index; }
+    public unsafe partial struct Gruppo_Lavorazioni { public int Index; }
+    public unsafe partial struct AnalisiForiM { public int Index; }
+}
+
+namespace GalriNo
+{
+    public unsafe partial struct FinituraC { public int Index; }
+    /// <summary>A saved selection (1272 bytes in the engine).</summary>
+    public unsafe partial struct selectionA { public int Count; public fixed int Ids[310]; }
+}
+
+namespace MileLinCalbeno
+{
+    /// <summary>A machine of the clamping library.</summary>
+    public unsafe partial struct MacchinaCalbeno
+    {
+        public int Released;
+        public void fd(void* p) { Released = 1; NormeLioLib.Module1.GLLog("fd"); }
+    }
+}
+
+namespace NormeLioLib
+{
+    /// <summary>The module's clamping globals and functions (AlsaRel's Module1 derives from this
+    /// class, so its code calls them as Module1.hkz, Module1.__imp_GL ...).</summary>
+    public unsafe partial class Module1
+    {
+        /// <summary>The slot holding the address of the GL session (0 while none is started).</summary>
+        public static void* __imp_GL = Slot();
+        /// <summary>The slot holding the address of the render context of the 3D view.</summary>
+        public static void* __imp_RC = Slot();
+        /// <summary>The render context drawn by hle and the one to go back to.</summary>
+        public static void* RC, RCOld;
+        /// <summary>The tool library of the machining (materials, tools) and the material to change.</summary>
+        public static ToolTable* glPro;
+        public static MaterialPro* ToChange;
+        /// <summary>The threshold of IsParallel: the cosine of the angle within which vectors are parallel.</summary>
+        public static float bat;
+        /// <summary>The window handles the module draws in: the host's top window, the docking
+        /// parent, the render panel and the main form.</summary>
+        public static long TopParent, parentHWND;
+        public static HWNDSlot bey, bez;
+
+        static readonly List<IntPtr> materials = new List<IntPtr>();
+        static Delegate commandCallback;
+        static readonly List<IntPtr> clamps = new List<IntPtr>();
+
+        /// <summary>The clamps (stacks) of the session, in the order they were added.</summary>
+        public static List<IntPtr> GLClamps => clamps;
+
+        /// <summary>The pieces of the clamp library: one a file of the library folder (hlt).</summary>
+        public static List<IntPtr> GLLibraryPieces()
+        {
+            var list = new List<IntPtr>();
+            string dir = new string(hlf(hlt(0)));
+            if (!Directory.Exists(dir)) return list;
+            foreach (string f in Directory.GetFiles(dir))
+            {
+                GLStackPieceBase* p = (GLStackPieceBase*)@new((ulong)sizeof(GLStackPieceBase));
+                *p = default;
+                p->Cube.File = hok((StringBly*)@new((ulong)sizeof(StringBly)), f);
+                list.Add((IntPtr)p);
+            }
+            return list;
+        }
+
+        /// <summary>The name of a piece: its file's name.</summary>
+        public static StringBly* GetPieceFullName(GLCube* c)
+        {
+            if (c == null || c->File == null) return null;
+            return hok((StringBly*)@new((ulong)sizeof(StringBly)), Path.GetFileNameWithoutExtension(new string(c->File->s)));
+        }
+        public static sbyte* NameToChars(StringBly* s) => hlf(s);
+
+        static void* Slot()
+        {
+            long* p = (long*)Marshal.AllocHGlobal(8);
+            *p = 0;
+            return p;
+        }
+
+        static GLMain* GL => (GLMain*)*(long*)__imp_GL;
+
+        /// <summary>Adds a line to the engine's log (NORMELIO_ENGINE_LOG), as engine.c logs its tools.</summary>
+        public static void GLLog(string function, params object[] values)
+        {
+            string log = Environment.GetEnvironmentVariable("NORMELIO_ENGINE_LOG");
+            if (string.IsNullOrEmpty(log)) return;
+            File.AppendAllText(log, "GL:" + function + (values.Length > 0 ? " " + string.Join(";", values) : "") + "\n");
+        }
+
+        public static float cosf(float x) => (float)Math.Cos(x);
+
+        /// <summary>Starts the GL session on a piece read from file (its stock at 0); returns it.</summary>
+        public static GLMain* GLStart(string file)
+        {
+            if (GL == null)
+            {
+                GLMain* g = (GLMain*)@new((ulong)sizeof(GLMain));
+                *g = default;
+                *(long*)__imp_GL = (long)g;
+                *(long*)__imp_RC = (long)@new(8);
+            }
+            if (GL->Cube == null && file != null)
+            {
+                GLCube* c = (GLCube*)@new((ulong)sizeof(GLCube));
+                *c = default;
+                c->File = hok((StringBly*)@new((ulong)sizeof(StringBly)), file);
+                GL->Cube = c;
+            }
+            SetPosition("X0 Y0 Z0");
+            GLLog("start", file);
+            return GL;
+        }
+
+        /// <summary>Adds a clamp component to the session; it becomes the selected clamp.</summary>
+        public static GLCompoR* GLAddClamp(string file)
+        {
+            GLCompoR* c = (GLCompoR*)@new((ulong)sizeof(GLCompoR));
+            *c = default;
+            c->File = hok((StringBly*)@new((ulong)sizeof(StringBly)), file);
+            GL->SelectedClamp = c;
+            GL->Clamps++;
+            clamps.Add((IntPtr)c);
+            GLLog("addclamp", file, GL->Clamps);
+            return c;
+        }
+
+        static void SetPosition(string text)
+        {
+            byte[] b = System.Text.Encoding.ASCII.GetBytes(text);
+            int n = Math.Min(b.Length, 63);
+            for (int i = 0; i < n; i++) GL->Position[i] = (sbyte)b[i];
+            GL->Position[n] = 0;
+        }
+
+        // The session: the current piece, the selected clamp, removals, redraws.
+        public static GLCube* hkz(long gl) => gl == 0 ? null : ((GLMain*)gl)->Cube;
+        public static GLCompoR* hsw(long gl) => gl == 0 ? null : ((GLMain*)gl)->SelectedClamp;
+        public static MileLinGL.GLCubeR* hmj(GLCube* c) => (MileLinGL.GLCubeR*)c;
+        public static MileLinGL.GLCubeR* hxd(MileLinGL.GLCubeR* c) => c;
+        public static void hyo(long gl, GLCompoR* clamp, bool redraw)
+        {
+            clamps.Remove((IntPtr)clamp);
+            ((GLMain*)gl)->SelectedClamp = clamps.Count > 0 ? (GLCompoR*)clamps[clamps.Count - 1] : null;
+            ((GLMain*)gl)->Clamps = clamps.Count;
+            GLLog("removeclamp", ((GLMain*)gl)->Clamps);
+        }
+        public static void hyn(long gl, GLCube* piece, bool redraw)
+        {
+            ((GLMain*)gl)->Cube = null;
+            GLLog("removepiece");
+        }
+        public static void hle(long rc) { if (rc != 0) ((long*)rc)[0]++; GLLog("redraw"); }
+        public static void hle(void* rc) => hle((long)rc);
+        public static void ike(long gl, bool redraw) { GLLog("update", redraw); }
+        public static void hzi(GLCube* c, int mode) { c->Orientation = mode; GLLog("orient", mode); }
+        public static void hzn(GLCube* c) { c->Terraces++; GLLog("terrace", c->Terraces); }
+        public static void hzk(GLCube* c, int item) { c->ClampedItem = item; GLLog("clampeditem", item); }
+        public static void hzl(GLCube* c, int finish) { c->FinishRough = finish; GLLog("finishrough", finish); }
+        public static void ika(GLCompoR* stack, int move)
+        {
+            if (stack != null) stack->Level += move == 4 ? 1 : -1;
+            GLLog(move == 4 ? "raise" : "lower", stack == null ? 0 : stack->Level);
+        }
+        public static void ikj(GLCube* c, void* terrace, int show) { GLLog("hideterrace", show); }
+
+        // Strings of the engine.
+        public static StringBly* hok(StringBly* s, sbyte* text) => hok(s, new string(text));
+        static StringBly* hok(StringBly* s, string text)
+        {
+            IntPtr p = Marshal.StringToHGlobalAnsi(text ?? "");
+            s->s = (sbyte*)p;
+            s->n = (text ?? "").Length;
+            s->cap = s->n + 1;
+            return s;
+        }
+        public static sbyte* hlf(StringBly* s) => s == null ? null : s->s;
+        /// <summary>The file of a piece (or of a stack piece laid out as one).</summary>
+        public static StringBly* hky(GLCube* c) => c == null ? null : c->File;
+        /// <summary>The library folder of clamp files and the custom folder that overrides it.</summary>
+        public static StringBly* hlt(long gl) => Folder("NORMELIO_GL_LIBRARY", "library");
+        public static StringBly* hlu(long gl) => Folder("NORMELIO_GL_CUSTOM", "custom");
+        static StringBly* Folder(string variable, string name)
+        {
+            string f = Environment.GetEnvironmentVariable(variable);
+            if (string.IsNullOrEmpty(f)) f = Path.Combine(Path.GetTempPath(), "GL", name);
+            return hok((StringBly*)@new((ulong)sizeof(StringBly)), f);
+        }
+        /// <summary>Rounds to the given number of decimals.</summary>
+        public static double hpi(double v, int decimals) => Math.Round(v, decimals);
+
+        // The finishing's products.
+        public static Product* fzn(Product* p, StringBly* name)
+        {
+            p->Name = name;
+            p->Id = 0;
+            return p;
+        }
+        public static void fzy(NativeProductList* list, Product* p)
+        {
+            if (list == null) return;
+            if (list->Count == list->Capacity)
+            {
+                list->Capacity = Math.Max(4, list->Capacity * 2);
+                list->Items = (Product**)Marshal.ReAllocHGlobal((IntPtr)list->Items, (IntPtr)(list->Capacity * sizeof(Product*)));
+            }
+            list->Items[list->Count++] = p;
+            GLLog("product", p == null || p->Name == null ? "" : new string(p->Name->s));
+        }
+        /// <summary>Empties the list.</summary>
+        public static void fzw(NativeProductList* list) { if (list != null) list->Count = 0; }
+        /// <summary>Frees the list (flags 1: the block too).</summary>
+        public static void fzk(NativeProductList* list, int flags)
+        {
+            if (list->Items != null) Marshal.FreeHGlobal((IntPtr)list->Items);
+            list->Items = null;
+            list->Capacity = 0;
+            if ((flags & 1) != 0) Marshal.FreeHGlobal((IntPtr)list);
+        }
+
+        // Mirrored clamps.
+        public static void ghr(MileLinGL.MirrorClampData* m, bool alongX, double offset)
+        {
+            m->AlongX = alongX ? 1 : 0;
+            m->Offset = offset;
+            GLLog("mirror", alongX ? "X" : "Y", offset);
+        }
+        /// <summary>Keeps the mirrored clamp.</summary>
+        public static void ghq(MileLinGL.MirrorClampData* m) { m->Applied = 1; GLLog("mirrorapply", m->AlongX != 0 ? "X" : "Y", m->Offset); }
+
+        /// <summary>Releases a machine of the clamping library.</summary>
+        public static void gnv(MileLinCalbeno.MacchinaCalbeno* m, int flags) { m->Released = 1; GLLog("releasemachine"); }
+
+        // Selections saved for a pack of pieces.
+        public static GalriNo.selectionA* gui(GalriNo.selectionA* s) { s->Count = 0; return s; }
+        public static void gug(GalriNo.selectionA* s) { s->Count = 0; }
+
+        // Pillars of blended terraces, and the command callback of the 3D view.
+        public static void hsp(Delegate callback) { commandCallback = callback; GLLog("callback", callback == null ? "none" : callback.Method.Name); }
+        public static void hlz(PillarData* p) { GLLog("pillar", p->Type, p->H); }
+        public static void hus(PillarData* p) { GLLog("pillarclose"); }
+        public static void hut(PillarData* p, bool up) { p->H += up ? 1 : -1; GLLog("pillarheight", p->H); }
+        public static void huu(PillarData* p, bool show) { p->Shown = show ? 1 : 0; GLLog("pillarshow", p->Shown); }
+        public static void huv(PillarData* p, short type) { p->Type = type; GLLog("pillartype", type); }
+
+        // Groups of hole faces: their drill point and the clamp and piece position that hold them.
+        public static void hro(Face_Group_DataR* f, sbyte* punta) { Copy(f->Punta, punta); GLLog("punta", new string(punta)); }
+        public static sbyte* hrt(Face_Group_DataR* f) => f->Clamp;
+        public static sbyte* hql(FacciaProCLavEval* e) => e->Clamp;
+        public static PiecePosition* hrp(Face_Group_DataR* f, bool used) => &f->Pos;
+        public static PiecePosition* hqk(FacciaProCLavEval* e, bool used) => &e->Pos;
+        static void Copy(sbyte* to, sbyte* from)
+        {
+            int i = 0;
+            for (; from != null && from[i] != 0 && i < 63; i++) to[i] = from[i];
+            to[i] = 0;
+        }
+
+        // The hole specifier.
+        public static HoleSpecifierC* iek()
+        {
+            HoleSpecifierC* h = (HoleSpecifierC*)@new((ulong)sizeof(HoleSpecifierC));
+            *h = default;
+            GLLog("holespecifier");
+            return h;
+        }
+        public static void iel(HoleSpecifierC* h) { h->Shown = 1; GLLog("holespecifiershow"); }
+        public static void iej(HoleSpecifierC* h)
+        {
+            if (h->Holes < 64)
+            {
+                h->HoleFinish[h->Holes] = h->FinishRough;
+                h->HoleSize[h->Holes] = h->Size;
+                h->Holes++;
+            }
+            GLLog("holespecifierapply", h->Holes, h->Offset);
+        }
+        public static void ien(HoleSpecifierC* h) { h->Holes = 0; GLLog("holespecifierremove"); }
+
+        /// <summary>Deletes every machining of the group from the holes database.</summary>
+        public static void huk(SolveLin.HolesSQLConnect* sql, SolveLin.Gruppo_Lavorazioni* lavs) { GLLog("deletemachinings"); }
+
+        // The tool library: a new material (a copy of the given one, or a blank one) and saving.
+        public static MaterialPro* ilh(MaterialPro* from, int index)
+        {
+            MaterialPro* m = (MaterialPro*)@new((ulong)sizeof(MaterialPro));
+            if (from != null) *m = *from; else *m = default;
+            materials.Add((IntPtr)m);
+            GLLog("newmaterial", materials.Count);
+            return m;
+        }
+        public static IReadOnlyList<IntPtr> Materials => materials;
+        /// <summary>Saves the tool library: one line a material (name, density, group) in the file
+        /// named by NORMELIO_GL_TOOLLIB (ToolLibrary.txt in the temp folder).</summary>
+        public static void iln(ToolTable* library)
+        {
+            string f = Environment.GetEnvironmentVariable("NORMELIO_GL_TOOLLIB");
+            if (string.IsNullOrEmpty(f)) f = Path.Combine(Path.GetTempPath(), "ToolLibrary.txt");
+            var lines = new List<string>();
+            foreach (IntPtr p in materials)
+            {
+                MaterialPro* m = (MaterialPro*)p;
+                lines.Add(new string(m->Name) + "\t" + m->Density.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\t" + new string(m->Group));
+            }
+            File.WriteAllLines(f, lines);
+            GLLog("savelibrary", f, lines.Count);
+        }
+
+        // Vises.
+        public static void inq(GLVise* v) { if (v != null) v->Centered = 1; GLLog("vise center"); }
+        public static void inr(GLVise* v, int plane) { if (v != null) v->Plane = plane; GLLog("vise plane", plane); }
+        public static void ins(GLVise* v) { if (v != null) v->Edits++; GLLog("vise matings"); }
+        public static void inp(GLVise* v) { GLLog("vise close"); }
+
+        // Piece handles of the clamp check.
+        public static void fjv(PieceHandle* p) { p->Index = -1; GLLog("piecehandle release"); }
+        public static void fjp(PieceHandle* p, uint flags) { if ((flags & 1) != 0) Marshal.FreeHGlobal((IntPtr)p); }
+    }
+}
+
+namespace NormeLioLib
+{
+    public unsafe partial class Module1
+    {
+        /// <summary>Moves a stack of an extra step by its delta (X/Y, or angle and distance).</summary>
+        public static void UpdateExtraStepStackValue(GLStack* s, double* delta, bool xy)
+        {
+            if (s == null || delta == null) return;
+            for (int i = 0; i < 3; i++) s->Compo.Delta[i] = delta[i];
+            GLLog("extrastep", xy ? "xy" : "polar", delta[0], delta[1], delta[2]);
+        }
+        /// <summary>Places a stack again after a change.</summary>
+        public static void SA_Piece(GLStack* s, long other, bool redraw, bool update) { GLLog("placestack", s == null ? 0 : s->Compo.Level); }
+        /// <summary>Sets the locked distance of a piece.</summary>
+        public static void SetDist(MileLinGL.GLCubeR* c, double d, bool redraw)
+        {
+            if (c != null) c->Cube.Dist[0] = d;
+            GLLog("distance", d.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+        /// <summary>Shows or hides the CAM lines read before (index -1: all of them).</summary>
+        public static void ShowHidePrevCamLine(bool show, int index, int from, int to, long line) { GLLog("camlines", show ? "show" : "hide", index); }
+        /// <summary>The room around the machine, on and off.</summary>
+        public static void RoomOnOff() { if (GL != null) GL->Room ^= 1; GLLog("room", GL == null ? 0 : GL->Room); }
+        /// <summary>Checks the clamps against the piece.</summary>
+        public static void CalcolaInterferenze() { GLLog("interferences", GL == null ? 0 : GL->Clamps); }
+        /// <summary>The variable offset of the piece's faces.</summary>
+        public static void OffsetVariabileTest() { GLLog("variableoffset"); }
+        /// <summary>Makes the holes of the clamps in the piece (the NX side's seats).</summary>
+        public static void CreateHolesNX2_Click() { GLLog("createholes", GL == null ? 0 : GL->Clamps); }
+        /// <summary>Writes the assembly of piece and clamps (PS_ files) for the CAD.</summary>
+        public static void CreatePsAssembbly(object R, bool withHoles) { GLLog("psassembly", withHoles); }
+    }
+}
+
+/// <summary>A window handle the module keeps: set from a handle, cleared with 0.</summary>
+public unsafe struct HWNDSlot
+{
+    public HWND__* Handle;
+    public static implicit operator HWNDSlot(HWND__* h) => new HWNDSlot { Handle = h };
+    public static implicit operator HWNDSlot(long h) => new HWNDSlot { Handle = (HWND__*)h };
+}
+
+/// <summary>The 3D scene of the clamping: its render and GL contexts (slots holding their
+/// addresses), the highlighted object and the prefix of the order files.</summary>
+public static unsafe class NativeScene
+{
+    public static void* RenderContext => NormeLioLib.Module1.__imp_RC;
+    public static void* GLContext => NormeLioLib.Module1.__imp_GL;
+    /// <summary>A slot holding a UTF-16 string: the prefix of order file names.</summary>
+    public static readonly void* OrderFilePrefix = Prefix();
+    public static long Highlighted;
+
+    static void* Prefix()
+    {
+        char** p = (char**)Marshal.AllocHGlobal(sizeof(char*));
+        *p = (char*)Marshal.StringToHGlobalUni("Order_");
+        return p;
+    }
+
+    public static void SetHighlight(long rc, long obj) { Highlighted = obj; NormeLioLib.Module1.GLLog("highlight", obj); }
+    public static void Redraw(long rc) { NormeLioLib.Module1.hle(rc); }
+    public static void Refresh(long gl) { NormeLioLib.Module1.GLLog("refresh"); }
+    public static void Rebuild(long gl, bool all) { NormeLioLib.Module1.GLLog("rebuild", all); }
+}
+
+namespace MELNOTOR3DClassic
+{
+    /// <summary>The software's installation: its folder (NORMELIO_GL_FOLDER, else the program's).</summary>
+    public static unsafe class SoftwareInfo
+    {
+        public static sbyte* Folder(long gl)
+        {
+            string f = Environment.GetEnvironmentVariable("NORMELIO_GL_FOLDER");
+            if (string.IsNullOrEmpty(f)) f = AppDomain.CurrentDomain.BaseDirectory;
+            return (sbyte*)Marshal.StringToHGlobalAnsi(f);
+        }
+    }
+
+    /// <summary>The module's access to the GL session slot.</summary>
+    public static unsafe class MtdAccess
+    {
+        public static long* __imp_GL => (long*)NormeLioLib.Module1.__imp_GL;
+    }
+}
