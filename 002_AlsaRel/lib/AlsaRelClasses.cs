@@ -102,6 +102,8 @@ namespace AlsaRel
         public static void Write(string file, string solution, Image view, List<ImagePDF> images)
         {
             images = images ?? new List<ImagePDF>();
+            // A bitmap made in code has no resolution under Mono, which the resizing copies.
+            if (view is Bitmap b && b.HorizontalResolution <= 0) b.SetResolution(96, 96);
             if (view != null) images.Insert(0, new ImagePDF { Name = "View", IMG = view });
             var doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A3.Rotate(), 36, 36, 36, 36);
             using (FileStream fs = new FileStream(file, FileMode.Create))

@@ -467,7 +467,7 @@ namespace AlsaRel
             CurPiece->Cube.Dist[1] = CheckedSize();
             CurPiece->Cube.Locked = LockDist.Checked ? 1 : 0;
             double interf = 0;
-            if (InterfCl.Text.Length > 0 && AdvancedSettingsGL.GetDouble(InterfCl, ref interf)) CurPiece->Cube.Dist[2] = interf;
+            if (InterfCl != null && InterfCl.Text.Length > 0 && AdvancedSettingsGL.GetDouble(InterfCl, ref interf)) CurPiece->Cube.Dist[2] = interf;
             Module1.GLLog("piecesettings", CheckedSize(), LockDist.Checked, vertical.Checked, WT.Checked);
             Module1.ike(*(long*)Module1.__imp_GL, true);
         }
@@ -490,12 +490,13 @@ namespace AlsaRel
         public unsafe void FillLibraryPanel()
         {
             if (FilePanel == null) return;
+            BlankImages();
             FilePanel.Controls.Clear();
             var pieces = Module1.GLLibraryPieces().Select(p => new GLStackPieceBaseW((GLStackPieceBase*)p)).ToList();
             pieces.Sort(new SortSPB());
             foreach (GLStackPieceBaseW w in pieces)
             {
-                Button b = new Button { Name = "File" + w.FullName(), Text = w.FullName(), Tag = w };
+                Button b = new Button { Name = "File;" + w.FullName(), Text = w.FullName(), Tag = w };
                 SetButtonProps(b, false);
                 b.MouseDown += MouseDown;
                 FilePanel.Controls.Add(b);
@@ -506,6 +507,7 @@ namespace AlsaRel
         public unsafe void PrepareBreilsConf()
         {
             writable = true;
+            BlankImages();
             BreilPanel = new FlowLayoutPanel { Name = "BreilPanel", Dock = DockStyle.Top, AutoScroll = true, Height = 300, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             Controls.Add(BreilPanel);
             BreilPanel.BringToFront();
@@ -521,6 +523,13 @@ namespace AlsaRel
             Controls.Add(FilePanel);
             FillLibraryPanel();
             AggiornaH();
+        }
+
+        /// <summary>The images of the stack buttons (lock, remove ...) are not in the repo: blank
+        /// placeholders stand for them.</summary>
+        private void BlankImages()
+        {
+            while (imageList2.Images.Count < 6) imageList2.Images.Add(new Bitmap(16, 16));
         }
 
         /// <summary>Adds the pieces of a clamp's stack to its row: the clamp's file.</summary>

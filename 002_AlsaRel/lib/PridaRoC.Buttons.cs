@@ -35,6 +35,7 @@ namespace AlsaRel
             GLButton("Cam Lines", CamLines);
             GLButton("Tool Library", ToolsLibrary);
             GLButton("Manual Config", ManualConfSupports_Click);
+            GLButton("Order Pieces", ShowOrder);
             GLButton("Verify Clamps", ShowVerificaStaffaggi);
             GLButton("Hole Specifier", ShowHoleSpecifier);
             GLButton("Threatment", ShowThreatment);
@@ -42,6 +43,8 @@ namespace AlsaRel
             ExportPDFB = GLButton("Export PDF", ExportPDF_Click);
             ExportNXB = GLButton("Export NX", ExportNXGL_Click);
             CreateHolesNXB = GLButton("Create Holes", CreateHolesNX_Click);
+            CBLibraries = new ComboBox { Name = "CBLibraries", Width = 140, DropDownStyle = ComboBoxStyle.DropDownList };
+            flowgl.Controls.Add(CBLibraries);
             MachineForm.Controls.Add(flowgl);
             flowgl.BringToFront();
         }
@@ -155,6 +158,18 @@ namespace AlsaRel
                 if (d.ShowDialog(MachineForm) == DialogResult.OK)
                     GLProReport.Write(d.FileName, MachineForm.Text, SymeNixL2.GetScreenShot(false), null);
             }
+        }
+
+        /// <summary>The order of library pieces (one window at a time; the libraries are locked
+        /// while it is open).</summary>
+        private void ShowOrder(object sender, EventArgs e)
+        {
+            if (SecondaryConfigForm != null) return;
+            SecondaryConfigForm = new BreilOrderForm(this) { Text = " Order", Owner = MachineForm };
+            SecondaryConfigForm.PrepareOrderConf();
+            SecondaryConfigForm.FillLibraryPanel();
+            CBLibraries.Enabled = false;
+            SecondaryConfigForm.Show();
         }
 
         private unsafe GLCompoR* CurrentStack()

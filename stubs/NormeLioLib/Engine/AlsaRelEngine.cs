@@ -226,7 +226,7 @@ namespace NormeLioLib
                 *(long*)__imp_GL = (long)g;
                 *(long*)__imp_RC = (long)@new(8);
             }
-            if (GL->Cube == null && file != null)
+            if (file != null && (GL->Cube == null || new string(GL->Cube->File->s) != file))
             {
                 GLCube* c = (GLCube*)@new((ulong)sizeof(GLCube));
                 *c = default;

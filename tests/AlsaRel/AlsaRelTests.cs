@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using AlsaRel;
+using MileLin;
+using Xunit;
+
+namespace Tests.AlsaRel
+{
+    /// <summary>AlsaRel docked on the viewer's window as its host docks it (Module1.DockBly4Calbeno),
+    /// its tools opened from PridaRoC's own bar, on the engine stand-in.</summary>
+    public unsafe class AlsaRelTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "alsarel_" + Guid.NewGuid().ToString("N"));
+        readonly string log;
+        readonly SymeNixL4 F;
+        readonly RenderC R;
+        readonly PridaRoC P;
+
+        public AlsaRelTests()
+        {
+            string engine = Path.Combine(Path.GetDirectoryName(typeof(RenderC).Assembly.Location), "libNormeLioLib.so");
+            if (!File.Exists(engine))
+                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "libNormeLioLib.so"), engine);
+            Directory.CreateDirectory(Path.Combine(dir, "lib", "Machine1"));
+            File.WriteAllText(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"), "clamp");
+            File.WriteAllText(Path.Combine(dir, "lib", "RiserA.txt"), "riser");
+            File.WriteAllText(Path.Combine(dir, "piece.bly"), "BLY\t1\nPART\t1\tplate\n");
+            log = Path.Combine(dir, "engine.log");
+            Environment.SetEnvironmentVariable("NORMELIO_GL_LIBRARY", Path.Combine(dir, "lib"));
+            Environment.SetEnvironmentVariable("NORMELIO_ENGINE_LOG", log);
+            R = new RenderC();
+            F = new SymeNixL4(R, new[] { Path.Combine(dir, "piece.bly") });
+            R.F = F;
+            Module1.DockBly4Calbeno((HWND__*)F.Handle);
+            P = PridaRoC.MainInstance;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != F).ToList()) f.Dispose();
+            F.Dispose();
+            Environment.SetEnvironmentVariable("NORMELIO_ENGINE_LOG", null);
+            Environment.SetEnvironmentVariable("NORMELIO_GL_LIBRARY", null);
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Clicks a button of PridaRoC's bar (the window is not shown, so PerformClick would not).</summary>
+        void Click(string text) => Press(P.GLButtons.Single(b => b.Text == text));
+        static void Press(Button b) => typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+        T Open<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
+        string[] Log() => File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+
+        [Fact]
+        public void DockingPutsTheBarOnTheHostAndStartGLOpensThePiece()
+        {
+            Assert.Same(F, P.MachineForm);
+            Assert.Contains(P.flowgl, F.Controls.Cast<Control>());
+            Click("Start GL");
+            GLCube* c = Module1.hkz(*(long*)Module1.__imp_GL);
+            Assert.True(c != null);
+            Assert.Equal(Path.Combine(dir, "piece.bly"), new string(Module1.hlf(Module1.hky(c))));
+            Assert.Contains(F.HeaderFlow.Controls.Cast<Control>(), l => l.Text == "X0 Y0 Z0");
+        }
+
+        [Fact]
+        public void ClampsJoinAndLeaveTheSessionAndStacksRaise()
+        {
+            Click("Start GL");
+            int before = Module1.GLClamps.Count;
+            P.AfterClampSelection(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"));
+            Assert.Equal(before + 1, Module1.GLClamps.Count);
+            Click("Stack Menu");
+            StackMenu M = P.StackMenuHost;
+            int level = ((GLCompoR*)Module1.GLClamps.Last())->Level;
+            Press(M.RaiseStack);
+            Assert.Equal(level + 1, ((GLCompoR*)Module1.GLClamps.Last())->Level);
+            Press(M.RemoveStack);
+            Assert.Equal(before, Module1.GLClamps.Count);
+        }
+
+        [Fact]
+        public void ToolLibraryFiltersMaterials()
+        {
+            Click("Tool Library");
+            ToolLibrary T = Open<ToolLibrary>();
+            var tabs = (TabControl)T.Controls.Find("tabControl1", true)[0];
+            tabs.SelectedIndex = 2;
+            var grid = (DataGridView)tabs.SelectedTab.Controls.OfType<DataGridView>().Single();
+            int rows = grid.Rows.Count;
+            Press((Button)T.Controls.Find("AddTool", true)[0]);
+            grid.Rows[rows].Cells["MatNameCMat"].Value = "Steel";
+            grid.Rows[rows].Cells["DensityCMat"].Value = "7.8";
+            var filter = tabs.SelectedTab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().First();
+            filter.Text = "Zinc";
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.False(r.Visible));
+            filter.Text = "";
+            Assert.True(grid.Rows[rows].Visible);
+        }
+
+        [Fact]
+        public void PieceSettingsAndTheMirrorWriteToThePiece()
+        {
+            Click("Start GL");
+            Click("Piece Settings");
+            PieceSettings S = P.PieceSettingsForm;
+            var lockDist = (CheckBox)S.Controls.Find("LockDist", true)[0];
+            lockDist.Checked = !lockDist.Checked;
+            Assert.Equal(lockDist.Checked ? 1 : 0, Module1.hkz(*(long*)Module1.__imp_GL)->Locked);
+            Click("Mirror Clamp");
+            MirrorClampForm M = Open<MirrorClampForm>();
+            ((TextBox)M.Controls.Find("textBoxOffset", true)[0]).Text = "12.5";
+            Assert.Equal(12.5, M.mirrorCData->Offset);
+            Assert.Contains(Log(), l => l.StartsWith("GL:mirror "));
+        }
+
+        [Fact]
+        public void HoleSpecifierListsTheHolesItCreates()
+        {
+            Click("Hole Specifier");
+            HoleSpecifier H = Open<HoleSpecifier>();
+            Press((Button)H.Controls.Find("OkB", true)[0]);
+            var grid = (DataGridView)H.Controls.Find("dataGridView1", true)[0];
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal(new object[] { true, "Finish", "M16" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
+        }
+
+        [Fact]
+        public void GLProReportIsAPdf()
+        {
+            string pdf = Path.Combine(dir, "report.pdf");
+            GLProReport.Write(pdf, "Solution 1", new System.Drawing.Bitmap(40, 30), null);
+            byte[] b = File.ReadAllBytes(pdf);
+            Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(b, 0, 4));
+            Assert.Contains("%%EOF", System.Text.Encoding.ASCII.GetString(b, b.Length - 8, 8));
+        }
+
+        [Theory]
+        [InlineData("ABC", "Screw=X")]
+        [InlineData("CCabc", "Screw=X")]
+        [InlineData("m4_rod_d6_h5_c0006_00002", "Screw M6x35")]
+        [InlineData("Unknown", "Unknown")]
+        public void CodeChangerAliases(string code, string expected)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "alsarel_alias");
+            Directory.CreateDirectory(Path.Combine(folder, "Data"));
+            File.WriteAllLines(Path.Combine(folder, "Data", "Alias.txt"), new[] { "# aliases", "ABC=Screw=X", "no equals" });
+            Environment.SetEnvironmentVariable("NORMELIO_GL_FOLDER", folder);
+            Assert.Equal(expected, new CodeChanger().ChangeCode(code));
+        }
+
+        [Theory]
+        [InlineData(true, true)]
+        [InlineData(false, false)]
+        public void BOMRowImageFindsTheBitmapBesideThePiece(bool bitmap, bool found)
+        {
+            string piece = Path.Combine(dir, "bom.bly");
+            if (bitmap) File.WriteAllText(Path.ChangeExtension(piece, "bmp"), "");
+            GLCube c = default;
+            c.File = (StringBly*)Marshal.AllocHGlobal(sizeof(StringBly));
+            c.File->s = (sbyte*)Marshal.StringToHGlobalAnsi(piece);
+            Assert.Equal(found ? Path.ChangeExtension(piece, "bmp") : null, new BOMRowImage(&c).PathIMG);
+        }
+
+        [Fact]
+        public void CamLinesReadsAHeidenhainProgram()
+        {
+            string h = Path.Combine(dir, "part.h");
+            File.WriteAllLines(h, new[] { "0 BEGIN PGM POCKET MM", "1 TOOL CALL 5 Z S2000", "2 L X+0 Y+0 Z+0 F100",
+                "3 L X+30 Y+40 F100", "4 L Z-10", "5 END PGM POCKET MM" });
+            CamLines C = new CamLines(R);
+            C.AddFile(h);
+            var grid = (DataGridView)C.Controls.Find("dataGridView1", true)[0];
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("POCKET", grid.Rows[0].Cells["NameC"].Value);
+            Assert.Equal("5", grid.Rows[0].Cells["ToolsC"].Value);
+            Assert.Equal(60.0, grid.Rows[0].Cells["LenC"].Value);
+            Assert.Equal(0.6, grid.Rows[0].Cells["DurationC"].Value);
+        }
+    }
+}
