@@ -7,10 +7,11 @@ using MileLin.VelsaNo.ViewerForms;
 namespace AlsaRelHost
 {
     /// <summary>
-    /// AlsaRelHost.exe [file.bly ...] [-click=&lt;button&gt; ...]: the viewer's window with AlsaRel
-    /// docked on it as the native host docked it (Module1.DockBly4Calbeno with the window's handle),
-    /// so that PridaRoC's bar of tools sits on the window. Each -click presses that button of the
-    /// bar once the window shows (for example -click="Start GL" -click="Stack Menu").
+    /// AlsaRelHost.exe [file.bly ...] [-clamp=&lt;file&gt; ...] [-click=&lt;button&gt; ...]: the viewer's
+    /// window with AlsaRel docked on it as the native host docked it (Module1.DockBly4Calbeno with
+    /// the window's handle), so that PridaRoC's bar of tools sits on the window. Once the window
+    /// shows, each -clamp adds that clamp file as Add Clamp's dialog does (the GL session started first), and each -click presses
+    /// that button of the bar (for example -click="Start GL" -click="Stack Menu").
     /// </summary>
     static class Program
     {
@@ -18,7 +19,8 @@ namespace AlsaRelHost
         static unsafe void Main(string[] args)
         {
             string[] clicks = args.Where(a => a.StartsWith("-click=")).Select(a => a.Substring(7)).ToArray();
-            args = args.Where(a => !a.StartsWith("-click=")).ToArray();
+            string[] clamps = args.Where(a => a.StartsWith("-clamp=")).Select(a => a.Substring(7)).ToArray();
+            args = args.Where(a => !a.StartsWith("-click=") && !a.StartsWith("-clamp=")).ToArray();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             RenderC R = new RenderC();
@@ -31,6 +33,11 @@ namespace AlsaRelHost
             F.Load += (s, e) => Module1.DockBly4Calbeno((HWND__*)F.Handle);
             F.Shown += (s, e) =>
             {
+                // A clamp needs the GL session: it is started first, as the Start GL button does.
+                if (clamps.Length > 0)
+                    AlsaRel.PridaRoC.MainInstance.StartGL(null, null);
+                foreach (string c in clamps)
+                    AlsaRel.PridaRoC.MainInstance.AfterClampSelection(c);
                 foreach (string c in clicks)
                 {
                     Button b = AlsaRel.PridaRoC.MainInstance?.GLButtons.FirstOrDefault(x => x.Text == c);

@@ -833,3 +833,205 @@ namespace AlsaRel
         }
     }
 }
+
+namespace AlsaRel
+{
+    /// <summary>AggiungiLavorazioni's half: a group of up to ten machinings of a hole (tool,
+    /// diameter, final face), written to the holes database.</summary>
+    internal partial class AggiungiLavorazioni
+    {
+        /// <summary>The face types of a hole's final face.</summary>
+        static readonly string[] Facce = { "HOLE", "TAP", "H7", "CONE", "END CONE", "TORUS" };
+
+        public unsafe AggiungiLavorazioni(RenderC R_) : base(R_)
+        {
+            InitializeComponent();
+            SQL = (SolveLin.HolesSQLConnect*)Module1.@new((ulong)sizeof(SolveLin.HolesSQLConnect));
+            Lavs = (SolveLin.Gruppo_Lavorazioni*)Module1.@new((ulong)sizeof(SolveLin.Gruppo_Lavorazioni));
+            *Lavs = default;
+            Ut = Module1.GLToolTable();
+            for (int r = 0; r < 10; r++)
+            {
+                Row(r, out ComboBox CB, out _, out _, out _, out _);
+                for (int i = 0; i < Ut->Count; i++) CB.Items.Add(new string(Module1.hlf(Ut->Names[i])));
+            }
+            maxLav = 1;
+            ShowRows();
+        }
+
+        private void Row(int r, out ComboBox CB, out ComboBox diam, out ComboBox face, out Button del, out Button edit)
+        {
+            CB = diam = face = null;
+            del = edit = null;
+            GetRiga(r, ref CB, ref diam, ref face, ref del, ref edit);
+        }
+
+        private int RowOf(object control)
+        {
+            for (int r = 0; r < 10; r++)
+            {
+                Row(r, out ComboBox CB, out ComboBox diam, out ComboBox face, out Button del, out Button edit);
+                Button rb = (Button)Controls.Find("Rbutt" + (r + 1), true).FirstOrDefault();
+                if (control == CB || control == diam || control == face || control == del || control == edit || control == rb) return r;
+            }
+            return -1;
+        }
+
+        private void ShowRows()
+        {
+            for (int r = 0; r < 10; r++)
+            {
+                Row(r, out ComboBox CB, out ComboBox diam, out ComboBox face, out Button del, out Button edit);
+                foreach (Control c in new Control[] { CB, diam, face, del, edit, Controls.Find("Rbutt" + (r + 1), true).FirstOrDefault() })
+                    if (c != null) c.Visible = r < maxLav;
+            }
+        }
+
+        private void AddLav_Click(object sender, EventArgs e)
+        {
+            if (maxLav < 10) maxLav++;
+            ShowRows();
+        }
+
+        /// <summary>Removes a machining: the rows below move up one.</summary>
+        private void Delclick(object sender, EventArgs e)
+        {
+            int r = RowOf(sender);
+            if (r < 0) return;
+            for (int i = r; i < maxLav; i++)
+            {
+                Row(i, out ComboBox CB, out ComboBox diam, out ComboBox face, out _, out _);
+                if (i + 1 < maxLav)
+                {
+                    Row(i + 1, out ComboBox CB2, out ComboBox diam2, out ComboBox face2, out _, out _);
+                    CB.SelectedIndex = CB2.SelectedIndex;
+                    diam.Items.Clear(); diam.Items.AddRange(diam2.Items.Cast<object>().ToArray()); diam.SelectedIndex = diam2.SelectedIndex;
+                    face.Items.Clear(); face.Items.AddRange(face2.Items.Cast<object>().ToArray()); face.SelectedIndex = face2.SelectedIndex;
+                }
+                else
+                {
+                    CB.SelectedIndex = -1; diam.Items.Clear(); face.Items.Clear();
+                }
+            }
+            if (maxLav > 1) maxLav--;
+            ShowRows();
+            EnableDelete(-1);
+        }
+
+        /// <summary>Edits a machining's tool, diameter and feed in InserisciLavorazione.</summary>
+        private unsafe void Editclick(object sender, EventArgs e)
+        {
+            int r = RowOf(sender);
+            if (r < 0) return;
+            Row(r, out ComboBox CB, out ComboBox diam, out _, out _, out _);
+            using (InserisciLavorazione L = new InserisciLavorazione(SQL, Ut, CB.SelectedIndex))
+            {
+                if (L.ShowDialog(this) != DialogResult.OK) return;
+                CB.SelectedIndex = L.Lav->Tool;
+                string d = L.Lav->Diameter.ToString(CultureInfo.InvariantCulture);
+                if (!diam.Items.Contains(d)) diam.Items.Add(d);
+                diam.SelectedItem = d;
+            }
+        }
+
+        private void MBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            EnableDelete(RowOf(sender));
+        }
+
+        /// <summary>Repeats the machining of the row above in this row.</summary>
+        private void Rbutt1_Click(object sender, EventArgs e)
+        {
+            int r = RowOf(sender);
+            if (r <= 0) return;
+            Row(r - 1, out ComboBox CB0, out ComboBox diam0, out ComboBox face0, out _, out _);
+            Row(r, out ComboBox CB, out ComboBox diam, out ComboBox face, out _, out _);
+            CB.SelectedIndex = CB0.SelectedIndex;
+            diam.SelectedIndex = diam0.SelectedIndex;
+            face.SelectedIndex = face0.SelectedIndex;
+        }
+
+        /// <summary>Writes the group (its name, its rows with a tool) to the holes database.</summary>
+        private unsafe void okB_Click(object sender, EventArgs e)
+        {
+            if (NomeText.Text.Trim().Length == 0)
+            {
+                MessageBox.Show("Nome mancante", "Warning");
+                return;
+            }
+            var rows = new List<string>();
+            for (int r = 0; r < maxLav; r++)
+            {
+                Row(r, out ComboBox CB, out ComboBox diam, out ComboBox face, out _, out _);
+                if (CB.SelectedIndex >= 0) rows.Add(CB.Text + "|" + diam.Text + "|" + face.Text);
+            }
+            byte[] n = System.Text.Encoding.ASCII.GetBytes(NomeText.Text.Trim());
+            for (int i = 0; i < Math.Min(63, n.Length); i++) Lavs->Name[i] = (sbyte)n[i];
+            Lavs->Name[Math.Min(63, n.Length)] = 0;
+            Module1.GLSaveGroup(NomeText.Text.Trim(), rows);
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private unsafe void FillDiametri(sbyte* tool, ComboBox box, long selected)
+        {
+            box.Items.Clear();
+            box.Items.AddRange(Module1.GLToolDiameters(new string(tool)));
+            if (box.Items.Count > 0) box.SelectedIndex = (int)Math.Min(selected, box.Items.Count - 1);
+        }
+
+        private void FillFacce(ComboBox box, int selected)
+        {
+            box.Items.Clear();
+            box.Items.AddRange(Facce);
+            box.SelectedIndex = selected;
+        }
+    }
+
+    /// <summary>InserisciLavorazione's half: a machining's tool, diameter and feed.</summary>
+    internal partial class InserisciLavorazione
+    {
+        public unsafe InserisciLavorazione(SolveLin.HolesSQLConnect* SQL_, ToolTable* Ut_, int tool)
+        {
+            InitializeComponent();
+            SQL = SQL_;
+            Ut = Ut_;
+            Lav = (SolveLin.Lavorazione*)Module1.@new((ulong)sizeof(SolveLin.Lavorazione));
+            *Lav = default;
+            for (int i = 0; i < Ut->Count; i++) comboBox1.Items.Add(new string(Module1.hlf(Ut->Names[i])));
+            comboBox1.SelectedIndex = Math.Min(tool, comboBox1.Items.Count - 1);
+        }
+
+        /// <summary>OK: the machining takes the tool, diameter and feed.</summary>
+        private unsafe void button1_Click(object sender, EventArgs e)
+        {
+            if (comboBox1.SelectedIndex < 0)
+            {
+                MessageBox.Show("Scegli un utensile", "Warning");
+                return;
+            }
+            Lav->Tool = comboBox1.SelectedIndex;
+            Lav->Diameter = (double)DiamUpDown2.Value;
+            Lav->Feed = (double)numericUpDown1.Value;
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+
+    /// <summary>InserisciForo's half: a hole type of the holes database (its name, the diameter's
+    /// tolerance).</summary>
+    unsafe partial class InserisciForo
+    {
+        private void button1_Click(object sender, EventArgs e)
+        {
+            if (NomeText.Text.Trim().Length == 0)
+            {
+                MessageBox.Show("Nome mancante", "Warning");
+                return;
+            }
+            Module1.GLSaveGroup(NomeText.Text.Trim(), new[] { "HOLE|" + TollDiam.Value.ToString(CultureInfo.InvariantCulture) + "|" + (Jolly.Checked ? "JOLLY" : "") });
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+}

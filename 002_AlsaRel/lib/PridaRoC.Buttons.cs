@@ -38,6 +38,7 @@ namespace AlsaRel
             GLButton("Order Pieces", ShowOrder);
             GLButton("Verify Clamps", ShowVerificaStaffaggi);
             GLButton("Hole Specifier", ShowHoleSpecifier);
+            GLButton("Machinings", ShowAggiungiLavorazioni);
             GLButton("Threatment", ShowThreatment);
             GLButton("Machine and Clamps", ShowMachineAndClamp);
             ExportPDFB = GLButton("Export PDF", ExportPDF_Click);
@@ -213,6 +214,11 @@ namespace AlsaRel
         private void ShowHoleSpecifier(object sender, EventArgs e)
         {
             new HoleSpecifier(Render).Show(MachineForm);
+        }
+
+        private void ShowAggiungiLavorazioni(object sender, EventArgs e)
+        {
+            new AggiungiLavorazioni(Render).Show(MachineForm);
         }
 
         private void ShowThreatment(object sender, EventArgs e)

@@ -44,6 +44,7 @@ namespace Tests.AlsaRel
             F.Dispose();
             Environment.SetEnvironmentVariable("NORMELIO_ENGINE_LOG", null);
             Environment.SetEnvironmentVariable("NORMELIO_GL_LIBRARY", null);
+            Environment.SetEnvironmentVariable("NORMELIO_GL_FOLDER", null);
             Directory.Delete(dir, true);
         }
 
@@ -125,6 +126,24 @@ namespace Tests.AlsaRel
             var grid = (DataGridView)H.Controls.Find("dataGridView1", true)[0];
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal(new object[] { true, "Finish", "M16" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
+        }
+
+        [Fact]
+        public void AggiungiLavorazioniWritesTheGroupToTheHolesDatabase()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "Data"));
+            File.WriteAllLines(Path.Combine(dir, "Data", "Tools.txt"), new[] { "Drill8;8,8.5", "Tap10;10" });
+            Environment.SetEnvironmentVariable("NORMELIO_GL_FOLDER", dir);
+            Click("Machinings");
+            var A = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "AggiungiLavorazioni");
+            Control C(string name) => A.Controls.Find(name, true)[0];
+            ((TextBox)C("NomeText")).Text = "G1";
+            ((ComboBox)C("comboBox1")).SelectedIndex = 0;
+            Assert.Equal(new object[] { "8", "8.5" }, ((ComboBox)C("MBox1")).Items.Cast<object>().ToArray());
+            ((ComboBox)C("MBox1")).SelectedIndex = 1;
+            ((ComboBox)C("FBox1")).SelectedIndex = 2;
+            Press((Button)C("okB"));
+            Assert.Equal(new[] { "G1|Drill8|8.5|H7" }, File.ReadAllLines(Path.Combine(dir, "Data", "Holes.txt")));
         }
 
         [Fact]

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 
 /// <summary>The GL session: the current piece, the selected clamp, and at offset 328 the text of
@@ -120,10 +121,12 @@ namespace SolveLin
     public unsafe partial struct Strategy { public int Index; }
     public unsafe partial struct WorkingPhase { public int Index; }
     public unsafe partial struct HolesSQLConnect { public int Index; }
-    public unsafe partial struct Lavorazione { public int Index; }
+    /// <summary>A machining: its tool, diameter (mm) and feed (mm/s).</summary>
+    public unsafe partial struct Lavorazione { public int Tool; public double Diameter, Feed; }
     public unsafe partial struct SequenzaForo { public int Index; }
     public unsafe partial struct Regole_Lav { public int Index; }
-    public unsafe partial struct Gruppo_Lavorazioni { public int Index; }
+    /// <summary>A group of machinings of the holes database: its name.</summary>
+    public unsafe partial struct Gruppo_Lavorazioni { public fixed sbyte Name[64]; }
     public unsafe partial struct AnalisiForiM { public int Index; }
 }
 
@@ -404,7 +407,51 @@ namespace NormeLioLib
         public static void ien(HoleSpecifierC* h) { h->Holes = 0; GLLog("holespecifierremove"); }
 
         /// <summary>Deletes every machining of the group from the holes database.</summary>
-        public static void huk(SolveLin.HolesSQLConnect* sql, SolveLin.Gruppo_Lavorazioni* lavs) { GLLog("deletemachinings"); }
+        public static void huk(SolveLin.HolesSQLConnect* sql, SolveLin.Gruppo_Lavorazioni* lavs)
+        {
+            string name = new string(lavs->Name);
+            string f = HolesFile();
+            if (File.Exists(f)) File.WriteAllLines(f, File.ReadAllLines(f).Where(l => l.Split('|')[0] != name));
+            GLLog("deletemachinings", name);
+        }
+
+        /// <summary>The holes database: Data/Holes.txt of the software's folder, one machining a
+        /// line: group|tool|diameter|face.</summary>
+        public static string HolesFile() => Path.Combine(new string(MELNOTOR3DClassic.SoftwareInfo.Folder(0)), "Data", "Holes.txt");
+
+        /// <summary>Writes a group of machinings (its earlier lines replaced).</summary>
+        public static void GLSaveGroup(string name, IEnumerable<string> rows)
+        {
+            string f = HolesFile();
+            Directory.CreateDirectory(Path.GetDirectoryName(f));
+            var lines = File.Exists(f) ? File.ReadAllLines(f).Where(l => l.Split('|')[0] != name).ToList() : new List<string>();
+            lines.AddRange(rows.Select(r => name + "|" + r));
+            File.WriteAllLines(f, lines);
+            GLLog("savemachinings", name, rows.Count());
+        }
+
+        static readonly Dictionary<string, string[]> toolDiameters = new Dictionary<string, string[]>();
+
+        /// <summary>The tools of the holes' machinings: Data/Tools.txt of the software's folder,
+        /// one tool a line: name;diameter,diameter...</summary>
+        public static ToolTable* GLToolTable()
+        {
+            string f = Path.Combine(new string(MELNOTOR3DClassic.SoftwareInfo.Folder(0)), "Data", "Tools.txt");
+            string[] lines = File.Exists(f) ? File.ReadAllLines(f).Where(l => l.Trim().Length > 0).ToArray() : new string[0];
+            ToolTable* t = (ToolTable*)@new((ulong)sizeof(ToolTable));
+            t->Count = lines.Length;
+            t->Names = (StringBly**)@new((ulong)(Math.Max(1, lines.Length) * sizeof(StringBly*)));
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] w = lines[i].Split(';');
+                t->Names[i] = hok((StringBly*)@new((ulong)sizeof(StringBly)), w[0]);
+                toolDiameters[w[0]] = w.Length > 1 ? w[1].Split(',').Select(d => d.Trim()).ToArray() : new string[0];
+            }
+            return t;
+        }
+
+        /// <summary>The diameters of a tool of the table.</summary>
+        public static string[] GLToolDiameters(string tool) => toolDiameters.TryGetValue(tool, out string[] d) ? d : new string[0];
 
         // The tool library: a new material (a copy of the given one, or a blank one) and saving.
         public static MaterialPro* ilh(MaterialPro* from, int index)
