@@ -490,7 +490,6 @@ namespace AlsaRel
         public unsafe void FillLibraryPanel()
         {
             if (FilePanel == null) return;
-            BlankImages();
             FilePanel.Controls.Clear();
             var pieces = Module1.GLLibraryPieces().Select(p => new GLStackPieceBaseW((GLStackPieceBase*)p)).ToList();
             pieces.Sort(new SortSPB());
@@ -507,8 +506,12 @@ namespace AlsaRel
         public unsafe void PrepareBreilsConf()
         {
             writable = true;
-            BlankImages();
-            BreilPanel = new FlowLayoutPanel { Name = "BreilPanel", Dock = DockStyle.Top, AutoScroll = true, Height = 300, FlowDirection = FlowDirection.TopDown, WrapContents = false };
+            BreilPanel = new FlowLayoutPanel
+            {
+                Name = "BreilPanel", Dock = DockStyle.Top, AutoScroll = true, BorderStyle = BorderStyle.Fixed3D, BackColor = Color.White,
+                Size = new Size(500, 400), MinimumSize = new Size(500, 400), MaximumSize = new Size(500, 400),
+                FlowDirection = FlowDirection.TopDown, WrapContents = false
+            };
             Controls.Add(BreilPanel);
             BreilPanel.BringToFront();
             foreach (IntPtr c in Module1.GLClamps)
@@ -519,17 +522,12 @@ namespace AlsaRel
                 BreilPanel.Controls.Add(row);
                 InserisciPila(row, (GLHoleR*)c);
             }
-            FilePanel = new FlowLayoutPanel { Name = "FilePanel", Dock = DockStyle.Top, AutoSize = true };
+            FilePanel = new FlowLayoutPanel { Name = "FilePanel", MinimumSize = new Size(0, (int)(buttonDim * 1.1)), MaximumSize = new Size(443, 360), AutoScroll = true };
             Controls.Add(FilePanel);
             FillLibraryPanel();
+            flowLayoutPanel1.Visible = true;
+            flowLayoutPanel1.Dock = DockStyle.Top;
             AggiornaH();
-        }
-
-        /// <summary>The images of the stack buttons (lock, remove ...) are not in the repo: blank
-        /// placeholders stand for them.</summary>
-        private void BlankImages()
-        {
-            while (imageList2.Images.Count < 6) imageList2.Images.Add(new Bitmap(16, 16));
         }
 
         /// <summary>Adds the pieces of a clamp's stack to its row: the clamp's file.</summary>

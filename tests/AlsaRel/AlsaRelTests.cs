@@ -83,6 +83,34 @@ namespace Tests.AlsaRel
         }
 
         [Fact]
+        public void ManualConfigurationShowsAStackAClamp()
+        {
+            Click("Start GL");
+            int n = Module1.GLClamps.Count;
+            P.AfterClampSelection(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"));
+            P.ManualConfSupports_Click(null, null);
+            Assert.Equal(n + 1, P.ManualConfigForm.BreilPanel.Controls.Count);
+        }
+
+        [Fact]
+        public void SendOrderWritesTheOrderFile()
+        {
+            string temp = Environment.GetEnvironmentVariable("TEMP");
+            Environment.SetEnvironmentVariable("TEMP", dir);
+            Click("Order Pieces");
+            BreilOrderForm B = P.SecondaryConfigForm;
+            Button riser = (Button)B.FilePanel.Controls[0];
+            Assert.Equal("File;RiserA", riser.Name);
+            B.Bfrom2 = riser;
+            B.OrderBreil(B.OrderPanel, null);
+            B.OrderBreil(B.OrderPanel, null);
+            B.SendOrder_Click(null, null);
+            Environment.SetEnvironmentVariable("TEMP", temp);
+            string order = Directory.GetFiles(dir, "Order_*.txt").Single();
+            Assert.Equal(new[] { "RiserAQ2" }, File.ReadAllLines(order).Skip(1).ToArray());
+        }
+
+        [Fact]
         public void ToolLibraryFiltersMaterials()
         {
             Click("Tool Library");
