@@ -231,21 +231,57 @@ namespace MileLin
         public Label label5 = new Label();
         public Label label9 = new Label();
         public MileLin.VelsaNo.Controls.FaceFilterC faceFilterC1;
+        // The window's sections, stacked from the top (a derived window adds its own between
+        // panel4 and panel6): the face filter, panel3 and panel4 with the tolerances and the face
+        // selection mode, panel7 with the counts, panel6 with OK and Cancel.
+        public TrackBar trackBar1 = new TrackBar { Minimum = 0, Maximum = 100, Dock = DockStyle.Fill };
+        public TrackBar trackBar2 = new TrackBar { Minimum = 0, Maximum = 100, Dock = DockStyle.Right, Width = 200 };
+        public Panel panel3 = new Panel { Dock = DockStyle.Top, Height = 48 };
+        public Panel panel4 = new Panel { Dock = DockStyle.Top, Height = 48 };
+        public Panel panel6 = new Panel { Dock = DockStyle.Top, Height = 40 };
+        public Panel panel7 = new Panel { Dock = DockStyle.Top, Height = 28 };
+        public FlowLayoutPanel faceSelectionMode = new FlowLayoutPanel { Dock = DockStyle.Fill };
+        public RadioButton SingleFaceRB = new RadioButton { Text = "Face", Checked = true, AutoSize = true };
+        public RadioButton PropagateRB = new RadioButton { Text = "Propagate", AutoSize = true };
+        public RadioButton AllBodyFacesRB = new RadioButton { Text = "Body", AutoSize = true };
+        public RadioButton AllBodySameColorFacesRB = new RadioButton { Text = "Body same color", AutoSize = true };
+        public Button OkB = new Button { Text = "OK", Width = 80 };
+        public Button CancelB = new Button { Text = "Cancel", Width = 80 };
 
-        public AdvancedSelection() { }
+        public AdvancedSelection() { Build(); }
 
         public AdvancedSelection(RenderC R_, string B) : base(R_)
         {
+            Build();
             Text = "Advanced Selection";
             Name = "AdvancedSelection";
-            faceFilterC1 = new MileLin.VelsaNo.Controls.FaceFilterC { R = R_ };
-            faceFilterC1.Dock = DockStyle.Fill;
-            var counts = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 28 };
-            counts.Controls.AddRange(new Control[] { label5, label4, label9 });
-            Controls.Add(faceFilterC1);
-            Controls.Add(counts);
+            faceFilterC1.R = R_;
             FormClosed += (s, e) => { if (R.AS == this) R.AS = null; };
             Set(B);
+        }
+
+        private void Build()
+        {
+            faceFilterC1 = new MileLin.VelsaNo.Controls.FaceFilterC { Dock = DockStyle.Top, Height = 461 };
+            panel3.Controls.Add(trackBar1);
+            panel4.Controls.Add(faceSelectionMode);
+            panel4.Controls.Add(trackBar2);
+            faceSelectionMode.Controls.AddRange(new Control[] { SingleFaceRB, PropagateRB, AllBodyFacesRB, AllBodySameColorFacesRB });
+            var counts = new FlowLayoutPanel { Dock = DockStyle.Fill };
+            counts.Controls.AddRange(new Control[] { label5, label4, label9 });
+            panel7.Controls.Add(counts);
+            OkB.SetBounds(8, 6, 80, 28);
+            CancelB.SetBounds(96, 6, 80, 28);
+            OkB.Click += (s, e) => Close();
+            CancelB.Click += (s, e) => Close();
+            panel6.Controls.AddRange(new Control[] { OkB, CancelB });
+            // Added in front of the previous, so each docks below it.
+            foreach (Control c in new Control[] { faceFilterC1, panel3, panel4, panel7, panel6 })
+            {
+                Controls.Add(c);
+                c.BringToFront();
+            }
+            ClientSize = new Size(Math.Max(ClientSize.Width, 520), 625);
         }
 
         public void Set(string B)

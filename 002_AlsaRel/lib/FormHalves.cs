@@ -1032,4 +1032,72 @@ namespace AlsaRel
             Close();
         }
     }
+
+    /// <summary>Finitura's lost half: the start on the viewer, the product codes and their finishes
+    /// (the engine's list), the times and the finishing sets.</summary>
+    public unsafe partial class Finitura
+    {
+        public Finitura(RenderC R_) : this()
+        {
+            R = R_;
+            SetFinituraL = new System.ComponentModel.BindingList<SetFinitura>();
+            Products = (NativeProductList*)Module1.@new((ulong)sizeof(NativeProductList));
+            *Products = default;
+            foreach (string[] f in Module1.GLFinishes())
+                if (trovaProdotto(f[0]) == null)
+                {
+                    AddProduct((sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(f[0]));
+                    cmbFamilies.Items.Add(f[0]);
+                }
+            if (cmbFamilies.Items.Count > 0)
+                cmbFamilies.SelectedIndex = 0;
+        }
+
+        /// <summary>The finish of the current product with that name (null when none).</summary>
+        private string[] Finish(string name)
+        {
+            return Module1.GLFinishes().FirstOrDefault(f => f[0] == cmbFamilies.Text && f[1] == name);
+        }
+
+        /// <summary>Lists the product's finishes in the start and end combos.</summary>
+        private void loadFiniture(Product* p)
+        {
+            string product = new string(p->Name->s);
+            foreach (string[] f in Module1.GLFinishes().Where(f => f[0] == product))
+            {
+                cmbFinituraStart.Items.Add(f[1]);
+                cmbFinituraEnd.Items.Add(f[1]);
+            }
+        }
+
+        private int Impronte => cmbImpronte.SelectedIndex + 1 > 0 ? cmbImpronte.SelectedIndex + 1 : 1;
+
+        /// <summary>The end level: the start's when it is inherited by colour, else the chosen one.</summary>
+        private string FinishEnd => inheritByColor.Checked ? cmbFinituraStart.Text : cmbFinituraEnd.Text;
+
+        /// <summary>Shows the colours of the two levels and the times from milling and erosion
+        /// between them, for the whole surface (100 %) of the pieces.</summary>
+        private void AggiornaDatiFinitura()
+        {
+            string[] s = Finish(cmbFinituraStart.Text), e = Finish(FinishEnd);
+            pnlStartC.BackColor = s == null ? BackColor : ColorTranslator.FromHtml("#" + s[4].Trim());
+            pnlEndC.BackColor = e == null ? BackColor : ColorTranslator.FromHtml("#" + e[4].Trim());
+            ElabTimeDaFresa = s == null || e == null ? 0 : applicaFormula(100, Minutes(s[2]), Minutes(e[2]), Impronte);
+            ElabTimeDaErosione = s == null || e == null ? 0 : applicaFormula(100, Minutes(s[3]), Minutes(e[3]), Impronte);
+            SettaTempi();
+        }
+
+        private static double Minutes(string v) => double.Parse(v, CultureInfo.InvariantCulture);
+
+        /// <summary>Stores the product's finishing (start and end level) as a set, in the engine
+        /// and in the list that the set list button shows.</summary>
+        private void addSetB_Click(object sender, EventArgs e)
+        {
+            if (cmbFinituraStart.SelectedIndex < 0)
+                return;
+            SetFinitura set = new SetFinitura { Name = cmbFamilies.Text, Start = cmbFinituraStart.Text, End = FinishEnd };
+            SetFinituraL.Add(set);
+            Module1.GLLog("finishset", set.Name, set.Start, set.End, Impronte, ElabTimeDaFresa, ElabTimeDaErosione);
+        }
+    }
 }

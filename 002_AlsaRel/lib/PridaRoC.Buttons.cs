@@ -40,6 +40,7 @@ namespace AlsaRel
             GLButton("Hole Specifier", ShowHoleSpecifier);
             GLButton("Machinings", ShowAggiungiLavorazioni);
             GLButton("Threatment", ShowThreatment);
+            GLButton("Finish", ShowFinitura);
             GLButton("Machine and Clamps", ShowMachineAndClamp);
             ExportPDFB = GLButton("Export PDF", ExportPDF_Click);
             ExportNXB = GLButton("Export NX", ExportNXGL_Click);
@@ -226,6 +227,11 @@ namespace AlsaRel
             if (ProPanel == null || ProPanel.IsDisposed)
                 ProPanel = new GLProForm(Render);
             new GLProThreatment { glProform = ProPanel }.Show(MachineForm);
+        }
+
+        private void ShowFinitura(object sender, EventArgs e)
+        {
+            new Finitura(Render).Show(MachineForm);
         }
 
         private unsafe void ShowMachineAndClamp(object sender, EventArgs e)

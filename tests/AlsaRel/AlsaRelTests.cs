@@ -130,6 +130,30 @@ namespace Tests.AlsaRel
         }
 
         [Fact]
+        public void FinishSetsAreStoredWithTheirTimes()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "Data"));
+            File.WriteAllLines(Path.Combine(dir, "Data", "Finishes.txt"), new[] { "P-100;VDI 12;0;0;C0C0C0", "P-100;VDI 36;40;90;FF8000", "P-200;Polished;0;0;FFFFFF" });
+            Environment.SetEnvironmentVariable("NORMELIO_GL_FOLDER", dir);
+            Click("Finish");
+            Finitura W = Open<Finitura>();
+            Control C(string name) => W.Controls.Find(name, true)[0];
+            var families = (ComboBox)C("cmbFamilies");
+            Assert.Equal(new object[] { "P-100", "P-200" }, families.Items.Cast<object>().ToArray());
+            ((CheckBox)C("inheritByColor")).Checked = false;
+            ((ComboBox)C("cmbImpronte")).SelectedIndex = 1;
+            ((ComboBox)C("cmbFinituraEnd")).SelectedIndex = 1;
+            ((ComboBox)C("cmbFinituraStart")).SelectedIndex = 0;
+            // (40 - 0) min over the whole surface, two pieces; erosion (90 - 0).
+            Assert.Equal(40.0 / 60 * 2, W.ElabTimeDaFresa, 6);
+            Assert.Equal(90.0 / 60 * 2, W.ElabTimeDaErosione, 6);
+            Press((Button)C("addSetB"));
+            SetFinitura set = W.SetFinituraL.Single();
+            Assert.Equal(("P-100", "VDI 12", "VDI 36"), (set.Name, set.Start, set.End));
+            Assert.Contains(Log(), l => l.StartsWith("GL:finishset P-100;VDI 12;VDI 36;2"));
+        }
+
+        [Fact]
         public void PieceSettingsAndTheMirrorWriteToThePiece()
         {
             Click("Start GL");

@@ -51,7 +51,7 @@ namespace AlsaRel
             if (nome_ == null) return null;
             IntPtr p = Marshal.StringToHGlobalAnsi(nome_);
             sbyte* ptr2 = (sbyte*)p.ToPointer();
-            return this.trovaProdotto(ptr2);
+            return Module1.GLFindProduct(Products, ptr2);
         }
 
         private double applicaFormula(float sup, double Tstart, double Tend, int numeroImpronte)

@@ -331,10 +331,26 @@ namespace NormeLioLib
             if (list->Count == list->Capacity)
             {
                 list->Capacity = Math.Max(4, list->Capacity * 2);
-                list->Items = (Product**)Marshal.ReAllocHGlobal((IntPtr)list->Items, (IntPtr)(list->Capacity * sizeof(Product*)));
+                IntPtr size = (IntPtr)(list->Capacity * sizeof(Product*));
+                list->Items = (Product**)(list->Items == null ? Marshal.AllocHGlobal(size) : Marshal.ReAllocHGlobal((IntPtr)list->Items, size));
             }
             list->Items[list->Count++] = p;
             GLLog("product", p == null || p->Name == null ? "" : new string(p->Name->s));
+        }
+        /// <summary>The product of the list with that name (null when none).</summary>
+        public static Product* GLFindProduct(NativeProductList* list, sbyte* name)
+        {
+            for (int i = 0; list != null && i < list->Count; i++)
+                if (list->Items[i] != null && list->Items[i]->Name != null && new string(list->Items[i]->Name->s) == new string(name))
+                    return list->Items[i];
+            return null;
+        }
+        /// <summary>The finishes of the products: Data/Finishes.txt of the software's folder, one a
+        /// line: product;finish;milling minutes;erosion minutes;colour RRGGBB.</summary>
+        public static List<string[]> GLFinishes()
+        {
+            string f = Path.Combine(new string(MELNOTOR3DClassic.SoftwareInfo.Folder(0)), "Data", "Finishes.txt");
+            return File.Exists(f) ? File.ReadAllLines(f).Where(l => l.Split(';').Length >= 5).Select(l => l.Split(';')).ToList() : new List<string[]>();
         }
         /// <summary>Empties the list.</summary>
         public static void fzw(NativeProductList* list) { if (list != null) list->Count = 0; }
