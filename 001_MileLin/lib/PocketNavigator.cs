@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 namespace MileLin
 {
-    /// <summary>The pocket navigator that PridaRoC opens: the viewer's window (issue 11) is not in
-    /// this branch yet, so this plain one asks the engine for the pockets ("PocketNavigator:Open").
-    /// Once the viewer's PocketNavigator is merged, this file goes.</summary>
+    /// <summary>The pocket navigator that AlsaRel's PridaRoC opens: it creates its native part
+    /// (NativePocketNav) and asks the engine for the pockets ("PocketNavigator:Open"); the window
+    /// is shown only when that part exists.</summary>
     public unsafe class PocketNavigator : TalteVio
     {
         public void* NativePocketNav;
