@@ -21,9 +21,6 @@ namespace Tests.AlsaRel
 
         public AlsaRelTests()
         {
-            string engine = Path.Combine(Path.GetDirectoryName(typeof(RenderC).Assembly.Location), "libNormeLioLib.so");
-            if (!File.Exists(engine))
-                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "libNormeLioLib.so"), engine);
             Directory.CreateDirectory(Path.Combine(dir, "lib", "Machine1"));
             File.WriteAllText(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"), "clamp");
             File.WriteAllText(Path.Combine(dir, "lib", "RiserA.txt"), "riser");

@@ -59,10 +59,6 @@ namespace Tests.Catia
         public int InProcess(string[] args, Action drive)
         {
             Environment.SetEnvironmentVariable("CATIA_SESSION", Session);
-            // The engine beside GARRORIA's assembly, where DllImport looks (the runner may copy
-            // the assemblies to a folder of its own).
-            string engine = Path.Combine(Path.GetDirectoryName(typeof(GARRORIA.Program).Assembly.Location), "libNormeLioLib.so");
-            if (!File.Exists(engine)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libNormeLioLib.so"), engine);
             GARRORIA.Program.Catia = null;
             GARRORIA.Program.FileToconvert.Clear();
             GARRORIA.Program.ActiveDoc.Clear();

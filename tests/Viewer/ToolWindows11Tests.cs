@@ -23,9 +23,6 @@ namespace Tests.Viewer
 
         public ToolWindows11Tests()
         {
-            string engine = Path.Combine(Path.GetDirectoryName(typeof(RenderC).Assembly.Location), "libNormeLioLib.so");
-            if (!File.Exists(engine))
-                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "libNormeLioLib.so"), engine);
             Directory.CreateDirectory(dir);
             savedSettingsPath = Settaggi.WritingPath;
             Settaggi.WritingPath = dir;

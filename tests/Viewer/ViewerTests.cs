@@ -16,10 +16,6 @@ namespace Tests.Viewer
 
         public ViewerTests()
         {
-            // xunit runs a shadow copy of MileLin.dll; Mono looks for the engine beside it.
-            string engine = Path.Combine(Path.GetDirectoryName(typeof(RenderC).Assembly.Location), "libNormeLioLib.so");
-            if (!File.Exists(engine))
-                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "libNormeLioLib.so"), engine);
             Directory.CreateDirectory(dir);
             savedSettingsPath = Settaggi.WritingPath;
             Settaggi.WritingPath = dir;
