@@ -57,8 +57,9 @@ namespace GL2CATIA.Example
             Console.WriteLine(msg);
             Show(dir, "PIECE.CATPart");
 
-            // A CATPart from the clamp product: CATIA's command, then its dialog confirmed through
-            // the Windows desktop (user32), which Mono does not have.
+            // A CATPart from the clamp product: CATIA's command opens its "Generate CATPart from
+            // Product" dialog, found by its title, brought forward and confirmed with Enter (on
+            // Mono among the program's own windows: the stand-in runs in this process).
             catia.Documents.Open(Path.Combine(dir, "CLAMP.CATProduct"));
             try { CatiaUtility.GenerateCATPartFromProduct(catia, product); }
             catch (Exception ex) { Console.WriteLine("GenerateCATPartFromProduct: " + ex.GetType().Name + ": " + ex.Message); }

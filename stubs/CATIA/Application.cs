@@ -6,7 +6,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using INFITF;
+using Application = INFITF.Application;
 
 namespace CatiaStandIn
 {
@@ -60,20 +62,38 @@ namespace CatiaStandIn
             if (active == d) active = docs.LastOrDefault();
         }
 
-        /// <summary>"CATProductToPartCmdHeader": a CATPart holding the bodies and curves of every
-        /// part of the selected product, saved beside the product as &lt;name&gt;_AllCATPart.</summary>
+        /// <summary>"CATProductToPartCmdHeader": shows the "Generate CATPart from Product" dialog;
+        /// confirmed (OK or Enter), it makes a CATPart holding the bodies and curves of every part
+        /// of the selected product, saved beside the product as &lt;name&gt;_AllCATPart.</summary>
         public void StartCommand(ref string iCommandId)
         {
             if (iCommandId != "CATProductToPartCmdHeader" || !(active is ProductDoc)) return;
             ProductDoc prod = (ProductDoc)active;
             ProductItem root = prod.Sel.Items.OfType<ProductItem>().FirstOrDefault() ?? prod.Root;
-            PartDoc part = new PartDoc(this, Path.Combine(Path.GetDirectoryName(prod.FullName) ?? "", Path.GetFileNameWithoutExtension(prod.FullName) + "_AllCATPart.CATPart"));
-            foreach (PartDoc p in root.Parts())
-                foreach (Feature f in p.Features.Where(x => x.Kind == "BODY" || x.Kind == "CURVE"))
-                    part.Features.Add(new Feature(part, f.Kind, p.Root.PartNumber + "\\" + f.Name, f.Layer, ""));
-            part.Save();
-            docs.Add(part);
-            active = part;
+            string name = Path.Combine(Path.GetDirectoryName(prod.FullName) ?? "", Path.GetFileNameWithoutExtension(prod.FullName) + "_AllCATPart.CATPart");
+            Form dialog = new Form { Text = "Generate CATPart from Product", Width = 360, Height = 140, FormBorderStyle = FormBorderStyle.FixedDialog };
+            Button ok = new Button { Text = "OK", Left = 150, Top = 60 }, cancel = new Button { Text = "Cancel", Left = 240, Top = 60 };
+            dialog.Controls.Add(new Label { Text = "New part number: " + Path.GetFileNameWithoutExtension(name), Left = 10, Top = 20, Width = 320 });
+            dialog.Controls.AddRange(new Control[] { ok, cancel });
+            dialog.AcceptButton = ok;
+            dialog.CancelButton = cancel;
+            // Enter confirms also where no message loop runs the dialog (keys dispatched by DoEvents,
+            // as SendKeys.SendWait does, skip the dialog keys).
+            dialog.KeyPreview = true;
+            dialog.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ok.PerformClick(); };
+            cancel.Click += (s, e) => dialog.Close();
+            ok.Click += (s, e) =>
+            {
+                PartDoc part = new PartDoc(this, name);
+                foreach (PartDoc p in root.Parts())
+                    foreach (Feature f in p.Features.Where(x => x.Kind == "BODY" || x.Kind == "CURVE"))
+                        part.Features.Add(new Feature(part, f.Kind, p.Root.PartNumber + "\\" + f.Name, f.Layer, ""));
+                part.Save();
+                docs.Add(part);
+                active = part;
+                dialog.Close();
+            };
+            dialog.Show();
         }
 
         public void Quit()

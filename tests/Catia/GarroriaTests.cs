@@ -41,6 +41,16 @@ namespace Tests.Catia
             Assert.Equal(new[] { "CURVE\t1\tOutline\t1" }, Records("fixture.bly", "CURVE"));
         }
 
+        [Fact]
+        public void SpecifiedLayersForEveryDocument()
+        {
+            Part("plate.CATPart");
+            Part("jaw.CATPart");
+            Assert.Equal(1, Exe("-skipdialog=true", "-layeropt=2", "-layers=1,4", "-convert2Bly", P("plate.CATPart"), P("jaw.CATPart")));
+            Assert.Equal(new[] { "BODY\t1\tPocket\t4" }, Records("plate.bly", "BODY"));
+            Assert.Equal(new[] { "BODY\t1\tPocket\t4" }, Records("jaw.bly", "BODY"));
+        }
+
         [Theory]
         [InlineData("END-ISO-10303-21;\n", 1)]
         [InlineData("ENDSEC;\n", 1)]

@@ -102,5 +102,15 @@ namespace Tests.Catia
             clamp.SaveAs(P("CLAMP.CATProduct"));
             Assert.Equal("COMP\tJAW_Tool.1\tJAW_Tool.CATPart\t0|1|0|-1|0|0|0|0|1|50|20|0", Records("CLAMP.CATProduct", "COMP").Single());
         }
+
+        [Fact]
+        public void CatPartIsMadeFromTheProductThroughCatiasDialog()
+        {
+            Part("jaw.CATPart");
+            Product("clamp.CATProduct", "jaw.CATPart");
+            var catia = Catia(new List<string>());
+            CatiaUtility.GenerateCATPartFromProduct(catia, (ProductDocument)catia.Documents.Open(P("clamp.CATProduct")));
+            Assert.Equal(new[] { "JAW\\PartBody", "JAW\\Pocket", "JAW\\Tool", "JAW\\Outline" }, File.ReadAllLines(P("clamp_AllCATPart.CATPart")).Skip(4).Select(l => l.Split('\t')[1]));
+        }
     }
 }

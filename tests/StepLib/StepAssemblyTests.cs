@@ -182,6 +182,19 @@ END-ISO-10303-21;
         }
 
         [Fact]
+        public void FileInInchesIsWrittenInInches()
+        {
+            StepAssembly A = Leggi("inch.stp", Assy.Replace("#4=(LENGTH_UNIT()NAMED_UNIT(*)SI_UNIT(.MILLI.,.METRE.));",
+                "#4=(CONVERSION_BASED_UNIT('INCH',#13)LENGTH_UNIT()NAMED_UNIT(#14));\n#13=LENGTH_MEASURE_WITH_UNIT(LENGTH_MEASURE(25.4),#15);\n" +
+                "#14=DIMENSIONAL_EXPONENTS(1.,0.,0.,0.,0.,0.,0.);\n#15=(LENGTH_UNIT()NAMED_UNIT(*)SI_UNIT(.MILLI.,.METRE.));"));
+            A.ScriviStep(Path.Combine(dir, "out.stp"));
+            StepAssembly B = new StepAssembly();
+            B.LeggiStepFile(Path.Combine(dir, "out.stp"));
+            Assert.Equal(Riassunto(A), Riassunto(B));
+            Assert.Equal(new[] { "INCH", "25.4", ".MILLI." }, new[] { B.lengthUnit, B.lengthFactor, B.lengthPrefix });
+        }
+
+        [Fact]
         public void EntitySpanningSeveralLinesIsJoined()
         {
             // Every entity broken after each comma, with a comment between two lines.

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace StepLib
 {
@@ -26,6 +27,12 @@ namespace StepLib
         /// True when the file's plane angles are in degrees, so the readers keep them as written.
         /// </summary>
         public bool useDeg;
+        /// <summary>
+        /// The file's length unit, which ScriviStep writes back so that sizes stay as read: the
+        /// metre's SI prefix (".MILLI.", "$" ...), and for a unit converted from that one (an
+        /// inch) its name and its length in it ("INCH", "25.4"); lengthUnit null for the SI unit.
+        /// </summary>
+        public string lengthPrefix = ".MILLI.", lengthUnit, lengthFactor;
 
         /// <summary>
         /// Reads the file: each PRODUCT becomes a StepPart with its definition rows and solids, each
@@ -35,6 +42,7 @@ namespace StepLib
         {
             StepL = LeggiRighe(File.ReadAllText(path));
             useDeg = StepL.Any(r => r.Replace(" ", "").ToUpper().Contains("CONVERSION_BASED_UNIT('DEGREE'"));
+            LeggiUnitaLunghezza();
             SPL.Clear();
             for (int i = 0; i < StepL.Length; i++)
             {
@@ -96,6 +104,30 @@ namespace StepLib
             }
             foreach (StepPart P in SPL)
                 P.TopLevel = !SPL.Any(p => p.SC.Any(c => c.SP == P));
+        }
+
+        /// <summary>
+        /// The length unit of the GLOBAL_UNIT_ASSIGNED_CONTEXT; millimetres when there is none.
+        /// </summary>
+        void LeggiUnitaLunghezza()
+        {
+            lengthPrefix = ".MILLI.";
+            lengthUnit = lengthFactor = null;
+            Match g = StepL.Select(r => Regex.Match(r, @"GLOBAL_UNIT_ASSIGNED_CONTEXT\s*\(\s*\(([^)]*)\)")).FirstOrDefault(m => m.Success);
+            string u = g == null ? null : g.Groups[1].Value.Split(',').Select(c => StepL[GM.NumeroRiga(c.Trim())]).FirstOrDefault(r => r.Contains("LENGTH_UNIT"));
+            if (u == null)
+                return;
+            Match c1 = Regex.Match(u, @"CONVERSION_BASED_UNIT\s*\(\s*'([^']*)'\s*,\s*#(\d+)");
+            if (c1.Success)
+            {
+                Match m = Regex.Match(StepL[int.Parse(c1.Groups[2].Value)], @"LENGTH_MEASURE\s*\(([^)]*)\)\s*,\s*#(\d+)");
+                lengthUnit = c1.Groups[1].Value;
+                lengthFactor = m.Groups[1].Value.Trim();
+                u = StepL[int.Parse(m.Groups[2].Value)];
+            }
+            Match si = Regex.Match(u, @"SI_UNIT\s*\(\s*([^,\s]*)\s*,\s*\.METRE\.");
+            if (si.Success)
+                lengthPrefix = si.Groups[1].Value;
         }
 
         void AggiungiRappresentazione(StepPart P, int n)
@@ -191,7 +223,8 @@ namespace StepLib
 
         /// <summary>
         /// Writes the parts (with the parts their components use), their solids with faces and
-        /// colours, their curve sets and the placed components, in millimetres and degrees.
+        /// colours, their curve sets and the placed components, in the length unit read (millimetres
+        /// for a new assembly) and degrees.
         /// </summary>
         public void ScriviStep(string path)
         {
@@ -201,7 +234,12 @@ namespace StepLib
             Add("APPLICATION_PROTOCOL_DEFINITION('international standard','automotive_design',2000,#" + app + ")");
             int pc = Add("PRODUCT_CONTEXT('',#" + app + ",'mechanical')");
             int pdc = Add("PRODUCT_DEFINITION_CONTEXT('part definition',#" + app + ",'design')");
-            int mm = Add("(LENGTH_UNIT()NAMED_UNIT(*)SI_UNIT(.MILLI.,.METRE.))");
+            int mm = Add("(LENGTH_UNIT()NAMED_UNIT(*)SI_UNIT(" + lengthPrefix + ",.METRE.))");
+            if (lengthUnit != null)
+            {
+                int lmu = Add("LENGTH_MEASURE_WITH_UNIT(LENGTH_MEASURE(" + lengthFactor + "),#" + mm + ")");
+                mm = Add("(CONVERSION_BASED_UNIT('" + lengthUnit + "',#" + lmu + ")LENGTH_UNIT()NAMED_UNIT(#" + Add("DIMENSIONAL_EXPONENTS(1.,0.,0.,0.,0.,0.,0.)") + "))");
+            }
             int rad = Add("(NAMED_UNIT(*)PLANE_ANGLE_UNIT()SI_UNIT($,.RADIAN.))");
             int pam = Add("PLANE_ANGLE_MEASURE_WITH_UNIT(PLANE_ANGLE_MEASURE(0.0174532925199433),#" + rad + ")");
             int dex = Add("DIMENSIONAL_EXPONENTS(0.,0.,0.,0.,0.,0.,0.)");

@@ -372,12 +372,14 @@ namespace GARRORIA
         public bool exportDocument(Application Catia, string fullPath, List<String> Activedoc, stepSettings setts, bool showMessage = true)
         {
             string msg = string.Empty;
+            short layersFilters = setts.AttLayersFilters;
             try
             {
                 bool bfilterLayers = false;
 
                 // Value 2 means this method filters layers itself. It is reset to 0 before setts
-                // reaches setStepSetting, and so is any value when bodies or curves are hidden.
+                // reaches setStepSetting, and so is any value when bodies or curves are hidden;
+                // the run's value is set back for the next document (finally below).
                 if (setts.AttLayersFilters == 2)
                 {
                     setts.AttLayersFilters = 0;
@@ -646,6 +648,10 @@ namespace GARRORIA
                 Console.WriteLine(msg);
 
                 return false;
+            }
+            finally
+            {
+                setts.AttLayersFilters = layersFilters;
             }
             Console.WriteLine("Success");
             return true;
