@@ -50,7 +50,7 @@ namespace UtilityWin
             IntPtr display = XOpenDisplay(IntPtr.Zero);
             if (display == IntPtr.Zero)
                 return false;
-            XSetInputFocus(display, hWnd, 2, IntPtr.Zero);
+            XSetInputFocus(display, hWnd, 2, IntPtr.Zero);   // RevertToParent, CurrentTime
             XCloseDisplay(display);
             // The focus event reaches the form before the keys do.
             Application.DoEvents();
