@@ -11,8 +11,8 @@ namespace MileLin
     /// unit of UnitCombo (mm, cm, in; at first the viewer's), the snap toggles say which points of
     /// the geometry the pick snaps to ("&lt;fName&gt;:snap:" and a 0/1 flag a toggle), the body,
     /// face and curve checks of a derived window set the selection type, and OK or Apply send the
-    /// typed coordinates back in mm ("&lt;fName&gt;:setpointcoords:x;y;z", as Distance sends its
-    /// second point). fName is the window's class name. The measuring windows derive from it.
+    /// typed coordinates back in mm ("&lt;fName&gt;:setpointcoords:x;y;z", as Distance sends a
+    /// typed second point). fName is the window's class name. The measuring windows derive from it.
     /// </summary>
     public class PointSelection : TalteVio
     {
@@ -223,10 +223,12 @@ namespace MileLin
         {
             if (!CheckIsNumber(XC) | !CheckIsNumber(YC) | !CheckIsNumber(ZC))
                 return false;
-            Func<TextBox, string> mm = t => (double.Parse(t.Text, NumberStyles.Float, CultureInfo.InvariantCulture) * UnitMM).ToString("R", CultureInfo.InvariantCulture);
-            RenderC.ExecuteCommand(fName + ":setpointcoords:" + mm(XC) + ";" + mm(YC) + ";" + mm(ZC));
+            RenderC.ExecuteCommand(fName + ":setpointcoords:" + MM(XC) + ";" + MM(YC) + ";" + MM(ZC));
             return true;
         }
+
+        /// <summary>A field's number, in the fields' unit, as text in mm.</summary>
+        protected string MM(TextBox t) => (double.Parse(t.Text, NumberStyles.Float, CultureInfo.InvariantCulture) * UnitMM).ToString("R", CultureInfo.InvariantCulture);
 
         protected void ApplyB_Click(object sender, EventArgs e)
         {

@@ -680,7 +680,7 @@ static int tool_windows_command(const char *c)
         tw_tool = TW_NONE;
     } else if (starts(c, "SphereSelection:")) {
         const char *t = c + 16;
-        if (!strcmp(t, "Show")) { tw_tool = TW_SPHERE; tw_nsph = 0; }
+        if (!strcmp(t, "Show")) { tw_tool = TW_SPHERE; tw_nsph = 0; tw_r = 0.1; }   /* a new window's bar starts at 0.1 mm */
         else if (starts(t, "SetRadiusBar_")) {      /* the window writes it in the user's culture: 2,5 or 2.5 */
             snprintf(b, sizeof b, "%s", t + 13);
             if (strchr(b, ',')) *strchr(b, ',') = '.';

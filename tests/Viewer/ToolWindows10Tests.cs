@@ -122,6 +122,20 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void DistanceSendsATypedSecondPointInMillimetres()
+        {
+            SetUnits("2;1");
+            var D = new Distance(R);
+            D.Show(F);
+            Cmd("Engine:Pick=2;10;0;0");
+            Cmd("Engine:Pick=4;40;30;0");
+            string[] p2 = { "1.5748", "1.5748", "0" };    // 40;40;0 mm
+            for (int i = 0; i < 3; i++) Get<TextBox>(D, new[] { "XX", "YY", "ZZ" }[i]).Text = p2[i];
+            D.XX_KeyPress(null, new KeyPressEventArgs((char)13));
+            Assert.Equal("1.9685", Get<TextBox>(D, "distanceText").Text);    // 50 mm
+        }
+
+        [Fact]
         public void AxisSelectionTakesThePickedFacesAxisAndReversesIt()
         {
             Cmd("Engine:Tool=Axis");
@@ -163,6 +177,17 @@ namespace Tests.Viewer
             tree.Nodes[0].Nodes[0].Nodes[1].Checked = false;
             S.OkB.PerformClick();
             Assert.Equal(new[] { "Bolt1", "Bolt2" }, R.SelectedComponents.Select(c => c.Name));
+        }
+
+        [Fact]
+        public void SphereSelectionShowsTheRadiusItUses()
+        {
+            Cmd("Engine:Tool=Sphere");
+            var S = R.SphereSelForm;
+            Cmd("Engine:Pick=0;0;0;0");
+            Assert.Equal(0.1, S.Spheres[0].Radius);    // the bar's start
+            Get<TrackBar>(S, "RadiusBar").Value = 150;
+            Assert.Equal("15 mm", Get<Label>(S, "label2SS").Text);
         }
 
         [Fact]

@@ -144,7 +144,7 @@ namespace MileLin
             if (!CheckIsNumber(XX) || !CheckIsNumber(YY) || !CheckIsNumber(ZZ))
                 return;
 
-            RenderC.ExecuteCommand(fName + ":setpointcoords:" + XX.Text + ";" + YY.Text + ";" + ZZ.Text);
+            RenderC.ExecuteCommand(fName + ":setpointcoords:" + MM(XX) + ";" + MM(YY) + ";" + MM(ZZ));
         }
 
         public void XX_KeyPress(object sender, KeyPressEventArgs e)

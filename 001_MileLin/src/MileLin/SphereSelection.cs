@@ -106,7 +106,7 @@ namespace MileLin
 
         private void DiamBar_ValueChanged( object sender, EventArgs e )
         {
-            label2.Text = RadiusBar_mm().ToString() + " mm";
+            label2SS.Text = RadiusBar_mm().ToString() + " mm";
             RenderC.ExecuteCommand( "SphereSelection:SetRadiusBar_" + RadiusBar_mm().ToString() );
             R.Render( false );
         }
