@@ -202,23 +202,27 @@ namespace MileLin
         {
             Text = "Bounding Box";
             Name = "BoxForm";
-            int top = BSBpanel.Height + 8;
-            ClientSize = new Size(420, top + 130);
+            int top = 8;
+            ClientSize = new Size(420, BSBpanel.Height + top + 130);
             Label[] l = { MinL, MaxL, SizeL };
             string[] n = { "Min", "Max", "Size" };
             for (int i = 0; i < 3; i++)
             {
-                ToolWindowText.Row(this, n[i], top + i * 28, 0);
+                ToolWindowText.Row(panel1, n[i], top + i * 28, 0);
                 l[i].Bounds = new Rectangle(103, top + 3 + i * 28, 300, 22);
-                Controls.Add(l[i]);
+                panel1.Controls.Add(l[i]);
             }
             ComposL.Bounds = new Rectangle(8, top + 90, 404, 36);
-            Controls.Add(ComposL);
+            panel1.Controls.Add(ComposL);
             R.Box_Panel = this;
             FormClosed += (s, e) => { if (R.Box_Panel == this) R.Box_Panel = null; };
-            // The orient buttons and panels an add-on (AlsaRel's Orient Piece) reuses.
+            // The rows and the orient buttons stack below the header, docked in this order (child
+            // index 0 docks last); an add-on (AlsaRel's Orient Piece) reuses the panels.
+            panel1.Dock = DockStyle.Top; panel1.Height = top + 130; Controls.Add(panel1); Controls.SetChildIndex(panel1, 0);
             foreach (var b in new[] { orientXB, orientYB, orientZB }) { b.Width = 120; b.Click += (s, e) => RenderC.ExecuteCommand("boundingbox:Orient=" + ((Button)s).Text); panel4.Controls.Add(b); }
-            panel4.Dock = DockStyle.Top; panel4.AutoSize = true; Controls.Add(panel4);
+            panel4.Dock = DockStyle.Top; panel4.AutoSize = true; Controls.Add(panel4); Controls.SetChildIndex(panel4, 0);
+            PerformLayout();
+            ClientSize = new Size(ClientSize.Width, panel4.Bottom + 8);
             UpdateSelectedCompos();
             UpdateB(onlySelected_);
         }

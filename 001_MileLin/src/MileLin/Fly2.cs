@@ -64,8 +64,17 @@ namespace MileLin
             R = R_;
             InitializeComponent();
             // Mono sizes a grow-and-shrink form with docked children down to its border: there the
-            // form keeps its designed size.
+            // form is made as tall as its visible docked rows after each layout.
             if (Type.GetType("Mono.Runtime") != null) AutoSize = false;
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (Type.GetType("Mono.Runtime") == null) return;
+            int h = 0;
+            foreach (Control c in Controls) if (c.Visible && c.Dock == DockStyle.Top) h = Math.Max(h, c.Bottom);
+            if (h > 0 && ClientSize.Height != h) ClientSize = new Size(ClientSize.Width, h);
         }
 
         private void Fly2_Load(object sender, EventArgs e)
