@@ -11,6 +11,12 @@ namespace MileLin
     {
       InitializeComponent();
       Info.ScrollBars = ScrollBars.Vertical;
+      // The point fields and their unit are not this window's (they would show through the text);
+      // OK is laid out as Clear beside it.
+      foreach (Control c in new Control[] { XC, YC, ZC, label1, label2, label3, label4, label5, label6, UnitCombo, label18 })
+        c.Visible = false;
+      OkB.Size = ClearButton.Size;
+      OkB.Anchor = ClearButton.Anchor;
       R = R_;
       if (R.F != null)
       {
