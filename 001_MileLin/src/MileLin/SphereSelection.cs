@@ -106,7 +106,7 @@ namespace MileLin
 
         private void DiamBar_ValueChanged( object sender, EventArgs e )
         {
-            label2.Text = RadiusBar_mm().ToString() + " mm";
+            label2SS.Text = RadiusBar_mm().ToString() + " mm";
             RenderC.ExecuteCommand( "SphereSelection:SetRadiusBar_" + RadiusBar_mm().ToString() );
             R.Render( false );
         }
@@ -509,7 +509,7 @@ namespace MileLin
             this.RadLabel.Name = "RadLabel";
             this.RadLabel.Size = new System.Drawing.Size( 96, 25 );
             this.RadLabel.TabIndex = 12;
-            this.RadLabel.Text = "Diameter:";
+            this.RadLabel.Text = "Radius:";
             // 
             // MaxLabel
             // 
