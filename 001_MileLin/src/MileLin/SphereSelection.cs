@@ -509,7 +509,7 @@ namespace MileLin
             this.RadLabel.Name = "RadLabel";
             this.RadLabel.Size = new System.Drawing.Size( 96, 25 );
             this.RadLabel.TabIndex = 12;
-            this.RadLabel.Text = "Radius:";
+            this.RadLabel.Text = "Diameter:";
             // 
             // MaxLabel
             // 
