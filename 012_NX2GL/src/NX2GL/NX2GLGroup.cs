@@ -420,8 +420,8 @@ namespace NX2GL
             {
                 if (nxb != null && nxb.F1 != null)
                 {
-                    
-                    nxb.F1.Close();
+                    // 011's Destruct: the dialog closed on its own thread, which is waited for.
+                    nxb.Dispose();
                 }
             }
             catch (Exception ex)
