@@ -75,7 +75,7 @@ namespace NX2GL
                 bool old = G.isOutofDate();
                 Macro.g_f_f("Set " + set + (old ? " out of date" : " up to date"));
                 if (old) G.ScriviFile(null);
-                files.Add(G.nomeFile);
+                if (File.Exists(G.nomeFile)) files.Add(G.nomeFile);
                 G.Dispose();
             }
             if (files.Count > 0) LanciaGuideLine(string.Join(";", files.ToArray()), "PS");
