@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NXRunner")]
+// The engine stand-in reads a body's box for its version (ModelloBlyNX.cs).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NormeLioLib.Engine")]
 
 namespace NXOpen.Utilities
 {
