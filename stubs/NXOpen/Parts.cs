@@ -156,6 +156,7 @@ namespace NXOpen
         /// Empty reference set.</summary>
         internal Part Load(string fullPath, PartLoadStatus status)
         {
+            fullPath = OnDisk(fullPath);
             Part part = Find(fullPath);
             if (part != null) return part;
             if (!File.Exists(fullPath))
@@ -187,13 +188,26 @@ namespace NXOpen
             string[] places = LoadOptions.ComponentLoadMethod == LoadOptions.LoadMethod.AsSaved ? new[] { line.FullPath }
                 : LoadOptions.ComponentLoadMethod == LoadOptions.LoadMethod.FromDirectory ? new[] { Path.Combine(Path.GetDirectoryName(holder.FullPath), name) }
                 : LoadOptions.SearchDirectories.Select(d => Path.GetFullPath(Path.Combine(d, name))).ToArray();
-            string found = places.FirstOrDefault(File.Exists);
+            string found = places.Select(OnDisk).FirstOrDefault(File.Exists);
             if (found == null)
             {
                 status.Failures.Add(new[] { line.FullPath, "File not found" });
                 return null;
             }
             return line.Part = Load(Path.GetFullPath(found), status);
+        }
+
+        /// <summary>A path as NX finds it on Windows' file system, where names are not
+        /// case-sensitive: each name matched to the folder's entry that differs only in case, when
+        /// there is no entry as written.</summary>
+        static string OnDisk(string path)
+        {
+            string folder = Path.GetDirectoryName(path);
+            if (folder == null || File.Exists(path) || Directory.Exists(path)) return path;
+            folder = OnDisk(folder);
+            string name = Path.GetFileName(path);
+            return (Directory.Exists(folder) ? Directory.EnumerateFileSystemEntries(folder) : Enumerable.Empty<string>())
+                .FirstOrDefault(e => string.Equals(Path.GetFileName(e), name, System.StringComparison.OrdinalIgnoreCase)) ?? Path.Combine(folder, name);
         }
     }
 }
