@@ -46,9 +46,11 @@ namespace Tests.NX
             using (Process p = Process.Start(start))
             {
                 var err = p.StandardError.ReadToEndAsync();
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(60000), "the host did not end");
-                return output + err.Result;
+                var output = p.StandardOutput.ReadToEndAsync();
+                bool ended = p.WaitForExit(60000);
+                if (!ended) p.Kill();
+                Assert.True(ended, "the host did not end");
+                return output.Result + err.Result;
             }
         }
 

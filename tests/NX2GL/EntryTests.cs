@@ -31,7 +31,7 @@ namespace Tests.NX2GL
                 Assert.Contains("entry: Main returned 0", output);
                 Assert.Contains("udo: MELNOTOR_GL MELNOTOR_GL_MODELLO S1 $NXTAG=", output);
                 Assert.Contains("links: PIECE/A PIECE/B", output);
-                Assert.Contains("udo: MELNOTOR_GL MELNOTOR_GL_STOCK S1 $NXTAG=piece.prt|2 links: PIECE/S", output);
+                Assert.Matches(@"udo: MELNOTOR_GL MELNOTOR_GL_STOCK S1 \$NXTAG=piece\.prt\|2\|\w+ links: PIECE/S", output);
                 string bly = Path.Combine(nx.Root, "asm", "PS", "PS_TOP_S1.bly");
                 string[] lines = File.ReadAllLines(bly);
                 Assert.Equal(new[] { "PART\t1\tPS_S1", "PART\t2\tBody_S1", "PART\t3\tStock_S1" }, lines.Where(l => l.StartsWith("PART")));
@@ -48,10 +48,10 @@ namespace Tests.NX2GL
             }
         }
 
-        /// <summary>A set is written again only when out of date: its bodies' stored versions
-        /// ($NXTAG, a body's place in its part file) differ from theirs now, or its file is missing.</summary>
+        /// <summary>A set is written again only when out of date: its bodies' stored handles
+        /// ($NXTAG, a body's place in its part file and its version) differ from theirs now, or its
+        /// file is missing.</summary>
         [Theory]
-        [InlineData("$NXTAG=piece.prt|0 $NXTAG=piece.prt|1", "$NXTAG=piece.prt|2", true, false)]
         [InlineData("$NXTAG=piece.prt|0 $NXTAG=piece.prt|7", "$NXTAG=piece.prt|2", true, true)]
         [InlineData("$NXTAG=piece.prt|0 $NXTAG=piece.prt|1", "$NXTAG=old.prt|2", true, true)]
         [InlineData("$NXTAG=piece.prt|0", "$NXTAG=piece.prt|2", true, true)]
@@ -65,6 +65,50 @@ namespace Tests.NX2GL
                 string text = File.ReadAllText(Path.Combine(nx.Root, "asm", "PS", "PS_TOP_S1.bly"));
                 Assert.Equal(written, text.StartsWith("BLY"));
                 Assert.True(File.Exists(Path.Combine(nx.Root, "viewer.txt")));
+            }
+        }
+
+        const string TwoSets = "units Millimeters\ncomponent piece.prt\nudo MELNOTOR_GL MELNOTOR_GL_MODELLO S1 link=PIECE/A\nudo MELNOTOR_GL MELNOTOR_GL_MODELLO S2 link=PIECE/B\n";
+
+        /// <summary>Each set's progress dialog is closed on its own thread: a run of two sets ends
+        /// (the host waits a minute); the viewer is given only the files written, not that of a set
+        /// whose body is missing.</summary>
+        [Fact]
+        public void ARunOfTwoSetsEnds()
+        {
+            using (var nx = GLHost.Make())
+            {
+                nx.Write("asm/top.prt", TwoSets + "udo MELNOTOR_GL MELNOTOR_GL_MODELLO S3 link=PIECE/GONE\n");
+                nx.Write("asm/piece.prt", "body A layer=1\nbody B layer=2\n");
+                for (int i = 0; i < 3; i++)
+                {
+                    File.Delete(Path.Combine(nx.Root, "viewer.txt"));
+                    Assert.Contains("entry: Main returned 0", nx.Run("NXRunner", "-part=asm/top.prt host/NX2GL.dll"));
+                    string ps = Path.Combine(nx.Root, "asm", "PS", "PS_TOP_");
+                    Assert.Equal(new[] { ps + "S1.bly;" + ps + "S2.bly NX2GL|PS" }, File.ReadAllLines(Path.Combine(nx.Root, "viewer.txt")));
+                }
+            }
+        }
+
+        /// <summary>A body moved to another layer changes its version: only its set is written again
+        /// (the set stored by the first run is kept in the part file, as saving it does).</summary>
+        [Fact]
+        public void ABodyOnAnotherLayerRewritesOnlyItsSet()
+        {
+            using (var nx = GLHost.Make())
+            {
+                nx.Write("asm/top.prt", TwoSets);
+                nx.Write("asm/piece.prt", "body A layer=1\nbody B layer=2\n");
+                string output = nx.Run("NXRunner", "-part=asm/top.prt host/NX2GL.dll");
+                nx.Write("asm/top.prt", "component piece.prt\n" + string.Concat(output.Split('\n').Where(l => l.StartsWith("udo: "))
+                    .Select(l => "udo " + l.Substring(5).Replace(" links: ", " link=").Replace(" PIECE/", " link=PIECE/") + "\n")));
+                nx.Write("asm/piece.prt", "body A layer=1\nbody B layer=5\n");
+                foreach (string set in new[] { "S1", "S2" }) nx.Write("asm/PS/PS_TOP_" + set + ".bly", "the set as written before\n");
+
+                nx.Run("NXRunner", "-part=asm/top.prt host/NX2GL.dll");
+
+                Assert.Equal("the set as written before", File.ReadAllText(Path.Combine(nx.Root, "asm", "PS", "PS_TOP_S1.bly")).Trim());
+                Assert.Contains("BODY\t2\tB\t5", File.ReadAllLines(Path.Combine(nx.Root, "asm", "PS", "PS_TOP_S2.bly")));
             }
         }
     }

@@ -28,6 +28,22 @@ namespace Tests.NX2GL
             }
         }
 
+        /// <summary>A component not found as written is looked up by name in the library, which
+        /// gives its path upper-cased, as on Windows: the NX stand-in opens it as Windows would.</summary>
+        [Fact]
+        public void AComponentNotFoundIsTakenFromTheLibraryByName()
+        {
+            using (var nx = GLHost.Make())
+            {
+                nx.Write("work/piece.prt", Piece);
+                string output = nx.Run("GL2NX", "GL \"Piece:work/piece.prt;1\" \"" + Path.Combine(nx.Root, "gone", "ring.prt") + ";1|0|0|0|1|0|0|0|1|50|20|20\" Finish");
+
+                Assert.DoesNotContain("Exception", output);
+                Assert.Equal(new[] { "component " + Path.Combine(nx.Host, "ClampComponents", "M16", "ring.prt").ToUpper() + " at=50,20,20 rot=1,0,0,0,1,0,0,0,1" },
+                    Lines(nx, "work/piece.prt").Where(l => l.StartsWith("component")));
+            }
+        }
+
         /// <summary>The seat tool (the ring's second body) is linked into the piece and subtracted
         /// from the bodies it reaches on the piece line's layers; a ring placed there already is
         /// not placed again.</summary>

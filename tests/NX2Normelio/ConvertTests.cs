@@ -10,19 +10,22 @@ namespace Tests.NX2Normelio
     /// <summary>NX2Normelio run in the NX stand-in host on parts written here.</summary>
     public class ConvertTests
     {
-        static string Run(NXHost nx, string settings, string arguments)
+        /// <summary>Runs the plug-in from the given folder (the host's, or one of its own with its
+        /// own NXOpen.dll and libufun.so, as its bin folder holds them).</summary>
+        static string Run(NXHost nx, string settings, string arguments, string folder = "host")
         {
             string bin = Path.GetDirectoryName(new Uri(typeof(ConvertTests).Assembly.CodeBase).LocalPath);
-            foreach (string f in new[] { "NX2NormelioLib2cpp.dll", "NormeLioLib.Engine.dll", "libNormeLioLib.so" })
-                File.Copy(Path.Combine(bin, f), Path.Combine(nx.Host, f));
+            Directory.CreateDirectory(Path.Combine(nx.Root, folder));
+            foreach (string f in new[] { "NX2NormelioLib2cpp.dll", "NormeLioLib.Engine.dll", "libNormeLioLib.so", "NXOpen.dll", "libufun.so", "MileLin.Macro.dll" })
+                File.Copy(Path.Combine(bin, f), Path.Combine(nx.Root, folder, f), true);
             if (settings != null)
-                nx.Write("host/NX2Normelio.xml", "<NX2GarteriaS>" + settings + "</NX2GarteriaS>");
+                nx.Write(folder + "/NX2Normelio.xml", "<NX2GarteriaS>" + settings + "</NX2GarteriaS>");
             // The log opens in notepad: this one prints it.
             nx.Write("bin/notepad", "#!/bin/sh\necho \"notepad: $1\"\nsed 's/^/log: /' \"$1\"\n");
             System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(nx.Root, "bin", "notepad")).WaitForExit();
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", Path.Combine(nx.Root, "bin") + ":" + path);
-            try { return nx.Run("NXRunner", arguments + " host/NX2NormelioLib2cpp.dll"); }
+            try { return nx.Run("NXRunner", arguments + " " + folder + "/NX2NormelioLib2cpp.dll"); }
             finally { Environment.SetEnvironmentVariable("PATH", path); }
         }
 
@@ -63,6 +66,25 @@ namespace Tests.NX2Normelio
                     File.ReadAllLines(Path.Combine(nx.Root, "out", "plate_1.bly")).Where(l => l.StartsWith("PART") || l.StartsWith("BODY")));
                 Assert.DoesNotContain("notepad:", output);
                 Assert.Equal(new[] { "plate,1.prt-", "screw.prt-", "top.prt-" }, File.ReadAllLines(Path.Combine(nx.Temp, "MELNOTORLog.txt")).Select(Path.GetFileName));
+            }
+        }
+
+        /// <summary>The plug-in in its own folder, the host in another (as the README runs them):
+        /// the two libufun.so copies hold one state, so every component is found in session and
+        /// each part gets its .bly with the selected layers only.</summary>
+        [Fact]
+        public void ConvertsWithThePluginInItsOwnFolder()
+        {
+            using (var nx = new NXHost())
+            {
+                nx.Write("asm/top.prt", "component mid.prt\nbody TOP layer=1\n");
+                nx.Write("asm/mid.prt", "component sub/leaf.prt\nbody MID layer=1\nbody MID2 layer=2\n");
+                nx.Write("asm/sub/leaf.prt", "body LEAF layer=1\nbody LEAF2 layer=2\n");
+
+                Run(nx, "<OutputDir>out</OutputDir><layerOptions>ExportSelected</layerOptions><layers><boolean>true</boolean></layers>", "-part=asm/top.prt", "plugin");
+
+                Assert.Equal(new[] { "leaf.bly", "mid.bly", "top.bly" }, Directory.GetFiles(Path.Combine(nx.Root, "out")).Select(Path.GetFileName).OrderBy(f => f));
+                Assert.Equal(new[] { "TOP", "MID", "LEAF" }, File.ReadAllLines(Path.Combine(nx.Root, "out", "top.bly")).Where(l => l.StartsWith("BODY")).Select(l => l.Split('\t')[2]));
             }
         }
 
