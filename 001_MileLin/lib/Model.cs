@@ -112,17 +112,17 @@ namespace MileLin
             : base(I_, 153)
         {
             ParentComponent = parent;
-            Part = part;
-            Set(name, I_, isVisible_, hiddenByRefSet_, selected);
+            Set(name, I_, part, isVisible_, hiddenByRefSet_, selected);
             if (parent != null)
                 parent.ChildrenBly2.Add(this);
         }
 
         /// <summary>Takes the state of a new report row; the tree row shows the new name.</summary>
-        public void Set(string name, string I_, bool isVisible_, bool hiddenByRefSet_, bool selected)
+        public void Set(string name, string I_, ParteBly part, bool isVisible_, bool hiddenByRefSet_, bool selected)
         {
             Name = name;
             I = I_;
+            Part = part;
             this.isVisible_ = isVisible_;
             hiddenByRefSet = hiddenByRefSet_;
             Selected_ = selected;

@@ -124,8 +124,10 @@ static int open_doc(const char *file)
         send("ShowErrorMSG", msg);
         return 0;
     }
+    int was_open = open_;
     if (open_) send("Selection_ResetSelection", "");   /* the old components' selection ends */
     close_doc();
+    if (was_open) send("AskTreeView", "");   /* and the old document closes: the viewer drops its tree and parts */
     doc = d;
     grow_state();
     for (int i = 0; i < doc.ncomps; i++) { vis[i] = 1; sel[i] = 0; }
@@ -158,11 +160,13 @@ static void copy_tree(int i, int parent, int mirrored)
     for (int k = 0; k < count; k++) if (doc.comps[k].parent == old && doc.comps[k].id != nid) copy_tree(k, nid, 0);
 }
 
+static void select_report(int i, int on);
 static void remove_comp(int id)
 {
     for (int k = 0; k < doc.ncomps; k++) if (doc.comps[k].parent == id) { remove_comp(doc.comps[k].id); k = -1; }
     int i = find(id);
     if (i < 0) return;
+    select_report(i, 0);   /* a removed component leaves the selection */
     memmove(&doc.comps[i], &doc.comps[i + 1], sizeof(BlyComp) * (doc.ncomps - i - 1));
     memmove(&vis[i], &vis[i + 1], sizeof(int) * (doc.ncomps - i - 1));
     memmove(&sel[i], &sel[i + 1], sizeof(int) * (doc.ncomps - i - 1));
@@ -805,25 +809,36 @@ static int tool_windows_command(const char *c)
 }
 /* end of tool windows (issue 10) */
 
-/* Sends the reports written to the inbox file, from the engine's own thread as the real engine does. */
+/* Sends the reports of a taken inbox file, from a thread of the engine's own as the real engine
+ * does. Each file gets a thread that ends after it: a thread that entered the runtime through the
+ * callback and lived on would keep Mono from ending the process after the window closed. */
+static void *inbox_send(void *arg)
+{
+    const char *taken = arg;
+    char line[8192];
+    FILE *in = fopen(taken, "r");
+    while (in && fgets(line, sizeof line, in)) {
+        line[strcspn(line, "\r\n")] = 0;
+        if (!line[0]) continue;
+        if (line[0] == '>') { ExecuteCommand(line + 1); continue; }   /* tool windows (issue 10): the user's own 3D actions */
+        char *bar = strchr(line, '|');
+        if (bar) *bar = 0;
+        send(line, bar ? bar + 1 : NULL);
+    }
+    if (in) fclose(in);
+    return NULL;
+}
+
 static void *inbox_thread(void *arg)
 {
     const char *inbox = arg;
-    char taken[4200], line[8192];
+    char taken[4200];
+    pthread_t t;
     snprintf(taken, sizeof taken, "%s.taken", inbox);
     for (;;) {
         usleep(200000);
         if (rename(inbox, taken) != 0) continue;
-        FILE *in = fopen(taken, "r");
-        while (in && fgets(line, sizeof line, in)) {
-            line[strcspn(line, "\r\n")] = 0;
-            if (!line[0]) continue;
-            if (line[0] == '>') { ExecuteCommand(line + 1); continue; }   /* tool windows (issue 10): the user's own 3D actions */
-            char *bar = strchr(line, '|');
-            if (bar) *bar = 0;
-            send(line, bar ? bar + 1 : NULL);
-        }
-        if (in) fclose(in);
+        if (pthread_create(&t, NULL, inbox_send, taken) == 0) pthread_join(t, NULL);
         remove(taken);
     }
     return NULL;
@@ -854,17 +869,23 @@ static const char *attr11(int part, const char *key)
     return NULL;
 }
 
-/* "\n<id>|key=value|..." with every attribute of component i's part. */
-static void attr_row11(Buf *b, int i)
+/* "\n<id>|..." with the requested attributes of component i's part, in the requested order
+ * (attrs is "attr|attr..."): "key=value" ("key=" when the part has none), and for "$WEIGHT" the
+ * weight alone (attribute Weight, 0 when missing), as DatiParteBOM reads them. */
+static void attr_row11(Buf *b, int i, const char *attrs)
 {
-    char t[2 * BLY_NAME + 4];
+    char t[2 * BLY_NAME + 4], key[BLY_NAME];
+    const char *v;
     snprintf(t, sizeof t, "%s%d", b->n ? "\n" : "", doc.comps[i].id);
     put(b, t);
-    for (int k = 0; doc.comps[i].part && k < doc.nattrs; k++)
-        if (doc.attrs[k].part == doc.comps[i].part) {
-            snprintf(t, sizeof t, "|%s=%s", doc.attrs[k].key, doc.attrs[k].value);
-            put(b, t);
-        }
+    while (attrs && *attrs) {
+        const char *e = strchr(attrs, '|');
+        snprintf(key, sizeof key, "%.*s", (int)(e ? e - attrs : (long)strlen(attrs)), attrs);
+        if (!strcmp(key, "$WEIGHT")) snprintf(t, sizeof t, "|%s", (v = attr11(doc.comps[i].part, "Weight")) ? v : "0");
+        else snprintf(t, sizeof t, "|%s=%s", key, (v = attr11(doc.comps[i].part, key)) ? v : "");
+        put(b, t);
+        attrs = e ? e + 1 : NULL;
+    }
 }
 
 /* s is "title=value|attr|attr...": components whose part has attribute title equal to value are left out. */
@@ -881,7 +902,7 @@ static void bom_attributes11(const char *s)
     for (int i = 0; i < doc.ncomps; i++) {
         const char *v = title[0] ? attr11(doc.comps[i].part, title) : NULL;
         if (v && !strcmp(v, value)) continue;
-        attr_row11(&b, i);
+        attr_row11(&b, i, bar ? bar + 1 : NULL);
     }
     send("BOM:AllAttributes", b.s);
     free(b.s);
@@ -1119,6 +1140,154 @@ static int tools11(const char *c)
     return 1;
 }
 
+/* Export To Step and Export To STL ("ExportTo:STEP|file|flat;explode;body;curve;skipblank",
+ * "ExportTo:STL|file"): the open document as an ISO-10303-21 file (AP214, as the CATIA stand-in
+ * writes it: a PRODUCT for each part and for each component that holds others, a
+ * NEXT_ASSEMBLY_USAGE_OCCURRENCE with its placement for each component below a root, the bodies as
+ * MANIFOLD_SOLID_BREP and the curves as GEOMETRIC_CURVE_SET with their layers; body or curve 0
+ * leaves those out, skip blank 1 leaves out hidden components; flat and explode change nothing),
+ * or as an ASCII STL with a solid for each body of each part component (without facets: the
+ * stand-in holds no geometry). */
+#include <stdarg.h>
+typedef struct { int key, pd, sr; } StpProduct;
+static StpProduct *stp_products;
+static int stp_nproducts, stp_n, stp_body, stp_curve, stp_skipblank;
+
+static int stp_add(Buf *b, const char *fmt, ...)
+{
+    char head[32];
+    va_list ap;
+    va_start(ap, fmt);
+    int l = vsnprintf(NULL, 0, fmt, ap);
+    va_end(ap);
+    char *line = malloc(l + 1);
+    va_start(ap, fmt);
+    vsnprintf(line, l + 1, fmt, ap);
+    va_end(ap);
+    snprintf(head, sizeof head, "#%d=", ++stp_n);
+    put(b, head); put(b, line); put(b, ";\n");
+    free(line);
+    return stp_n;
+}
+
+/* A quoted STEP string ('' for a quote). */
+static const char *stp_q(char *out, const char *s)
+{
+    size_t n = 0;
+    out[n++] = '\'';
+    for (; *s && n < 2 * BLY_NAME; s++) { if (*s == '\'') out[n++] = '\''; out[n++] = *s; }
+    out[n++] = '\''; out[n] = 0;
+    return out;
+}
+
+/* Three numbers "(x,y,z)" as STEP reals. */
+static const char *stp_v(char *out, const double *v)
+{
+    char r[3][40];
+    for (int k = 0; k < 3; k++) {
+        snprintf(r[k], sizeof r[k], "%.10G", v[k] == 0 ? 0 : v[k]);
+        char *e = strchr(r[k], 'E');
+        if (!strchr(r[k], '.')) { if (e) { memmove(e + 1, e, strlen(e) + 1); *e = '.'; } else strcat(r[k], "."); }
+    }
+    sprintf(out, "(%s,%s,%s)", r[0], r[1], r[2]);
+    return out;
+}
+
+static int has_children(int i)
+{
+    for (int k = 0; k < doc.ncomps; k++) if (doc.comps[k].parent == doc.comps[i].id) return 1;
+    return 0;
+}
+
+/* The product of component i, written once (a part's product is shared by its components);
+ * returns its index in stp_products. */
+static int stp_product(Buf *b, int i)
+{
+    BlyComp *c = &doc.comps[i];
+    int assy = !c->part || has_children(i), key = assy ? -c->id : c->part;
+    char q[2 * BLY_NAME + 4], v[3][128];
+    for (int k = 0; k < stp_nproducts; k++) if (stp_products[k].key == key) return k;
+    const char *name = c->part ? tw_part_name(c->part) : c->name;
+    stp_q(q, name);
+    int p = stp_add(b, "PRODUCT(%s,%s,'',(#2))", q, q);
+    int pdf = stp_add(b, "PRODUCT_DEFINITION_FORMATION('','',#%d)", p);
+    int pd = stp_add(b, "PRODUCT_DEFINITION('design','',#%d,#3)", pdf);
+    int pds = stp_add(b, "PRODUCT_DEFINITION_SHAPE('','',#%d)", pd);
+    Buf items = {0};
+    int *ids = malloc(sizeof(int) * (doc.nbodies + doc.ncurves + 1)), *layers = malloc(sizeof(int) * (doc.nbodies + doc.ncurves + 1)), n = 0;
+    put(&items, "");
+    for (int k = 0; c->part && stp_body && k < doc.nbodies; k++)
+        if (doc.bodies[k].part == c->part) { layers[n] = doc.bodies[k].layer; ids[n++] = stp_add(b, "MANIFOLD_SOLID_BREP(%s,$)", stp_q(q, doc.bodies[k].name)); }
+    for (int k = 0; c->part && stp_curve && k < doc.ncurves; k++)
+        if (doc.curves[k].part == c->part) { layers[n] = doc.curves[k].layer; ids[n++] = stp_add(b, "GEOMETRIC_CURVE_SET(%s,())", stp_q(q, doc.curves[k].name)); }
+    for (int k = 0; k < n; k++) { snprintf(v[0], sizeof v[0], "%s#%d", k ? "," : "", ids[k]); put(&items, v[0]); }
+    int sr = stp_add(b, "SHAPE_REPRESENTATION(%s,(%s),#4)", stp_q(q, name), items.s);
+    stp_add(b, "SHAPE_DEFINITION_REPRESENTATION(#%d,#%d)", pds, sr);
+    for (int k = 0; k < n; k++) {          /* one assignment a layer, at its first item */
+        int first = 1;
+        for (int j = 0; j < k; j++) if (layers[j] == layers[k]) first = 0;
+        if (!first) continue;
+        items.n = 0; put(&items, "");
+        for (int j = k; j < n; j++) if (layers[j] == layers[k]) { snprintf(v[0], sizeof v[0], "%s#%d", items.n ? "," : "", ids[j]); put(&items, v[0]); }
+        stp_add(b, "PRESENTATION_LAYER_ASSIGNMENT('%d','',(%s))", layers[k], items.s);
+    }
+    free(items.s); free(ids); free(layers);
+    stp_products = realloc(stp_products, sizeof(StpProduct) * (stp_nproducts + 1));
+    int me = stp_nproducts++;
+    stp_products[me].key = key; stp_products[me].pd = pd; stp_products[me].sr = sr;
+    for (int k = 0; assy && k < doc.ncomps; k++) {
+        if (doc.comps[k].parent != c->id || (stp_skipblank && !vis[k])) continue;
+        int child = stp_product(b, k);
+        double *m = doc.comps[k].m;
+        int o = stp_add(b, "CARTESIAN_POINT('',%s)", stp_v(v[0], m + 12));
+        stp_add(b, "DIRECTION('',%s)", stp_v(v[1], m + 8));
+        stp_add(b, "DIRECTION('',%s)", stp_v(v[2], m));
+        int ax = stp_add(b, "AXIS2_PLACEMENT_3D('',#%d,#%d,#%d)", o, o + 1, o + 2);
+        int idt = stp_add(b, "ITEM_DEFINED_TRANSFORMATION('','',#8,#%d)", ax);
+        int rr = stp_add(b, "(REPRESENTATION_RELATIONSHIP('','',#%d,#%d)REPRESENTATION_RELATIONSHIP_WITH_TRANSFORMATION(#%d)SHAPE_REPRESENTATION_RELATIONSHIP())", stp_products[child].sr, sr, idt);
+        stp_q(q, doc.comps[k].name);
+        int nauo = stp_add(b, "NEXT_ASSEMBLY_USAGE_OCCURRENCE(%s,%s,%s,#%d,#%d,$)", q, q, q, pd, stp_products[child].pd);
+        int opds = stp_add(b, "PRODUCT_DEFINITION_SHAPE('','',#%d)", nauo);
+        stp_add(b, "CONTEXT_DEPENDENT_SHAPE_REPRESENTATION(#%d,#%d)", rr, opds);
+    }
+    return me;
+}
+
+/* s is "STEP|file|flags" or "STL|file". */
+static void export_to(const char *s)
+{
+    char file[4096], flags[5] = {0, 0, 1, 1, 1};
+    const char *bar = strchr(s, '|'), *bar2 = bar ? strchr(bar + 1, '|') : NULL;
+    if (!bar) return;
+    snprintf(file, sizeof file, "%.*s", (int)(bar2 ? bar2 - bar - 1 : (long)strlen(bar + 1)), bar + 1);
+    for (int k = 0; bar2 && k < 5 && bar2[1 + 2 * k]; k++) flags[k] = bar2[1 + 2 * k] == '1';
+    FILE *out = fopen(file, "w");
+    if (!out) { send("ShowErrorMSG", "Cannot write the export file"); return; }
+    if (starts(s, "STL|")) {
+        for (int i = 0; i < doc.ncomps; i++)
+            for (int k = 0; doc.comps[i].part && k < doc.nbodies; k++)
+                if (doc.bodies[k].part == doc.comps[i].part)
+                    fprintf(out, "solid %s/%s\nendsolid %s/%s\n", doc.comps[i].name, doc.bodies[k].name, doc.comps[i].name, doc.bodies[k].name);
+        fclose(out);
+        return;
+    }
+    Buf b = {0};
+    stp_n = 8; stp_nproducts = 0;
+    stp_body = flags[2]; stp_curve = flags[3]; stp_skipblank = flags[4];
+    put(&b, "#1=APPLICATION_CONTEXT('automotive design');\n#2=PRODUCT_CONTEXT('',#1,'mechanical');\n"
+            "#3=PRODUCT_DEFINITION_CONTEXT('part definition',#1,'design');\n#4=GEOMETRIC_REPRESENTATION_CONTEXT(3);\n"
+            "#5=CARTESIAN_POINT('',(0.,0.,0.));\n#6=DIRECTION('',(0.,0.,1.));\n#7=DIRECTION('',(1.,0.,0.));\n#8=AXIS2_PLACEMENT_3D('',#5,#6,#7);\n");
+    for (int i = 0; i < doc.ncomps; i++) if (doc.comps[i].parent == 0) stp_product(&b, i);
+    const char *name = strrchr(file, '/') ? strrchr(file, '/') + 1 : file;
+    char q[2 * BLY_NAME + 4];
+    fprintf(out, "ISO-10303-21;\nHEADER;\nFILE_DESCRIPTION(('NormeLioLib stand-in STEP export'),'2;1');\n"
+                 "FILE_NAME(%s,'',(''),(''),'NormeLioLib stand-in','NormeLioLib','');\n"
+                 "FILE_SCHEMA(('AUTOMOTIVE_DESIGN { 1 0 10303 214 1 1 1 1 }'));\nENDSEC;\nDATA;\n%sENDSEC;\nEND-ISO-10303-21;\n",
+            stp_q(q, name), b.s);
+    fclose(out);
+    free(b.s);
+}
+
 EXPORT void CALL InitBlyBly(void *hwnd)
 {
     static int started;
@@ -1175,7 +1344,7 @@ EXPORT void CALL ExecuteCommand(const char *c)
     } else if (!strcmp(c, "hideselected")) {
         for (int i = 0; i < doc.ncomps; i++) if (sel[i]) vis[i] = 0;
         report_tree();
-    } else if (!strcmp(c, "showall")) {
+    } else if (!strcmp(c, "showall") || !strcmp(c, "ShowAll")) {
         for (int i = 0; i < doc.ncomps; i++) vis[i] = 1;
         report_tree();
     } else if (starts(c, "Selection_MultiSelect=")) {
@@ -1237,6 +1406,8 @@ EXPORT void CALL ExecuteCommand(const char *c)
                 if (doc.attrs[k].part == out.parts[j].id) bly_add_attr(&out, doc.attrs[k].part, doc.attrs[k].key, doc.attrs[k].value);
         bly_write(c + 22, &out);
         bly_free(&out);
+    } else if (starts(c, "ExportTo:STEP|") || starts(c, "ExportTo:STL|")) {
+        export_to(c + 9);
     } else if (starts(c, "SaveBlyFile=")) {
         if (bly_write(c + 12, &doc)) { strncpy(path, c + 12, sizeof path - 1); modified = 0; }
     } else if (starts(c, "SetOverridePosition=")) {

@@ -340,7 +340,7 @@ namespace MileLin {
                 ToRemove.Remove(CR);
                 if (CR.Selected && !Selected)
                     ToDeselect.Add(CR);
-                CR.Set(name, I, isVisible, hiddenByRefSet, Selected);
+                CR.Set(name, I, FindPart(PartI), isVisible, hiddenByRefSet, Selected);
                 return;
             }
             while (ToFind != null) {
@@ -351,7 +351,7 @@ namespace MileLin {
                             ToRemove.Remove(CR);
                             if (CR.Selected && !Selected)
                                 ToDeselect.Add(CR);
-                            CR.Set(name, I, isVisible, hiddenByRefSet, Selected);
+                            CR.Set(name, I, FindPart(PartI), isVisible, hiddenByRefSet, Selected);
                             return;
                         }
                     }

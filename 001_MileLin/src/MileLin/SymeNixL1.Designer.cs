@@ -697,6 +697,7 @@ namespace MileLin
             this.RenderPanel.Size = new System.Drawing.Size(1605, 838);
             this.RenderPanel.TabIndex = 28;
             this.RenderPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.RenderPanel_Paint);
+            this.RenderPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SymeNixL1_MouseDown);
             this.RenderPanel.Resize += new System.EventHandler(this.RenderPanel_Resize);
             // 
             // RenderNowT

@@ -626,10 +626,10 @@ namespace MileLin
             
             displayParentToolStripMenuItem.Visible = false;
             // The menu opens only if the pointer is within 20 px of where the mouse went down, so
-            // a right-button drag in the view does not pop it up.
+            // a right-button drag in the view does not pop it up. The menu is already opening here
+            // (a Show() would raise Opening again: Mono recurses until the stack overflows).
             if (GetDistance(mousedown,System.Windows.Forms.Control.MousePosition)<20)
             {
-                mainContextMenuStrip.Show();
                 RenderC.ExecuteCommand("GetPoPupInfo");
             }
             else
@@ -2309,6 +2309,7 @@ namespace MileLin
         {
             Point pp = new Point(0, 0);
             pp = FM.PointToScreen(pp);
+            mousedown = MousePosition;
             mainContextMenuStrip.Show(pp);
         }
 

@@ -42,7 +42,8 @@ namespace MileLin.VelsaNo.Extra
                 // cm indexes data directly, so more than MAXNUMCOLUMN column definitions throw.
                 if (bcdL[cm].TypeC == "$NAME") data[cm] = Name;
                 else if (bcdL[cm].TypeC == "$QTY") data[cm] = pCRL.Count;
-                else if (bcdL[cm].TypeC == "$WEIGHT") data[cm] = attributes[cm];
+                // The answer holds the requested attributes in the order of their columns.
+                else if (bcdL[cm].TypeC == "$WEIGHT") data[cm] = attributes[1 + bcdL.Take(cm).Count(c => c.TypeC == "$ATTRIBUTE" || c.TypeC == "$WEIGHT")];
                 else if (bcdL[cm].TypeC == "$FIXED") data[cm] = bcdL[cm].Reference;
                 else if (bcdL[cm].TypeC == "$ATTRIBUTE")
                 {

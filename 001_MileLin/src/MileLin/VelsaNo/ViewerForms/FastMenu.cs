@@ -38,6 +38,7 @@ namespace MileLin.VelsaNo.ViewerForms
         private Timer timer1;
         private Button MovetoolStrip;
         private Button toolStripButton3;
+        private Button toolStripButton5;
         private Button ShowInfoTS;
         public ToolTip FMtoolTip;
         public FlowLayoutPanel flowLayoutPanel2;
@@ -238,6 +239,7 @@ namespace MileLin.VelsaNo.ViewerForms
             // Converts this form's bottom-left corner into BL1 client space so the context menu
             // opens just below the menu.
             BL1.OpenMenu = true;
+            BL1.mousedown = MousePosition;   // pressed here: Opening's distance check passes
             Point PT = new Point(0, this.Height);
             PT = this.PointToScreen(PT);
             PT = BL1.PointToClient(PT);
@@ -545,6 +547,7 @@ namespace MileLin.VelsaNo.ViewerForms
             toolStripButton3 = new Button();
             BomB = new Button();
             ShowInfoTS = new Button();
+            toolStripButton5 = new Button();
             testOnly = new Button();
             ShowBackUpMenuButton = new Button();
             panel1 = new Panel();
@@ -572,6 +575,7 @@ namespace MileLin.VelsaNo.ViewerForms
             ShowPanel.Controls.Add(toolStripButton3);
             ShowPanel.Controls.Add(BomB);
             ShowPanel.Controls.Add(ShowInfoTS);
+            ShowPanel.Controls.Add(toolStripButton5);
             ShowPanel.Controls.Add(testOnly);
             ShowPanel.Location = new Point(0, 0);
             ShowPanel.Margin = new Padding(0);
@@ -767,6 +771,19 @@ namespace MileLin.VelsaNo.ViewerForms
             FMtoolTip.SetToolTip(ShowInfoTS, "Show Information");
             ShowInfoTS.UseVisualStyleBackColor = false;
             ShowInfoTS.Click += ShowInfoTS_Click;
+
+            // toolStripButton5: the main context menu, as the old MenuSelectionBar's last button
+            toolStripButton5.BackColor = buttonBlue;
+            toolStripButton5.BackgroundImage = Resources.RightArrow;
+            toolStripButton5.BackgroundImageLayout = ImageLayout.Zoom;
+            toolStripButton5.FlatStyle = FlatStyle.Flat;
+            toolStripButton5.ForeColor = buttonBlue;
+            toolStripButton5.Margin = new Padding(0);
+            toolStripButton5.Name = "toolStripButton5";
+            toolStripButton5.Size = new Size(56, 55);
+            FMtoolTip.SetToolTip(toolStripButton5, "Menu");
+            toolStripButton5.UseVisualStyleBackColor = false;
+            toolStripButton5.Click += toolStripButton5_Click;
 
             // testOnly
             testOnly.BackColor = buttonBlue;
