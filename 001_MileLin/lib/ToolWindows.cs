@@ -306,7 +306,6 @@ namespace MileLin.VelsaNo.Extra
         public DataGridView ColumnsG = new DataGridView();
         public TextBox FiltersT = new TextBox();
         public Button OkB = new Button();
-        internal BindingList<BOMColumnData> columns;
         static readonly string[] types = { "$NAME", "$QTY", "$WEIGHT", "$FIXED", "$ATTRIBUTE" };
 
         public BomSettings(BOM Bom_, RenderC R_)
@@ -317,14 +316,14 @@ namespace MileLin.VelsaNo.Extra
             Name = "BomSettings";
             ClientSize = new Size(520, 330);
             BOMData bd = Bom.bomBlySett.currentBOM;
-            columns = new BindingList<BOMColumnData>(bd.bcdL.Select(c => c.Clone()).ToList());
             ColumnsG.SetBounds(8, 8, 504, 200);
-            ColumnsG.AutoGenerateColumns = false;
-            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "HeaderText", HeaderText = "Header" });
-            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "TypeC", HeaderText = "Type: " + string.Join(" ", types) });
-            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Reference", HeaderText = "Attribute / Text" });
-            ColumnsG.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = "keyColumn", HeaderText = "Key" });
-            ColumnsG.DataSource = columns;
+            // Unbound: a row typed in the new row of a bound grid throws in Mono's OnUserAddedRow.
+            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Header" });
+            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Type: " + string.Join(" ", types) });
+            ColumnsG.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Attribute / Text" });
+            ColumnsG.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Key" });
+            foreach (var c in bd.bcdL)
+                ColumnsG.Rows.Add(c.HeaderText, c.TypeC, c.Reference, c.keyColumn);
             Controls.Add(new Label { Text = "Column filters, one a line: Header|value1;value2", Bounds = new Rectangle(8, 212, 400, 18) });
             FiltersT.Multiline = true;
             FiltersT.ScrollBars = ScrollBars.Vertical;
@@ -341,7 +340,12 @@ namespace MileLin.VelsaNo.Extra
         internal bool Apply()
         {
             ColumnsG.EndEdit();
-            var rows = columns.Where(c => !string.IsNullOrEmpty(c.HeaderText) || !string.IsNullOrEmpty(c.TypeC)).ToList();
+            // A new row's Key left untouched is a key column, as BOMColumnData's default.
+            var rows = ColumnsG.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => new BOMColumnData
+            {
+                HeaderText = r.Cells[0].Value as string, TypeC = r.Cells[1].Value as string, Reference = r.Cells[2].Value as string,
+                keyColumn = !(r.Cells[3].Value is bool key) || key
+            }).Where(c => !string.IsNullOrEmpty(c.HeaderText) || !string.IsNullOrEmpty(c.TypeC)).ToList();
             string error = rows.Count > 13 ? "At most 13 columns" : null;
             foreach (var c in rows)
                 if (string.IsNullOrEmpty(c.HeaderText) || !types.Contains(c.TypeC))

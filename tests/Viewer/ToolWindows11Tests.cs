@@ -60,7 +60,8 @@ namespace Tests.Viewer
                 "COMP\t1\t0\t1\tMainAssy" + m + "COMP\t2\t1\t2\tBolt1" + m + "COMP\t3\t1\t3\tPlate1" + m +
                 "COMP\t4\t1\t4\tPin1" + m + "COMP\t5\t1\t5\tBolt2" + m + "COMP\t6\t1\t2\tBolt3" + m +
                 "ATTR\t2\tMaterial\tSteel\nATTR\t2\tSupplier\tAcme\nATTR\t3\tMaterial\tAluminium\nATTR\t3\tSupplier\tBeta\n" +
-                "ATTR\t4\tMaterial\tSteel\nATTR\t4\tSupplier\tGamma\nATTR\t5\tMaterial\tSteel\nATTR\t5\tSupplier\tAcme\n");
+                "ATTR\t4\tMaterial\tSteel\nATTR\t4\tSupplier\tGamma\nATTR\t5\tMaterial\tSteel\nATTR\t5\tSupplier\tAcme\n" +
+                "ATTR\t2\tWeight\t0.05\nATTR\t3\tWeight\t1.2\nATTR\t4\tWeight\t0.01\nATTR\t5\tWeight\t0.05\n");
             return p;
         }
 
@@ -97,13 +98,35 @@ namespace Tests.Viewer
             var B = OpenBom();
             Field<Button>(B, "settingsB").PerformClick();
             var S = B.bomSettings;
-            S.columns[0].keyColumn = nameIsKey;
-            S.columns[1].keyColumn = nameIsKey;
+            S.ColumnsG.Rows[0].Cells[3].Value = nameIsKey;
+            S.ColumnsG.Rows[1].Cells[3].Value = nameIsKey;
             S.FiltersT.Text = filter;
             Assert.True(S.Apply());
             S.Close();
             var got = Rows(Field<DataGridView>(B, "dataGridView1"));
             Assert.Equal(rows.OrderBy(x => x), got.OrderBy(x => x));
+        }
+
+        [Fact]
+        public void BomSettingsAddsAWeightColumnTypedInTheNewRow()
+        {
+            var B = OpenBom();
+            Field<Button>(B, "settingsB").PerformClick();
+            var g = B.bomSettings.ColumnsG;
+            int row = g.NewRowIndex;
+            foreach (var cell in new[] { "Weight", "$WEIGHT" })   // typed as a user does, the cell left with Tab
+            {
+                g.CurrentCell = g.Rows[row].Cells[Array.IndexOf(new[] { "Weight", "$WEIGHT" }, cell)];
+                g.BeginEdit(true);
+                g.EditingControl.Text = cell;
+                g.NotifyCurrentCellDirty(true);
+                typeof(DataGridView).GetMethod("ProcessTabKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { Keys.Tab });
+            }
+            Assert.True(B.bomSettings.Apply());
+            B.bomSettings.Close();
+            var bom = Field<DataGridView>(B, "dataGridView1");
+            Assert.Equal(new[] { "bolt.prt 0.05", "pin.prt 0.01", "plate.prt 1.2" },
+                bom.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[3].Value).OrderBy(x => x));
         }
 
         [Fact]
