@@ -162,7 +162,7 @@ namespace Tests.Viewer
         }
 
         [Fact]
-        public void SavedFilterSurvivesARestartAndIsolates()
+        public void SavedFilterSurvivesARestartIsolatesAndShowAllShowsTheRest()
         {
             var FF = new FiltersFormButtons(R, 1);
             FiltersBly.FB.FiltersData.Add(new FilterBlyData { Name = "Steel parts", AttributeFilter = { "Material=^Steel$" } });
@@ -176,6 +176,8 @@ namespace Tests.Viewer
             Field<ComboBox>(FF, "comboBox1").SelectedIndex = 0;   // "Wait For Command"
             Field<Button>(FF, "isolateAllComponents").PerformClick();
             Assert.Equal(new[] { "Bolt1", "Bolt2", "Bolt3", "Pin1" }, R.AllCompoBlyR().Where(c => c.isVisible && c.Name != "MainAssy").Select(c => c.Name).OrderBy(x => x));
+            Field<Button>(FF, "ShowAllB").PerformClick();
+            Assert.All(R.AllCompoBlyR(), c => Assert.True(c.isVisible));
             FF.Close();
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using MileLin;
 using Xunit;
 
@@ -45,11 +46,26 @@ namespace Tests.Viewer
 
         string[] Names(ComponenteBlyR c) => c.ChildrenBly2.Select(x => x.Name).ToArray();
 
-        /// <summary>Clicks an item of the main window's context menu.</summary>
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(o);
+
+        /// <summary>A right-click on the render panel as Mono hands it on: the button's press, then the context menu message.</summary>
+        void RightClick()
+        {
+            var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            foreach (int msg in new[] { 0x204, 0x7B })   // WM_RBUTTONDOWN, WM_CONTEXTMENU (at the panel's centre)
+                wndProc.Invoke(F.RenderPanel, new object[] { Message.Create(F.RenderPanel.Handle, msg, (IntPtr)2, (IntPtr)(msg == 0x7B ? -1 : 0)) });
+        }
+
+        /// <summary>Opens the main window's context menu with a right-click and clicks one of the items it shows.</summary>
         void Menu(string item)
         {
-            var f = typeof(SymeNixL1).GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-            ((System.Windows.Forms.ToolStripItem)f.GetValue(F)).PerformClick();
+            RightClick();
+            Assert.True(F.mainContextMenuStrip.Visible);
+            var i = (ToolStripItem)typeof(SymeNixL1).GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(F);
+            Assert.True(i.Available, item);
+            i.PerformClick();
+            F.mainContextMenuStrip.Close();
         }
 
         [Fact]
@@ -65,6 +81,51 @@ namespace Tests.Viewer
             Assert.Same(R.FindPart("3"), R.FindComponent("4").Part);
             Assert.Single(R.BTC.Rows);
             Assert.Equal("MainAssy", R.BTC.Rows[0].C0.ToString());
+        }
+
+        [Fact]
+        public void RightClickOrFastMenusMenuButtonOpensTheMenuWithTheItemsOfTheSelection()
+        {
+            R.OpenFile(WriteBly());
+            RightClick();
+            Assert.True(F.mainContextMenuStrip.Visible);
+            Assert.False(F.hideSelectedToolStripMenuItem.Available);
+            F.mainContextMenuStrip.Close();
+            RenderC.ExecuteCommand("Selection_MultiSelect=2");
+            F.FM.Show(F);
+            Field<Button>(F.FM, "toolStripButton5").PerformClick();
+            Assert.True(F.mainContextMenuStrip.Visible);
+            Assert.True(F.hideSelectedToolStripMenuItem.Available);
+            F.mainContextMenuStrip.Close();
+        }
+
+        [Fact]
+        public void OpeningASecondModelShowsOnlyItsPartsAndTree()
+        {
+            R.OpenFile(WriteBly());
+            string p = Path.Combine(dir, "washer.bly");
+            File.WriteAllText(p, "BLY\t1\nPART\t1\twasher.prt\nCOMP\t1\t0\t1\tWasher.1\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1\n");
+            R.OpenFile(p);
+            Assert.Equal(new[] { "washer.prt" }, R.Assy.PLL.Select(x => x.partName));
+            Assert.Equal("Washer.1", R.Assy.RootCompo.Name);
+            Assert.Same(R.Assy.PLL[0], R.Assy.RootCompo.Part);
+            Assert.Empty(R.Assy.RootCompo.ChildrenBly2);
+            Assert.Equal(new[] { "Washer.1" }, R.BTC.Rows.Select(r => r.C0.ToString()));
+        }
+
+        [Fact]
+        public void ExportToStepWritesTheProductsAndOccurrencesThatStepLibReads()
+        {
+            R.OpenFile(WriteBly());
+            RenderC.ExecuteCommand("Selection_MultiSelect=2");
+            var t = new Timer { Interval = 50 };   // answers the dialog from within its modal loop
+            t.Tick += (s, e) => { var d = Application.OpenForms.OfType<MileLin.VelsaNo.Input.ExportStep>().FirstOrDefault(); if (d != null) { t.Dispose(); d.okB.PerformClick(); } };
+            t.Start();
+            Menu("exportStepToolStripMenuItem");
+            var A = new global::StepLib.StepAssembly();
+            A.LeggiStepFile(Path.Combine(dir, "three.stp"));
+            Assert.Equal("assy.prt:Bolt1=bolt.prt,SubAssy=SubAssy SubAssy:Plate1=plate.prt", string.Join(" ", A.SPL.Where(p => p.SC.Count > 0)
+                .Select(p => p.PartName + ":" + string.Join(",", p.SC.Select(c => c.Name + "=" + c.SP.PartName)))));
         }
 
         [Fact]
@@ -126,7 +187,6 @@ namespace Tests.Viewer
             Assert.Null(R.FindComponent("3"));
             Assert.Null(R.FindComponent("4"));
 
-            R.ClearSelectedObjects();
             Assert.Empty(R.SelectedComponents);
             Assert.Empty(R.SelectedObjects);
         }
