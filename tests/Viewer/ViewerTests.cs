@@ -104,7 +104,7 @@ namespace Tests.Viewer
         {
             R.OpenFile(WriteBly());
             string p = Path.Combine(dir, "washer.bly");
-            File.WriteAllText(p, "BLY\t1\nPART\t1\twasher.prt\nCOMP\t1\t0\t1\tWasher.1\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1\n");
+            File.WriteAllText(p, "BLY\t1\nPART\t4\twasher.prt\nCOMP\t1\t0\t4\tWasher.1\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1\n");
             R.OpenFile(p);
             Assert.Equal(new[] { "washer.prt" }, R.Assy.PLL.Select(x => x.partName));
             Assert.Equal("Washer.1", R.Assy.RootCompo.Name);
