@@ -53,7 +53,7 @@ namespace ViewerExample
             else if (window == "Distance") new Distance(R).Show(R.F);
             else if (window == "Angle") new Angle(R).Show(R.F);
             else if (window == "FaceInfo") new FaceInfo(R).Show(R.F);
-            else if (window.StartsWith("menu:"))   // an item of the main window's context menu, which Mono can't open over the render panel
+            else if (window.StartsWith("menu:"))   // an item of the main window's context menu, also those it keeps hidden
                 ((ToolStripItem)typeof(SymeNixL1).GetField(window.Substring(5), BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(R.F)).PerformClick();
         }
 
