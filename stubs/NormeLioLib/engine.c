@@ -1260,7 +1260,8 @@ static void export_to(const char *s)
     const char *bar = strchr(s, '|'), *bar2 = bar ? strchr(bar + 1, '|') : NULL;
     if (!bar) return;
     snprintf(file, sizeof file, "%.*s", (int)(bar2 ? bar2 - bar - 1 : (long)strlen(bar + 1)), bar + 1);
-    for (int k = 0; bar2 && k < 5 && bar2[1 + 2 * k]; k++) flags[k] = bar2[1 + 2 * k] == '1';
+    const char *f = bar2 ? bar2 + 1 : NULL;
+    for (int k = 0; f && *f && k < 5; k++, f = strchr(f, ';') ? strchr(f, ';') + 1 : NULL) flags[k] = *f == '1';
     FILE *out = fopen(file, "w");
     if (!out) { send("ShowErrorMSG", "Cannot write the export file"); return; }
     if (starts(s, "STL|")) {
