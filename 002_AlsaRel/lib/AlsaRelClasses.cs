@@ -31,7 +31,7 @@ namespace AlsaRel
             ClientSize = new Size(360, 420);
             Controls.Add(SolutionsTree);
             Controls.Add(ReportB);
-            Controls.SetChildIndex(BSBpanel, 0);
+            Controls.SetChildIndex(SolutionsTree, 0);
             ReportB.Click += (s, e) => Report();
             Solutions = new SolutionCollection(this);
         }
@@ -260,7 +260,7 @@ namespace AlsaRel
             Text = "Finish Sets";
             DataGridView g = new DataGridView { Dock = DockStyle.Fill, DataSource = sets };
             Controls.Add(g);
-            Controls.SetChildIndex(BSBpanel, 0);
+            Controls.SetChildIndex(g, 0);
         }
     }
 

@@ -160,10 +160,12 @@ namespace AlsaRel
             Module1.hsp(CommSV);
         }
 
-        /// <summary>The engine reports the stack picked in the 3D view: "Stack" with its name.</summary>
+        /// <summary>The engine reports a pick in the 3D view: the point (A) and the stack picked (B),
+        /// whose name shows.</summary>
         private unsafe bool StackSelected(sbyte* A, void* B)
         {
-            SWLabel1.Text = new string(A);
+            if (B == null) return false;
+            SWLabel1.Text = Path.GetFileNameWithoutExtension(new string(Module1.hlf(((GLCompoR*)B)->File)));
             return true;
         }
 
@@ -242,16 +244,21 @@ namespace AlsaRel
             new BlendedTerrace(Host.Render, p).Show(this);
         }
 
-        private void viseB_Click(object sender, EventArgs e)
+        private unsafe void viseB_Click(object sender, EventArgs e)
         {
             if (ViseWindow == null || ViseWindow.IsDisposed)
-                ViseWindow = new ViseForm { R = Host.Render };
+                ViseWindow = new ViseForm(Host.Render, Module1.GLNewVise(Module1.hkz(*(long*)Module1.__imp_GL)));
             ViseWindow.Show(this);
         }
 
         private unsafe void BlackList_Click(object sender, EventArgs e) { Module1.GLLog("blacklist", stackPR == null ? 0 : stackPR->Level); }
         private void TestB2_Click(object sender, EventArgs e) { Module1.CalcolaInterferenze(); }
-        private unsafe void replaceTable_Click(object sender, EventArgs e) { Host.ClampSelection(Host.Render, Host.AfterClampSelection, false); }
+        /// <summary>Replaces the stack's clamp with the one chosen.</summary>
+        private unsafe void replaceTable_Click(object sender, EventArgs e)
+        {
+            if (stackPR == null) return;
+            Host.ClampSelection(Host.Render, f => { if (f != null) { Module1.GLReplaceClamp(stackPR, Module1.CheckIfCustom(f)); Module1.hle(*(long*)Module1.__imp_RC); } }, false);
+        }
     }
 
     /// <summary>Specials' half: the extra step of the stack.</summary>
@@ -428,6 +435,17 @@ namespace AlsaRel
             if (dataGridView1.CurrentRow == null || dataGridView1.CurrentRow.Cells[1].Value == null) return;
             comboBox1.SelectedItem = dataGridView1.CurrentRow.Cells[1].Value;
             comboBox2.SelectedItem = dataGridView1.CurrentRow.Cells[2].Value;
+        }
+    }
+
+    /// <summary>ViseForm's half: its start on a vise, with the vise's planes to choose from.</summary>
+    public partial class ViseForm
+    {
+        public unsafe ViseForm(RenderC R_, GLVise* vise_) : this()
+        {
+            R = R_;
+            vise = vise_;
+            viseOppoCombo.Items.AddRange(Module1.GLVisePlanes(vise_));
         }
     }
 
@@ -727,13 +745,12 @@ namespace AlsaRel
         private unsafe void Fill(int only)
         {
             dataGridView1.Rows.Clear();
-            GLCube* c = Module1.hkz(*(long*)Module1.__imp_GL);
             var clamps = Module1.GLClamps;
             for (int i = 0; i < clamps.Count; i++)
             {
                 if (only >= 0 && i != only) continue;
                 GLCompoR* k = (GLCompoR*)clamps[i];
-                dataGridView1.Rows.Add(i + 1, "Clamp", c == null ? 0 : c->Dist[1], k->Z, k->Level >= 0 ? "Top" : "Bottom");
+                dataGridView1.Rows.Add(i + 1, "Clamp", "M" + k->Size, k->Z, k->Level >= 0 ? "Top" : "Bottom");
             }
             labelTotNumH.Text = dataGridView1.Rows.Count.ToString();
         }

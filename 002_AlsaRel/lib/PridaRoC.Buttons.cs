@@ -48,7 +48,6 @@ namespace AlsaRel
             CBLibraries = new ComboBox { Name = "CBLibraries", Width = 140, DropDownStyle = ComboBoxStyle.DropDownList };
             flowgl.Controls.Add(CBLibraries);
             MachineForm.Controls.Add(flowgl);
-            flowgl.BringToFront();
         }
 
         /// <summary>Every button of the bar, in its order.</summary>
@@ -149,7 +148,11 @@ namespace AlsaRel
             }
             Module1.CreatePsAssembbly(Render, creaSedi);
             GLCube* c = Module1.hkz(*(long*)Module1.__imp_GL);
-            File.WriteAllText(FileName, (c == null ? "" : new string(Module1.hlf(Module1.hky(c)))) + "\n");
+            // The piece's path, then one line a clamp: its file and placement (axes and origin).
+            var lines = new List<string> { c == null ? "" : new string(Module1.hlf(Module1.hky(c))) };
+            foreach (IntPtr k in Module1.GLClamps)
+                lines.Add(new string(Module1.hlf(((GLCompoR*)k)->File)) + ";" + Module1.GLPlacement((GLCompoR*)k));
+            File.WriteAllLines(FileName, lines);
             Module1.GLLog("export", cad, FileName);
         }
 
@@ -194,9 +197,9 @@ namespace AlsaRel
             new Specials(this, CurrentStack()).Show(MachineForm);
         }
 
-        private void ShowVise(object sender, EventArgs e)
+        private unsafe void ShowVise(object sender, EventArgs e)
         {
-            new ViseForm { R = Render }.Show(MachineForm);
+            new ViseForm(Render, Module1.GLNewVise(Module1.hkz(*(long*)Module1.__imp_GL))).Show(MachineForm);
         }
 
         private unsafe void ShowMirrorClamp(object sender, EventArgs e)
@@ -237,7 +240,14 @@ namespace AlsaRel
         private unsafe void ShowMachineAndClamp(object sender, EventArgs e)
         {
             MachineAndClampSpecifier M = new MachineAndClampSpecifier(null, null);
-            M.CloseDelegate = AfterMachineSelection;
+            // The machine is the folder chosen; the clamp chosen joins the session as oriented.
+            M.CloseDelegate = clamp =>
+            {
+                if (clamp == null) { AfterMachineSelection(null); return; }
+                LastMachineSelected = Path.GetDirectoryName(clamp);
+                AfterClampSelection(clamp);
+                Module1.GLOrientClamp(Module1.hsw(*(long*)Module1.__imp_GL), M.ClampOrientationSelection.Text);
+            };
             M.Show(MachineForm);
         }
     }

@@ -1134,11 +1134,18 @@ EXPORT void CALL InitBlyBly(void *hwnd)
 
 EXPORT void CALL RegisterCbFunc(Callback f) { cb = f; }
 
+/* AlsaRel's GL module (issue 19): the hook through which a pick in the 3D view reaches the command
+ * callback that AlsaRel's tools register (hsp); it gets the pick's "<component id>;x;y;z". */
+typedef void (CALL *PickHook)(const char *pick);
+static PickHook pick_hook;
+EXPORT void CALL RegisterPickHook(PickHook f) { pick_hook = f; }
+
 EXPORT int CALL IsAssemblyModified(void) { return open_ && modified; }
 
 EXPORT void CALL ExecuteCommand(const char *c)
 {
     if (!c) return;
+    if (pick_hook && starts(c, "Engine:Pick=")) pick_hook(c + 12);   /* AlsaRel's GL module (issue 19) */
     if (starts(c, "Engine:Send=")) {
         char a[4096];
         const char *bar = strchr(c + 12, '|');

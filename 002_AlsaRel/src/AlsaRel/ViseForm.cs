@@ -9,7 +9,7 @@ namespace AlsaRel
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
-    public unsafe class ViseForm : TalteVio
+    public unsafe partial class ViseForm : TalteVio
     {
         private Label label1;
         private ComboBox viseOppoCombo;

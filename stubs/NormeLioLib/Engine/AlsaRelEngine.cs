@@ -31,13 +31,18 @@ public unsafe partial struct GLCube
     public int ClampedItem, FinishRough, Orientation, Terraces, Locked;
 }
 
-/// <summary>A stack or clamp component: its level and height.</summary>
+/// <summary>A stack or clamp component: first the piece it holds (the code reads a stack as its
+/// piece, GLCubeR*), then its clamp file, level, height (mm), extra step, screw size (M) and
+/// placement (its X, Y and Z axes, then its origin in mm).</summary>
 public unsafe partial struct GLCompoR
 {
+    public GLCube Cube;
     public StringBly* File;
     public int Level;
     public double Z;
     public fixed double Delta[3];
+    public int Size;
+    public fixed double M[12];
 }
 
 /// <summary>An engine string: the text and its length.</summary>
@@ -176,13 +181,14 @@ namespace NormeLioLib
         /// <summary>The clamps (stacks) of the session, in the order they were added.</summary>
         public static List<IntPtr> GLClamps => clamps;
 
-        /// <summary>The pieces of the clamp library: one a file of the library folder (hlt).</summary>
+        /// <summary>The pieces of the clamp library: one a file of the library folder (hlt), but its
+        /// list of favourites (favourites.txt).</summary>
         public static List<IntPtr> GLLibraryPieces()
         {
             var list = new List<IntPtr>();
             string dir = new string(hlf(hlt(0)));
             if (!Directory.Exists(dir)) return list;
-            foreach (string f in Directory.GetFiles(dir))
+            foreach (string f in Directory.GetFiles(dir).Where(f => !Path.GetFileName(f).Equals("favourites.txt", StringComparison.OrdinalIgnoreCase)))
             {
                 GLStackPieceBase* p = (GLStackPieceBase*)@new((ulong)sizeof(GLStackPieceBase));
                 *p = default;
@@ -241,17 +247,62 @@ namespace NormeLioLib
             return GL;
         }
 
-        /// <summary>Adds a clamp component to the session; it becomes the selected clamp.</summary>
+        /// <summary>Adds a clamp component to the session, holding the piece (its values) and placed
+        /// at the origin along the axes; it becomes the selected clamp.</summary>
         public static GLCompoR* GLAddClamp(string file)
         {
             GLCompoR* c = (GLCompoR*)@new((ulong)sizeof(GLCompoR));
             *c = default;
-            c->File = hok((StringBly*)@new((ulong)sizeof(StringBly)), file);
+            if (GL->Cube != null) c->Cube = *GL->Cube;
+            c->M[0] = c->M[4] = c->M[8] = 1;
+            ReadClamp(c, file);
+            Join(c);
+            GLLog("addclamp", file, GL->Clamps);
+            return c;
+        }
+
+        static void Join(GLCompoR* c)
+        {
             GL->SelectedClamp = c;
             GL->Clamps++;
             clamps.Add((IntPtr)c);
-            GLLog("addclamp", file, GL->Clamps);
-            return c;
+        }
+
+        /// <summary>A clamp's file, its screw size (the M&lt;n&gt; of its name) and its height (the
+        /// line H=&lt;mm&gt; of the file; 0 without one).</summary>
+        static void ReadClamp(GLCompoR* c, string file)
+        {
+            c->File = hok((StringBly*)@new((ulong)sizeof(StringBly)), file);
+            var m = System.Text.RegularExpressions.Regex.Match(Path.GetFileNameWithoutExtension(file), "M([0-9]+)");
+            c->Size = m.Success ? int.Parse(m.Groups[1].Value) : 0;
+            string h = File.Exists(file) ? File.ReadAllLines(file).FirstOrDefault(l => l.StartsWith("H=")) : null;
+            c->Z = h != null && double.TryParse(h.Substring(2), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double z) ? z : 0;
+        }
+
+        /// <summary>Puts another clamp file in a clamp's place (its placement and piece kept).</summary>
+        public static void GLReplaceClamp(GLCompoR* c, string file)
+        {
+            ReadClamp(c, file);
+            GLLog("replaceclamp", file, clamps.IndexOf((IntPtr)c) + 1);
+        }
+
+        /// <summary>Turns a clamp about Z to face X+, X-, Y+ or Y-.</summary>
+        public static void GLOrientClamp(GLCompoR* c, string orientation)
+        {
+            int turn = Array.IndexOf(new[] { "X+", "Y+", "X-", "Y-" }, orientation);
+            if (turn < 0) return;
+            double cos = Math.Round(Math.Cos(turn * Math.PI / 2)), sin = Math.Round(Math.Sin(turn * Math.PI / 2));
+            double[] axes = { cos, sin, 0, -sin, cos, 0, 0, 0, 1 };
+            for (int i = 0; i < 9; i++) c->M[i] = axes[i];
+            GLLog("orientclamp", orientation);
+        }
+
+        /// <summary>A clamp's placement, as GL2NX takes it: its axes and origin joined by '|'.</summary>
+        public static string GLPlacement(GLCompoR* c)
+        {
+            var v = new string[12];
+            for (int i = 0; i < 12; i++) v[i] = c->M[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return string.Join("|", v);
         }
 
         static void SetPosition(string text)
@@ -370,8 +421,25 @@ namespace NormeLioLib
             m->Offset = offset;
             GLLog("mirror", alongX ? "X" : "Y", offset);
         }
-        /// <summary>Keeps the mirrored clamp.</summary>
-        public static void ghq(MileLinGL.MirrorClampData* m) { m->Applied = 1; GLLog("mirrorapply", m->AlongX != 0 ? "X" : "Y", m->Offset); }
+        /// <summary>Keeps the mirrored clamp: a copy of the selected one, placed as its mirror image
+        /// across the plane X (or Y) = offset, joins the session (it faces the mirrored way, its Z
+        /// axis mirrored and the frame kept right-handed).</summary>
+        public static void ghq(MileLinGL.MirrorClampData* m)
+        {
+            m->Applied = 1;
+            GLCompoR* from = GL == null ? null : GL->SelectedClamp;
+            if (from != null)
+            {
+                GLCompoR* c = (GLCompoR*)@new((ulong)sizeof(GLCompoR));
+                *c = *from;
+                int k = m->AlongX != 0 ? 0 : 1;
+                for (int a = 0; a < 9; a += 3) c->M[a + k] = -c->M[a + k];
+                for (int i = 3; i < 6; i++) c->M[i] = -c->M[i];
+                c->M[9 + k] = 2 * m->Offset - c->M[9 + k];
+                Join(c);
+            }
+            GLLog("mirrorapply", m->AlongX != 0 ? "X" : "Y", m->Offset, GL == null ? 0 : GL->Clamps);
+        }
 
         /// <summary>Releases a machine of the clamping library.</summary>
         public static void gnv(MileLinCalbeno.MacchinaCalbeno* m, int flags) { m->Released = 1; GLLog("releasemachine"); }
@@ -381,7 +449,50 @@ namespace NormeLioLib
         public static void gug(GalriNo.selectionA* s) { s->Count = 0; }
 
         // Pillars of blended terraces, and the command callback of the 3D view.
-        public static void hsp(Delegate callback) { commandCallback = callback; GLLog("callback", callback == null ? "none" : callback.Method.Name); }
+        public static void hsp(Delegate callback)
+        {
+            commandCallback = callback;
+            callbackContext = System.Threading.SynchronizationContext.Current;
+            if (pickHook == null && callback != null)
+            {
+                pickHook = Picked;
+                RegisterPickHook(pickHook);
+            }
+            GLLog("callback", callback == null ? "none" : callback.Method.Name);
+        }
+
+        static System.Threading.SynchronizationContext callbackContext;
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void PickHook(sbyte* pick);
+        static PickHook pickHook;
+        [DllImport("NormeLioLib.dll", CallingConvention = CallingConvention.Cdecl)] static extern void RegisterPickHook(PickHook hook);
+
+        /// <summary>A pick in the 3D view ("&lt;component id&gt;;x;y;z", from engine.c) reaches the
+        /// callback registered last, on the thread that registered it: A the picked point "x;y;z",
+        /// B the stack nearest to it (null when the session has none).</summary>
+        static void Picked(sbyte* pick)
+        {
+            Delegate cb = commandCallback;
+            if (cb == null) return;
+            string[] w = new string(pick).Split(';');
+            double[] p = w.Skip(1).Take(3).Select(v => double.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 0).ToArray();
+            string point = string.Join(";", p.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            IntPtr stack = clamps.OrderBy(c => Distance((GLCompoR*)c, p)).FirstOrDefault();
+            System.Threading.SendOrPostCallback run = _ =>
+            {
+                IntPtr a = Marshal.StringToHGlobalAnsi(point);
+                cb.DynamicInvoke(System.Reflection.Pointer.Box((void*)a, typeof(sbyte*)), System.Reflection.Pointer.Box((void*)stack, typeof(void*)));
+                Marshal.FreeHGlobal(a);
+            };
+            GLLog("pick", point, clamps.IndexOf(stack) + 1);
+            if (callbackContext != null) callbackContext.Send(run, null); else run(null);
+        }
+
+        static double Distance(GLCompoR* c, double[] p)
+        {
+            double d = 0;
+            for (int i = 0; i < 3 && i < p.Length; i++) d += (c->M[9 + i] - p[i]) * (c->M[9 + i] - p[i]);
+            return d;
+        }
         public static void hlz(PillarData* p) { GLLog("pillar", p->Type, p->H); }
         public static void hus(PillarData* p) { GLLog("pillarclose"); }
         public static void hut(PillarData* p, bool up) { p->H += up ? 1 : -1; GLLog("pillarheight", p->H); }
@@ -472,19 +583,56 @@ namespace NormeLioLib
         // The tool library: a new material (a copy of the given one, or a blank one) and saving.
         public static MaterialPro* ilh(MaterialPro* from, int index)
         {
+            ReadLibrary();
             MaterialPro* m = (MaterialPro*)@new((ulong)sizeof(MaterialPro));
             if (from != null) *m = *from; else *m = default;
             materials.Add((IntPtr)m);
             GLLog("newmaterial", materials.Count);
             return m;
         }
-        public static IReadOnlyList<IntPtr> Materials => materials;
-        /// <summary>Saves the tool library: one line a material (name, density, group) in the file
-        /// named by NORMELIO_GL_TOOLLIB (ToolLibrary.txt in the temp folder).</summary>
-        public static void iln(ToolTable* library)
+        public static IReadOnlyList<IntPtr> Materials { get { ReadLibrary(); return materials; } }
+
+        static string ToolLibraryFile()
         {
             string f = Environment.GetEnvironmentVariable("NORMELIO_GL_TOOLLIB");
-            if (string.IsNullOrEmpty(f)) f = Path.Combine(Path.GetTempPath(), "ToolLibrary.txt");
+            return string.IsNullOrEmpty(f) ? Path.Combine(Path.GetTempPath(), "ToolLibrary.txt") : f;
+        }
+
+        static string libraryRead;
+
+        /// <summary>The materials start as the tool library file holds them (read once a file).</summary>
+        static void ReadLibrary()
+        {
+            string f = ToolLibraryFile();
+            if (f == libraryRead) return;
+            libraryRead = f;
+            materials.Clear();
+            if (!File.Exists(f)) return;
+            foreach (string[] w in File.ReadAllLines(f).Select(l => l.Split('\t')).Where(w => w.Length >= 3))
+            {
+                MaterialPro* m = (MaterialPro*)@new((ulong)sizeof(MaterialPro));
+                *m = default;
+                CopyText(m->Name, w[0]);
+                double.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out m->Density);
+                CopyText(m->Group, w[2]);
+                materials.Add((IntPtr)m);
+            }
+        }
+
+        static void CopyText(sbyte* to, string text)
+        {
+            byte[] b = System.Text.Encoding.ASCII.GetBytes(text);
+            int n = Math.Min(b.Length, 63);
+            for (int i = 0; i < n; i++) to[i] = (sbyte)b[i];
+            to[n] = 0;
+        }
+
+        /// <summary>Saves the tool library: one line a material (name, density, group) in the file
+        /// named by NORMELIO_GL_TOOLLIB (ToolLibrary.txt in the temp folder), which it starts from.</summary>
+        public static void iln(ToolTable* library)
+        {
+            ReadLibrary();
+            string f = ToolLibraryFile();
             var lines = new List<string>();
             foreach (IntPtr p in materials)
             {
@@ -496,6 +644,18 @@ namespace NormeLioLib
         }
 
         // Vises.
+        /// <summary>A vise on the piece (none without a piece).</summary>
+        public static GLVise* GLNewVise(GLCube* piece)
+        {
+            if (piece == null) return null;
+            GLVise* v = (GLVise*)@new((ulong)sizeof(GLVise));
+            *v = default;
+            v->Plane = -1;
+            GLLog("vise");
+            return v;
+        }
+        /// <summary>The planes a vise can close on: the opposite faces of the piece's box.</summary>
+        public static string[] GLVisePlanes(GLVise* v) => v == null ? new string[0] : new[] { "X- / X+", "Y- / Y+", "Z- / Z+" };
         public static void inq(GLVise* v) { if (v != null) v->Centered = 1; GLLog("vise center"); }
         public static void inr(GLVise* v, int plane) { if (v != null) v->Plane = plane; GLLog("vise plane", plane); }
         public static void ins(GLVise* v) { if (v != null) v->Edits++; GLLog("vise matings"); }
@@ -536,8 +696,36 @@ namespace NormeLioLib
         public static void OffsetVariabileTest() { GLLog("variableoffset"); }
         /// <summary>Makes the holes of the clamps in the piece (the NX side's seats).</summary>
         public static void CreateHolesNX2_Click() { GLLog("createholes", GL == null ? 0 : GL->Clamps); }
-        /// <summary>Writes the assembly of piece and clamps (PS_ files) for the CAD.</summary>
-        public static void CreatePsAssembbly(object R, bool withHoles) { GLLog("psassembly", withHoles); }
+        /// <summary>Makes the PS assembly of the session for the CAD: the piece, its stock (its six
+        /// offsets as attributes) and the clamps at their placements (with holes: each clamp's
+        /// screw size as its seat), written as PS_&lt;piece&gt;.bly beside the piece's file.</summary>
+        public static void CreatePsAssembbly(object R, bool withHoles)
+        {
+            GLCube* piece = GL == null ? null : GL->Cube;
+            string file = piece == null || piece->File == null ? null : new string(piece->File->s);
+            if (file == null) { GLLog("psassembly", withHoles); return; }
+            string name = Path.GetFileNameWithoutExtension(file);
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            var b = new List<string> { "BLY\t1", "PART\t1\t" + name, "ATTR\t1\tfile\t" + file, "PART\t2\tStock" };
+            for (int i = 0; i < 6; i++) b.Add("ATTR\t2\toffset" + i + "\t" + piece->Stock[i].ToString(ci));
+            b.Add("COMP\t1\t0\t0\tPS_" + name + "\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1");
+            b.Add("COMP\t2\t1\t1\t" + name + "\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1");
+            b.Add("COMP\t3\t1\t2\tStock\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1");
+            for (int k = 0; k < clamps.Count; k++)
+            {
+                GLCompoR* c = (GLCompoR*)clamps[k];
+                string clamp = new string(c->File->s);
+                double* m = c->M;
+                b.Add("PART\t" + (k + 3) + "\t" + Path.GetFileNameWithoutExtension(clamp));
+                b.Add("ATTR\t" + (k + 3) + "\tfile\t" + clamp);
+                if (withHoles) b.Add("ATTR\t" + (k + 3) + "\tseat\tM" + c->Size);
+                string placement = string.Join(" ", new[] { m[0], m[1], m[2], 0, m[3], m[4], m[5], 0, m[6], m[7], m[8], 0, m[9], m[10], m[11], 1 }.Select(v => v.ToString(ci)));
+                b.Add("COMP\t" + (k + 4) + "\t1\t" + (k + 3) + "\t" + Path.GetFileNameWithoutExtension(clamp) + "\t" + placement);
+            }
+            string ps = Path.Combine(Path.GetDirectoryName(file), "PS_" + name + ".bly");
+            File.WriteAllLines(ps, b);
+            GLLog("psassembly", withHoles, ps, clamps.Count);
+        }
     }
 }
 
