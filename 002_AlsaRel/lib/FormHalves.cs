@@ -253,11 +253,17 @@ namespace AlsaRel
 
         private unsafe void BlackList_Click(object sender, EventArgs e) { Module1.GLLog("blacklist", stackPR == null ? 0 : stackPR->Level); }
         private void TestB2_Click(object sender, EventArgs e) { Module1.CalcolaInterferenze(); }
-        /// <summary>Replaces the stack's clamp with the one chosen.</summary>
         private unsafe void replaceTable_Click(object sender, EventArgs e)
         {
-            if (stackPR == null) return;
-            Host.ClampSelection(Host.Render, f => { if (f != null) { Module1.GLReplaceClamp(stackPR, Module1.CheckIfCustom(f)); Module1.hle(*(long*)Module1.__imp_RC); } }, false);
+            if (stackPR != null) Host.ClampSelection(Host.Render, ReplaceStack, false);
+        }
+
+        /// <summary>The chosen clamp replaces the stack's (null when cancelled).</summary>
+        public unsafe void ReplaceStack(string ID)
+        {
+            if (ID == null) return;
+            Module1.GLReplaceClamp(stackPR, Module1.CheckIfCustom(ID));
+            Module1.hle(*(long*)Module1.__imp_RC);
         }
     }
 

@@ -166,6 +166,159 @@ namespace Tests.AlsaRel
             Assert.Contains(Log(), l => l.StartsWith("GL:mirror "));
         }
 
+        string Clamp(string name, string height)
+        {
+            string f = Path.Combine(dir, "lib", "Machine1", name + ".txt");
+            File.WriteAllText(f, "H=" + height + "\n");
+            return f;
+        }
+
+        [Fact]
+        public void StackMenuPieceSettingsShowTheStacksPiece()
+        {
+            Click("Start GL");
+            GLCube* c = Module1.hkz(*(long*)Module1.__imp_GL);
+            c->Dist[0] = 7.5;
+            c->Locked = 1;
+            P.AfterClampSelection(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"));
+            Click("Stack Menu");
+            P.StackMenuHost.cubeSettings_Click(null, null);
+            Assert.Equal(7.5.ToString(), P.PieceSettingsForm.Controls.Find("cur_distance", true)[0].Text);
+            Assert.True(((CheckBox)P.PieceSettingsForm.Controls.Find("LockDist", true)[0]).Checked);
+        }
+
+        [Fact]
+        public void APickReachesStackViewerAndThePillarPoint()
+        {
+            Click("Start GL");
+            P.AfterClampSelection(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"));
+            Click("Stack Viewer");
+            RenderC.ExecuteCommand("Engine:Pick=0;1;2;0");
+            Assert.Equal("ClampM12", Open<StackViewer>().Controls.Find("SWLabel1", true)[0].Text);
+            Click("Stack Menu");
+            Press((Button)P.StackMenuHost.Controls.Find("BlendPillar", true)[0]);
+            Form B = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "BlendedTerrace");
+            Press((Button)B.Controls.Find("PNTB", true)[0]);
+            RenderC.ExecuteCommand("Engine:Pick=0;10;0;5");
+            Assert.Contains("GL:pillarpoint 10;0;5", Log());
+        }
+
+        [Fact]
+        public void ExportNXWritesThePieceAndItsClamps()
+        {
+            Click("Start GL");
+            P.AfterClampSelection(Clamp("ClampM10", "30"));
+            P.AfterClampSelection(Clamp("ClampM16", "45"));
+            string nx = Path.Combine(dir, "export.txt");
+            P.ExportNXGL(nx, null, null, false);
+            string[] lines = File.ReadAllLines(nx);
+            Assert.Equal(Path.Combine(dir, "piece.bly"), lines[0]);
+            Assert.Equal(new[] { Clamp("ClampM10", "30") + ";1|0|0|0|1|0|0|0|1|0|0|0", Clamp("ClampM16", "45") + ";1|0|0|0|1|0|0|0|1|0|0|0" }, lines.Skip(lines.Length - 2));
+        }
+
+        [Fact]
+        public void ReplaceComponentReplacesTheStacksClamp()
+        {
+            Click("Start GL");
+            P.AfterClampSelection(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"));
+            Click("Stack Menu");
+            int n = Module1.GLClamps.Count;
+            P.StackMenuHost.ReplaceStack(Clamp("ClampM16", "45"));
+            Assert.Equal(n, Module1.GLClamps.Count);
+            Assert.Equal(Clamp("ClampM16", "45"), new string(Module1.hlf(((GLCompoR*)Module1.GLClamps.Last())->File)));
+        }
+
+        [Fact]
+        public void MachineAndClampsAddsTheChosenClampOnce()
+        {
+            Click("Start GL");
+            int n = Module1.GLClamps.Count;
+            Click("Machine and Clamps");
+            MachineAndClampSpecifier M = Open<MachineAndClampSpecifier>();
+            M.MachineFolderSelection.SelectedItem = "Machine1";
+            ((ComboBox)M.Controls.Find("existingClampsC", true)[0]).SelectedItem = "ClampM12.txt";
+            M.ClampOrientationSelection.SelectedItem = "Y+";
+            M.Close();
+            Assert.Equal(Path.Combine(dir, "lib", "Machine1"), P.LastMachineSelected);
+            Assert.Equal(n + 1, Module1.GLClamps.Count);
+            GLCompoR* c = (GLCompoR*)Module1.GLClamps.Last();
+            Assert.Equal(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"), new string(Module1.hlf(c->File)));
+            Assert.Equal((0.0, 1.0), (c->M[0], c->M[1]));
+        }
+
+        [Fact]
+        public void VerifyClampsShowsEachClampsSizeAndHeight()
+        {
+            Click("Start GL");
+            P.AfterClampSelection(Clamp("ClampM10", "30"));
+            P.AfterClampSelection(Clamp("ClampM16", "45"));
+            Click("Verify Clamps");
+            var grid = (DataGridView)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "VerificaStaffaggi").Controls.Find("dataGridView1", true)[0];
+            Assert.Equal(new object[] { "M10", 30.0, "M16", 45.0 }, grid.Rows.Cast<DataGridViewRow>().Skip(grid.Rows.Count - 2).SelectMany(r => new[] { r.Cells[2].Value, r.Cells[3].Value }).ToArray());
+        }
+
+        [Fact]
+        public void ViseOpensOnAViseWithItsPlanes()
+        {
+            Click("Start GL");
+            Click("Vise");
+            var planes = (ComboBox)Open<ViseForm>().Controls.Find("viseOppoCombo", true)[0];
+            Assert.Equal(3, planes.Items.Count);
+            planes.SelectedIndex = 1;
+            Assert.Contains("GL:vise plane 1", Log());
+        }
+
+        [Fact]
+        public void ToolLibraryStartsFromItsSavedFile()
+        {
+            string lib = Path.Combine(dir, "tools.txt");
+            File.WriteAllLines(lib, new[] { "Steel\t7.8\tMetals" });
+            Environment.SetEnvironmentVariable("NORMELIO_GL_TOOLLIB", lib);
+            try
+            {
+                Click("Tool Library");
+                ToolLibrary T = Open<ToolLibrary>();
+                var tabs = (TabControl)T.Controls.Find("tabControl1", true)[0];
+                var grid = tabs.TabPages[2].Controls.OfType<DataGridView>().Single();
+                Assert.Equal("Steel", grid.Rows[0].Cells["MatNameCMat"].Value);
+            }
+            finally { Environment.SetEnvironmentVariable("NORMELIO_GL_TOOLLIB", null); }
+        }
+
+        [Fact]
+        public void OrderPiecesLeavesOutTheFavourites()
+        {
+            File.WriteAllText(Path.Combine(dir, "lib", "favourites.txt"), "ClampM12\n");
+            Click("Order Pieces");
+            Assert.Equal(new[] { "File;RiserA" }, P.SecondaryConfigForm.FilePanel.Controls.Cast<Control>().Select(c => c.Name).ToArray());
+        }
+
+        [Fact]
+        public void MirrorClampAddsTheMirroredClamp()
+        {
+            Click("Start GL");
+            P.AfterClampSelection(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"));
+            int n = Module1.GLClamps.Count;
+            Click("Mirror Clamp");
+            MirrorClampForm M = Open<MirrorClampForm>();
+            ((TextBox)M.Controls.Find("textBoxOffset", true)[0]).Text = "12.5";
+            M.Close();
+            Assert.Equal(n + 1, Module1.GLClamps.Count);
+            Assert.Equal(25.0, ((GLCompoR*)Module1.GLClamps.Last())->M[9]);
+        }
+
+        [Fact]
+        public void PackPSWritesThePSAssembly()
+        {
+            Click("Start GL");
+            P.AfterClampSelection(Path.Combine(dir, "lib", "Machine1", "ClampM12.txt"));
+            Click("Pack PS");
+            Press((Button)Open<PackPSForm>().Controls.Find("RunB", true)[0]);
+            string[] ps = File.ReadAllLines(Path.Combine(dir, "PS_piece.bly"));
+            Assert.Contains("COMP\t2\t1\t1\tpiece\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1", ps);
+            Assert.Contains("COMP\t4\t1\t3\tClampM12\t1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1", ps);
+        }
+
         [Fact]
         public void HoleSpecifierListsTheHolesItCreates()
         {

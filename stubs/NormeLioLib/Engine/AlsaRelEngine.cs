@@ -452,7 +452,6 @@ namespace NormeLioLib
         public static void hsp(Delegate callback)
         {
             commandCallback = callback;
-            callbackContext = System.Threading.SynchronizationContext.Current;
             if (pickHook == null && callback != null)
             {
                 pickHook = Picked;
@@ -461,13 +460,14 @@ namespace NormeLioLib
             GLLog("callback", callback == null ? "none" : callback.Method.Name);
         }
 
-        static System.Threading.SynchronizationContext callbackContext;
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void PickHook(sbyte* pick);
         static PickHook pickHook;
+        /// <summary>The form of the callbacks hsp takes (A text, B an object of the engine).</summary>
+        delegate bool CommandCallback(sbyte* A, void* B);
         [DllImport("NormeLioLib.dll", CallingConvention = CallingConvention.Cdecl)] static extern void RegisterPickHook(PickHook hook);
 
         /// <summary>A pick in the 3D view ("&lt;component id&gt;;x;y;z", from engine.c) reaches the
-        /// callback registered last, on the thread that registered it: A the picked point "x;y;z",
+        /// callback registered last, on the thread of the window it belongs to: A the picked point "x;y;z",
         /// B the stack nearest to it (null when the session has none).</summary>
         static void Picked(sbyte* pick)
         {
@@ -477,14 +477,14 @@ namespace NormeLioLib
             double[] p = w.Skip(1).Take(3).Select(v => double.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 0).ToArray();
             string point = string.Join(";", p.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture)));
             IntPtr stack = clamps.OrderBy(c => Distance((GLCompoR*)c, p)).FirstOrDefault();
-            System.Threading.SendOrPostCallback run = _ =>
+            Action run = () =>
             {
                 IntPtr a = Marshal.StringToHGlobalAnsi(point);
-                cb.DynamicInvoke(System.Reflection.Pointer.Box((void*)a, typeof(sbyte*)), System.Reflection.Pointer.Box((void*)stack, typeof(void*)));
+                ((CommandCallback)Delegate.CreateDelegate(typeof(CommandCallback), cb.Target, cb.Method))((sbyte*)a, (void*)stack);
                 Marshal.FreeHGlobal(a);
             };
             GLLog("pick", point, clamps.IndexOf(stack) + 1);
-            if (callbackContext != null) callbackContext.Send(run, null); else run(null);
+            if (cb.Target is System.ComponentModel.ISynchronizeInvoke window && window.InvokeRequired) window.Invoke(run, null); else run();
         }
 
         static double Distance(GLCompoR* c, double[] p)
