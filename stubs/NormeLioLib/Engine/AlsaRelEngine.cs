@@ -467,12 +467,13 @@ namespace NormeLioLib
         [DllImport("NormeLioLib.dll", CallingConvention = CallingConvention.Cdecl)] static extern void RegisterPickHook(PickHook hook);
 
         /// <summary>A pick in the 3D view ("&lt;component id&gt;;x;y;z", from engine.c) reaches the
-        /// callback registered last, on the thread of the window it belongs to: A the picked point "x;y;z",
+        /// callback registered last (unless its window is gone), on that window's thread: A the picked point "x;y;z",
         /// B the stack nearest to it (null when the session has none).</summary>
         static void Picked(sbyte* pick)
         {
             Delegate cb = commandCallback;
-            if (cb == null) return;
+            var window = cb?.Target as System.Windows.Forms.Control;
+            if (cb == null || (window != null && window.IsDisposed)) return;
             string[] w = new string(pick).Split(';');
             double[] p = w.Skip(1).Take(3).Select(v => double.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 0).ToArray();
             string point = string.Join(";", p.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture)));
@@ -484,7 +485,7 @@ namespace NormeLioLib
                 Marshal.FreeHGlobal(a);
             };
             GLLog("pick", point, clamps.IndexOf(stack) + 1);
-            if (cb.Target is System.ComponentModel.ISynchronizeInvoke window && window.InvokeRequired) window.Invoke(run, null); else run();
+            if (window != null && window.InvokeRequired) window.Invoke(run); else run();
         }
 
         static double Distance(GLCompoR* c, double[] p)
