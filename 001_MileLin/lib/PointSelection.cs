@@ -92,13 +92,15 @@ namespace MileLin
             for (int i = 0; i < snaps.Length; i++)
             {
                 snaps[i].Name = snapNames[i];
-                snaps[i].Text = snapNames[i];
+                snaps[i].Text = new[] { "End", "Ctrl", "Arc", "Curve", "Face", "Mid" }[i];
                 snaps[i].SetBounds(8 + (i % 3) * 106, top + 88 + (i / 3) * 24, 104, 22);
+                snaps[i].AutoSize = true;   // a derived designer's scaling would shrink it below its text
                 snaps[i].CheckedChanged += snapCheck_CheckedChanged;
                 Controls.Add(snaps[i]);
             }
             SelUnselAll.Text = "All";
             SelUnselAll.SetBounds(8, top + 140, 100, 22);
+            SelUnselAll.AutoSize = true;
             SelUnselAll.CheckedChanged += (s, e) =>
             {
                 if (skipcheck) return;
@@ -115,6 +117,7 @@ namespace MileLin
                 b[i].Text = bn[i];
                 b[i].Name = bn[i] + "B";
                 b[i].SetBounds(8 + i * 106, top + 182, 100, 28);
+                b[i].AutoSize = true;
                 Controls.Add(b[i]);
             }
             OkB.Click += OkB_Click;

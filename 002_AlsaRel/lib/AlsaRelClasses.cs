@@ -258,7 +258,9 @@ namespace AlsaRel
         public FinishSets(BindingList<SetFinitura> sets, RenderC R_) : base(R_)
         {
             Text = "Finish Sets";
-            DataGridView g = new DataGridView { Dock = DockStyle.Fill, DataSource = sets };
+            // Sets come from Finitura's add button; a new-row line would make Mono's grid throw when
+            // the first set joins the empty list.
+            DataGridView g = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, DataSource = sets };
             Controls.Add(g);
             Controls.SetChildIndex(g, 0);
         }

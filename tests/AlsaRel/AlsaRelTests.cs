@@ -144,8 +144,11 @@ namespace Tests.AlsaRel
             // (40 - 0) min over the whole surface, two pieces; erosion (90 - 0).
             Assert.Equal(40.0 / 60 * 2, W.ElabTimeDaFresa, 6);
             Assert.Equal(90.0 / 60 * 2, W.ElabTimeDaErosione, 6);
+            Press((Button)C("showSetListB"));
+            DataGridView list = Open<FinishSets>().Controls.OfType<DataGridView>().Single();
             Press((Button)C("addSetB"));
             SetFinitura set = W.SetFinituraL.Single();
+            Assert.Equal("VDI 36", list.Rows[0].Cells["End"].Value);
             Assert.Equal(("P-100", "VDI 12", "VDI 36"), (set.Name, set.Start, set.End));
             Assert.Contains(Log(), l => l.StartsWith("GL:finishset P-100;VDI 12;VDI 36;2"));
         }
