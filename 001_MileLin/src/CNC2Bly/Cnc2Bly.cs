@@ -141,6 +141,7 @@ namespace CNC2Bly
                 _charCount += streamReader.CurrentEncoding.GetByteCount((line + Environment.NewLine).ToArray());
                 // A trailing "~" continues the block on the next line: "L X+10 ~" followed by
                 // "Y+5" becomes "L X+10 Y+5".
+                RemoveComments(ref line);
                 while (line.EndsWith("~"))//NEXT LINE
                 {
                     string nextLine = streamReader.ReadLine();
@@ -181,6 +182,7 @@ namespace CNC2Bly
                         // Reading resumes right after the calling line.
                         if (line.StartsWith("LBL"))//fine sottoprogramma
                         {
+                            if (!listLabels.Any()) continue;
                             bool isCall = listLabels.Last().IsCall;
                             streamReader.BaseStream.Position = listLabels.Last().Position;
                             _charCount = listLabels.Last().Position;
@@ -213,6 +215,8 @@ namespace CNC2Bly
                             {
                                 // Keeps the text from the last "LBL", so "CALLLBL5" stores "LBL5".
                                 string word = line.Remove(0, line.LastIndexOf("LBL", StringComparison.CurrentCultureIgnoreCase));
+                                int rep = word.LastIndexOf("REP");
+                                if (rep >= 3 && word.Substring(rep + 3).All(c => char.IsDigit(c) || c == '/')) word = word.Remove(rep);
                                 // _charCount is now the offset just past this line, including any
                                 // joined continuation lines. That is where a return resumes.
                                 listLabels.Add(new Labels() { Label = word, Position = _charCount, IsCall = line.StartsWith("CALLLBL") });
@@ -251,7 +255,7 @@ namespace CNC2Bly
                                     // "FQ3" looks up the variable named "Q3". An undefined one
                                     // throws and reaches the message box.
                                     double varName = Str2Double(speed.Substring(1));
-                                    Variable var = variables.Find(x => x.Name.Equals($"Q{varName}"));
+                                    Variable var = variables.FindLast(x => x.Name.Equals($"Q{varName}"));
                                     if (var == null) throw new Exception(string.Format("Unable to find var. {0}", varName));
                                     f = var.Value;
                                 }
