@@ -7,9 +7,9 @@ namespace CNC2Bly
     {
         public static double Str2Double(string s)
         {
-            // The group separator becomes the decimal one, so "10.5" parses where "." groups
-            // digits.
-            s = s.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+            // The group separator and the program's "." both become the decimal one, so "10.5"
+            // parses whatever the culture's separators are.
+            s = s.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             return double.Parse(s);
         }
     }
