@@ -43,8 +43,9 @@ namespace GARTERIA.classes.language
         {
             try
             {
-                // English is the source text of the forms, so there is nothing to translate.
-                if ((Language == null) || (Language == "enText")) { return; }
+                // English is the source text of the forms, so there is nothing to translate while
+                // the form still shows English.
+                if ((Language == null) || (Language == "enText" && this.currentLanguage == "enText")) { return; }
 
                 List<Control> AllControls = new List<Control>();
 
@@ -270,7 +271,8 @@ namespace GARTERIA.classes.language
 
         /// <summary>
         /// This first looks for an exact English match in the target language. Failing that, it
-        /// maps text shown in the current language back to English. Failing both, it returns the
+        /// maps text shown in the current language to the target language, or back to English when
+        /// the target entry is blank. Failing both, it returns the
         /// input unchanged. With a row "Open"/"Apri", "Open" becomes "Apri" in the Italian column,
         /// and "Apri" shown in Italian with a blank target entry becomes "Open".
         /// </summary>
@@ -291,7 +293,7 @@ namespace GARTERIA.classes.language
                 //Check in enText or in CurrentLanguage with textToTranslate
                 query1 = refTable.AsEnumerable()
                                    .Where(r => r.Field<string>(this.currentLanguage) == textToTranslate || r.Field<string>("enText") == textToTranslate)
-                                   .Select(r => r.Field<string>("enText"));
+                                   .Select(r => string.IsNullOrWhiteSpace(r.Field<string>(this.setToLanguage)) ? r.Field<string>("enText") : r.Field<string>(this.setToLanguage));
 
                 if (query1.Count() > 0 && query1.First() != null && query1.First().Trim() != "")
                 {
