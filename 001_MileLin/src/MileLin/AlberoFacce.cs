@@ -25,8 +25,8 @@ namespace MileLin
         }
 
         /// <summary>
-        /// While true, BeforeCheck cancels every check change and AfterCheck returns at once. It is
-        /// raised around Checked changes made in code.
+        /// While true, BeforeCheck lets check changes through (suppressed nodes are still refused)
+        /// and AfterCheck returns at once. It is raised around Checked changes made in code.
         /// </summary>
         bool skipAfterC = false;
         private System.ComponentModel.IContainer components;
@@ -60,9 +60,8 @@ namespace MileLin
         }
         private void treeViewAE_BeforeCheck(object sender, TreeViewCancelEventArgs e)
         {
-            if(skipAfterC)
+            if(skipAfterC && !(e.Node.Tag is NodoBCKW && ((NodoBCKW)e.Node.Tag).suppress))
             {
-                e.Cancel = true;
                 return;
             }
             if (e.Node.Tag==null)           
@@ -325,9 +324,10 @@ namespace MileLin
             public void FillTree(TreeNode T)
             {
                 TN = T;
-                // Suppressed nodes start unchecked, and both BeforeCheck and BeforeExpand refuse
-                // them.
-                T.Checked = !suppress;
+                // A new node starts checked unless suppressed; a node already filled keeps the
+                // state the user gave it. Both BeforeCheck and BeforeExpand refuse suppressed nodes.
+                if (T.Tag == null)
+                    T.Checked = !suppress;
                 T.Tag = this;
                 T.Name = NameBCKW;
                 // R below 0, the default -1, means no colour, and G and B are read only when R is
