@@ -59,6 +59,7 @@ namespace MileLin
         private Button AlignZM;
         private Point PP;
         private Int32 index;
+        private object editedBox;
         public Fly2(RenderC R_)
         {
             R = R_;
@@ -234,7 +235,7 @@ namespace MileLin
             {
                 // In move modes, only the delta box sends a move. Any other box sends the snap
                 // step.
-                if (XC.Focused)
+                if (editedBox == XC)
                 {
                     GoDelta();
                 }
@@ -248,6 +249,7 @@ namespace MileLin
         {
             if (e.KeyChar == '\r')
             {
+                editedBox = sender;
                 AfterTextChanged();
             }
         }
@@ -257,6 +259,7 @@ namespace MileLin
         /// </summary>
         private void XC_Leave(object sender, EventArgs e)
         {
+            editedBox = sender;
             AfterTextChanged();
         }
 
