@@ -190,7 +190,7 @@ namespace MileLin
             if (strArray[9].Contains("="))
                 DeactivateString = strArray[9].Trim();
             else
-                ActivateString.Replace(strArray[9].Trim() + "=", strArray[9].Trim() + "=L");
+                ActivateString = ActivateString.Replace(strArray[9].Trim() + "=", strArray[9].Trim() + "=L");
         }
 
         private void CancelB_Click(object sender, EventArgs e)
