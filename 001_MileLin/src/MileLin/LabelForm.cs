@@ -62,6 +62,7 @@ namespace MileLin
             // Runs with skip cleared, so the handler loads the stored current style into the
             // controls.
             comboBoxTextSettinigs.SelectedIndex = bnd.currentDataIndex;
+            comboBoxTextSettinigs_SelectedIndexChanged(comboBoxTextSettinigs, EventArgs.Empty);
             preApplyF = new preApplyD(preApply);
         }
 
@@ -157,6 +158,7 @@ namespace MileLin
         private void removeNoteSettingsB_Click(object sender, EventArgs e)
         {
             // "Default" must stay in the list.
+            if (bnd.currentData == null) return;
             if (bnd.currentData.SettingsName == "Default") { MessageGarteria.Show("Default Settings canot be removed", "Warning"); return; }
             bnd.BlyNoteSettingL.Remove(bnd.currentData);
             // With no current style, font changes are no longer stored, and colour and template
