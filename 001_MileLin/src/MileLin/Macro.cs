@@ -46,8 +46,8 @@ namespace MileLin
             // unlike the other writers, which catch all.
             try
             {
-                string path_d = new System.Diagnostics.StackTrace(true).GetFrame(0).GetFileName();
-                int line = new System.Diagnostics.StackTrace(true).GetFrame(0).GetFileLineNumber();
+                string path_d = new System.Diagnostics.StackTrace(true).GetFrame(1).GetFileName();
+                int line = new System.Diagnostics.StackTrace(true).GetFrame(1).GetFileLineNumber();
 
                 File.AppendAllText(LOG_FILE, path_d + "\t" + line + Environment.NewLine);
             }
