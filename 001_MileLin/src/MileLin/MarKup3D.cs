@@ -339,9 +339,9 @@ namespace MileLin
         {
 
 
-            // Without a bound CR the name is written with length 0 and read back as "", even when
-            // CName is set. ReadData never sets CR.
-            if (CR==null)
+            // A null or empty name is written with length 0 and read back as "". ReadData never
+            // sets CR.
+            if (String.IsNullOrEmpty(CName))
             {
                 bGarteria.Write((ushort)0);
             }
@@ -631,7 +631,7 @@ namespace MileLin
             // flag from CRNameA. Parts not named become hidden for this sphere.
             foreach (SphereMarkupCR scr in sphereCRL)
             {
-                scr.isVisible = CRNameA.Contains(scr.CR.Part.partName);
+                scr.isVisible = CRNameA != null && CRNameA.Contains(scr.CR.Part.partName);
             }
         }
 
