@@ -185,10 +185,10 @@ namespace MileLin
 			if (closing) return;
 			// Setting Checked on child nodes raises AfterCheck again, so a change cascades down to
 			// the component leaves.
-			if (e.Node == treeViewMarKup3D.Nodes[0])
+			if (e.Node.Parent == null)
 				foreach (TreeNode node in e.Node.Nodes)
 					node.Checked = e.Node.Checked;
-			else if (e.Node.Parent == treeViewMarKup3D.Nodes[0])
+			else if (e.Node.Parent.Parent == null)
 				foreach (TreeNode node in e.Node.Nodes)
 					node.Checked = e.Node.Checked;
 			else
@@ -221,6 +221,7 @@ namespace MileLin
 
 		private void toolStripMenuItemSphereColor_Click(object sender, EventArgs e)
 		{
+			if (CurrentSphere == null) return;
 			ColorDialog cd = new ColorDialog();
 			cd.CustomColors = (int[])Properties.Settings.Default["CustomColors"];
 			cd.Color = CurrentSphere.colore;
