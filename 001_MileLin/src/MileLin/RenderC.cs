@@ -431,6 +431,8 @@ namespace MileLin {
                         ActiveTable = TB;
                 }
             }
+            foreach (var tr in ToRemove)
+                P.Tavole.Remove(tr);
             BTC.CompilaTavole(P);
         }
 
