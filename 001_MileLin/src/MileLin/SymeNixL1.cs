@@ -1139,6 +1139,7 @@ namespace MileLin
                     {
                         Thread th = new Thread(() => { DelFile(args[0]); });
                         th.SetApartmentState(ApartmentState.STA);
+                        th.IsBackground = true;
                         th.Start();
                     }
                 }
