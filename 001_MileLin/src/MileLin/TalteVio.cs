@@ -180,7 +180,7 @@ namespace MileLin
                 // Places the form at the top-left of the working area on the screen holding R.F.
                 Location = Screen.FromHandle(R.F.Handle).WorkingArea.Location;
             }
-            if (R != null)
+            if (R != null && RenderC.Setts != null)
             {
                 R.LU.TraduciTesti(this, RenderC.Setts.Language, null);
             }
