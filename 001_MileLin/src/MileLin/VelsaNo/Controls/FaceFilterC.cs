@@ -296,8 +296,11 @@ namespace MileLin.VelsaNo.Controls
             }
 
 
-            importB.ADVF.ADVFFL.Add(curF);
-            importB.AddNewSet(curF);
+            if (!importB.ADVF.ADVFFL.Contains(curF))
+            {
+                importB.ADVF.ADVFFL.Add(curF);
+                importB.AddNewSet(curF);
+            }
             // The whole collection of sets is serialized into the settings and saved.
             RenderC.Setts.ADVFilters = Utility2.Serialize(importB.ADVF);
             Settaggi.SaveSettings(R);
@@ -339,8 +342,7 @@ namespace MileLin.VelsaNo.Controls
         private void clearB_Click(object sender, EventArgs e)
         {
             flowLayoutPanelFilterRules.Controls.Clear();
-            curF.ADVFFL.Clear();
-            curF.Name = null;
+            curF = new ADVFaceSelFilterData();
             UpdateSelection();
         }
 
