@@ -90,6 +90,11 @@ namespace MileLin.VelsaNo.Controls
             {
                 sb.SplitMenuStrip.Items.Add(tsi.Text);
             }
+            if (this.index >= 0 && this.index < sb.SplitMenuStrip.Items.Count)
+            {
+                sb.index = this.index;
+            }
+            sb.currentText = this.currentText;
         }
 
         public SplitButton CloneSB()
@@ -103,6 +108,8 @@ namespace MileLin.VelsaNo.Controls
         {
             letters.Clear();
             SplitMenuStrip.Items.Clear();
+            index_ = -1;
+            currentText = null;
         }
 
         public void AddItem(string c, string item)
