@@ -77,6 +77,7 @@ namespace MileLin.VelsaNo.Extra
 			bomBlySett.currentBOM.Compile(R, selectedOnly, false);
 			bomBlySett.currentBOM.CRL.Sort(SortByPart);
 			map.Clear();
+			dpbOTotL.Clear();
 			foreach (ParteBly PB in R.Assy.PLL)
 			{
 				DatiParteBOM dpb = new DatiParteBOM(PB, ref bomBlySett.currentBOM.CRL);
