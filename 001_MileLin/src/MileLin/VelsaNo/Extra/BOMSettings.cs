@@ -106,7 +106,8 @@ namespace MileLin.VelsaNo.Extra
                                 // filter.
                                 if (dpb.datavalue(k).ToLower().Contains(part))
                                 {
-                                    editedData.Add(dpb);
+                                    if (!editedData.Contains(dpb))
+                                        editedData.Add(dpb);
                                     break;
                                 }
                             }
