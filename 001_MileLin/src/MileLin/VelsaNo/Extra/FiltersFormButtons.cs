@@ -276,7 +276,8 @@ public FiltersFormButtons() {
         }
 
         private void HideAllB_Click(object sender, EventArgs e) {
-            R.Assy.RootCompo.isVisible = false;
+            if (R.Assy != null)
+                R.Assy.RootCompo.isVisible = false;
         }
 
         private void SaveB_Click(object sender, EventArgs e) {
