@@ -33,7 +33,8 @@ namespace MileLin.VelsaNo.Input
             SaveFileDialog SFD = new SaveFileDialog();
             SFD.CheckFileExists = false;
             SFD.CheckPathExists = true;
-            SFD.InitialDirectory = Path.GetDirectoryName(fileNameTextBox.Text);
+            if (fileNameTextBox.Text.Trim().Length > 0)
+                SFD.InitialDirectory = Path.GetDirectoryName(fileNameTextBox.Text);
             SFD.OverwritePrompt = true;
             SFD.Filter = "Step File|*.stp";
             SFD.DefaultExt = "stp";
