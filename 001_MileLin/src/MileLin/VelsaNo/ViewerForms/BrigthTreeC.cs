@@ -213,7 +213,7 @@ namespace MileLin.VelsaNo.ViewerForms
             for (int i=0; i < Rows.Count;i++)
             {
                  if (Rows[i].BDO.Contains(O))
-                    return (int)Rows[i].C0.value;
+                    return i;
             }
             return -1;
         }
