@@ -140,7 +140,7 @@ namespace StepLib
                 for (int i = 0; i < punti.Count; i++)
                     GM.TransformPoint(punti[i], Mat, punti[i]);
             }
-            else
+            else if (punto != null)
                 GM.TransformPoint(punto, Mat, punto);
             if (Direction1 != null)
             {
@@ -335,6 +335,9 @@ namespace StepLib
 
             EO.ExtraDataE = ExtraDataE;
             EO.ExtraDataE2 = ExtraDataE2;
+            EO.VectorL = VectorL;
+            EO.SI = SI;
+            EO.Layer = Layer;
             EO.grado = grado;
             EO.rationalE = rationalE;
             EO.TipoE = TipoE;
