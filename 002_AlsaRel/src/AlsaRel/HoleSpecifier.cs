@@ -130,6 +130,7 @@ namespace AlsaRel
             nativeSpecifier = NativeSpecifier;
             if (nativeSpecifier != null)
             {
+                NativeSpecifier = null;
                 Module1.iel(nativeSpecifier);
             }
             // Keeps this control reachable until the native call above returns, so finalization
