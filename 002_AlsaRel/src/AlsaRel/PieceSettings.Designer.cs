@@ -385,7 +385,12 @@ namespace AlsaRel
         public void SelectSize(int Size)
         {
             bool Enbl = true;
-            if (Size == 6)
+            if (Size == 5)
+            {
+                if (M5.Enabled == Enbl)
+                    M5.Checked = Enbl;
+            }
+            else if (Size == 6)
             {
                 if (M6.Enabled == Enbl)
                     M6.Checked = Enbl;
