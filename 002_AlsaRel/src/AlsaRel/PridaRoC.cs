@@ -489,12 +489,12 @@ namespace AlsaRel
 		}
 
 		/// <summary>
-		/// Created once and never reset here. This dereferences the GL pointer without checking it
-		/// for zero first.
+		/// Created once and never reset here. Nothing happens while no GL context or current item
+		/// exists.
 		/// </summary>
 		public unsafe void cubeSettingsGL_Click(object sender, EventArgs e)
 		{
-			if (PieceSettingsForm == null)
+			if (PieceSettingsForm == null && *(long*)Module1.__imp_GL != 0L && Module1.hkz(*(long*)Module1.__imp_GL) != null)
 			{
 				PieceSettingsForm = new PieceSettings(this, Module1.hxd(Module1.hmj(Module1.hkz(*(long*)Module1.__imp_GL))));
 				PieceSettingsForm.Show(MachineForm);
