@@ -34,6 +34,20 @@ public class Program
     }
 
     /// <summary>
+    /// Appends to c:\temp\logbbb.txt; where that folder is missing the text is dropped.
+    /// </summary>
+    private static void AppendLog(string text)
+    {
+        try
+        {
+            System.IO.File.AppendAllText(@"c:\temp\logbbb.txt", text);
+        }
+        catch (System.IO.IOException)
+        {
+        }
+    }
+
+    /// <summary>
     /// Clears the log first, so the environment dump and all later entries belong to this run only.
     /// </summary>
     public static void DoIt()
@@ -43,13 +57,13 @@ public class Program
         {
             MileLin.Macro.g_f_f(de.Key + "=" + de.Value);
         }
-        System.IO.File.AppendAllText(@"c:\temp\logbbb.txt", MileLin.Macro.LOG_FILE);
+        AppendLog(MileLin.Macro.LOG_FILE);
         theSession = NXOpen.Session.GetSession();
         theUfSession = NXOpen.UF.UFSession.GetUFSession();
         isDisposeCalled = false;
         
         int errorCode = UF_initialize();
-        System.IO.File.AppendAllText(@"c:\temp\logbbb.txt", "\r\nerr=" + errorCode + "  " + (theSession == null) + "  " + (theUfSession == null));
+        AppendLog("\r\nerr=" + errorCode + "  " + (theSession == null) + "  " + (theUfSession == null));
         // The error dialog is shown only on one named machine; everywhere else a failed
         // initialization is just logged.
         if (errorCode != 0 && System.Environment.GetEnvironmentVariable("COMPUTERNAME") == "MELNOTOR8")
@@ -83,7 +97,7 @@ public class Program
         }
         System.Environment.SetEnvironmentVariable("PATH", ggg + ";" + (System.Environment.GetEnvironmentVariable("PATH")));
 
-        System.IO.File.AppendAllText(@"c:\temp\logbbb.txt", "Needed=" + Needed() + "  " + System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath).ToUpper());
+        AppendLog("Needed=" + Needed() + "  " + System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath).ToUpper());
 
 
         if (Needed())
@@ -105,7 +119,7 @@ public class Program
     public static int
     Main(string[] args)
     {
-        System.IO.File.AppendAllText(@"c:\temp\logbbb.txt", "Needed2=" + Needed());
+        AppendLog("Needed2=" + Needed());
 
         if (Needed())
         {
