@@ -150,7 +150,7 @@ namespace CatiaLib
                 {
                     Document _doc = null;
                     bool isInside = false;
-                    for (int i = 1; i <= Catia.Documents.Count; i++)
+                    for (int i = Catia.Documents.Count; i >= 1; i--)
                     {
                         _doc = Catia.Documents.Item(i);
                         isInside = false;
@@ -651,9 +651,8 @@ _settingControllers.Item("CATSysDisconnectionSettingCtrl");
 
             foreach (string file in filesToConvert)
             {
-                // Replace is case-sensitive and changes every ".stp" in the name, so only
-                // lowercase extensions are renamed.
-                string fileCat = file.Replace(".stp", ".CATPart");
+                // Only the extension is changed, whatever its case.
+                string fileCat = Path.ChangeExtension(file, ".CATPart");
                 string newPath = Path.Combine(inputdir, fileCat);
                 string source = Path.Combine(inputdir, file);
                 if (File.Exists(newPath))
