@@ -329,9 +329,9 @@ namespace CimatronLib
                             {
                                 if (f != null)
                                 {
-                                    // "Modeler" and "Assembly" are stripped wherever they occur in
+                                    // "Modeler" and "Assembly" are stripped at the start or end of
                                     // the entry string, leaving the path.
-                                    fileName = f.ToString().Replace("Modeler", "").Replace("Assembly", "");
+                                    fileName = stripTypeWord(f.ToString());
                                     if (!string.IsNullOrEmpty(fileName))
                                     {
                                         cimDocument = this.mPdm.GetDocumentByPath(fileName);
@@ -346,6 +346,16 @@ namespace CimatronLib
             #endregion
         }
 
+
+        private static string stripTypeWord(string s)
+        {
+            foreach (string w in new[] { "Modeler", "Assembly" })
+            {
+                if (s.StartsWith(w, StringComparison.Ordinal)) s = s.Substring(w.Length);
+                if (s.EndsWith(w, StringComparison.Ordinal)) s = s.Substring(0, s.Length - w.Length);
+            }
+            return s;
+        }
 
         public void extractAttribute(string inputFilePath, string outPutPath)
         {
