@@ -548,7 +548,11 @@ using MileLin;
                 // left empty.
                 if (test.StartsWith("MELNOTOR_#_SAVEFILE_V4"))
                 {
-                    LeggiMELNOTOR3(InputFile,test,false);
+                    if (!LeggiMELNOTOR3(InputFile,test,false))
+                    {
+                        reading = false;
+                        return false;
+                    }
                 }
             }
             catch (Exception ex)
