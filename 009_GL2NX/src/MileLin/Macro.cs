@@ -33,7 +33,7 @@ namespace MileLin
         {
             try
             {
-                StackTrace sy = new StackTrace(true);
+                StackTrace sy = new StackTrace(1, true);
                 String s1 = sy.GetFrame(0).GetFileName();
                 // File name and line number come from debug symbols. Without them the name is null
                 // and the line is 0.
