@@ -320,6 +320,7 @@ namespace NX2NormelioLib2cpp
             if (!File.Exists(BatFile))
             {
                 MessageBox.Show("File Not Found:\r\n" + BatFile, "Warning");
+                return;
             }
 
             Process p1 = new Process();
