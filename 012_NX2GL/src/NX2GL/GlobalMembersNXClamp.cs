@@ -248,6 +248,7 @@ namespace NX2GL
 
                 foreach (Body tB in toolBodyA)
                 {
+                    if (tB == null) continue;
                     Body tBp;
                     if (tB.IsOccurrence)
                         tBp = (Body)tB.Prototype;
