@@ -705,9 +705,9 @@ namespace NX2GL
                     3, sell, IntPtr.Zero, out resp, out count, out bodies);
 
                 NX2GL_.nxus.Ui.UnlockUgAccess((int)UFConstants.UF_UI_FROM_CUSTOM);
-                // The code returns when the response equals UF_UI_OK and only applies the
-                // selection for other responses.
-                if (resp == UFConstants.UF_UI_OK)
+                // The code returns when the response differs from UF_UI_OK and only applies the
+                // selection when the user confirms with OK.
+                if (resp != UFConstants.UF_UI_OK)
                     return;
                 if (bodies != null)
                 {
