@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 namespace NX2GL
 {
     public class NXComponente : Any2GL.Componente
@@ -93,9 +94,9 @@ namespace NX2GL
             string[] U;
             foreach (string v in this.AttrString)
             {
-                U = v.Split('=');
-                // Each entry must contain '='. Only the text between the first and second '=' is
-                // written, so "A=b=c" sets A to "b".
+                U = v.Split(new char[] { '=' }, 2);
+                // Each entry must contain '='. Everything after the first '=' is written, so
+                // "A=b=c" sets A to "b=c".
                 compoInClamp.SetAttribute(U[0], U[1]);
 
             }
@@ -289,14 +290,15 @@ namespace NX2GL
             try
             {
                 file.Write("# Face : " + nVertex.ToString() + " vertices, " + nFace.ToString() + " triangles\r\n");
+                file.Write("\tGroup {\r\n");
                 file.Write("\tchildren [\r\n");
                 file.Write("\t\tShape {\r\n");
                 file.Write("\t\t\tappearance Appearance {\r\n");
                 file.Write("\t\t\t    material Material {\r\n");
-                file.Write("\t\t\t\t\tdiffuseColor " + r.ToString() + " " + g.ToString() + " " + b.ToString() + "\r\n");
+                file.Write("\t\t\t\t\tdiffuseColor " + r.ToString(CultureInfo.InvariantCulture) + " " + g.ToString(CultureInfo.InvariantCulture) + " " + b.ToString(CultureInfo.InvariantCulture) + "\r\n");
                 // VRML transparency is the inverse of alpha. For example, a = 0.8 gives 0.2 and a
                 // = 1 gives 0.
-                file.Write("\t\t\t\t\ttransparency " + Convert.ToString(System.Math.Abs(1.0 - this.a)) + "\r\n");
+                file.Write("\t\t\t\t\ttransparency " + Convert.ToString(System.Math.Abs(1.0 - this.a), CultureInfo.InvariantCulture) + "\r\n");
                 file.Write("\t\t\t\t}\r\n");
                 file.Write("\t\t\t}\r\n");
                 file.Write("\t\t\tgeometry DEF Mesh-FACES IndexedFaceSet {\r\n");
@@ -306,7 +308,7 @@ namespace NX2GL
                 file.Write("\t\t\t\tcoord DEF Mesh-COORD Coordinate { point [\r\n");
                 for (i = 0; i < nVertex; i++)
                 {
-                    file.Write("\t\t\t\t\t" + (m_ArrayVertex[i].P[0] * scale).ToString() + " " + (m_ArrayVertex[i].P[1] * scale).ToString() + " " + (m_ArrayVertex[i].P[2] * scale).ToString());
+                    file.Write("\t\t\t\t\t" + (m_ArrayVertex[i].P[0] * scale).ToString(CultureInfo.InvariantCulture) + " " + (m_ArrayVertex[i].P[1] * scale).ToString(CultureInfo.InvariantCulture) + " " + (m_ArrayVertex[i].P[2] * scale).ToString(CultureInfo.InvariantCulture));
                     if (i != nVertex - 1)
                         file.Write(",\r\n");
                     else
@@ -392,6 +394,7 @@ namespace NX2GL
             {
                 file.Write("#VRML V2.0 utf8\r\n\r\n");
                 file.Write("# Produced by DRARIRA GuideLine 1.0\r\n\r\n");
+                file.Write("Group {\r\n\tchildren [\r\n");
             }
             catch (System.Exception)
             {
