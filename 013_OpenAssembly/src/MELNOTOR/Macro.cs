@@ -43,9 +43,9 @@ namespace OpenAssembly.MELNOTOR
             {
                 var trace = new StackTrace(true);
 
-                // Frame 0 is this method itself; file and line are available only when debug
-                // symbols are present.
-                var frame = trace.GetFrame(0);
+                // Frame 0 is this method itself and frame 1 is its caller; file and line are
+                // available only when debug symbols are present.
+                var frame = trace.GetFrame(1);
 
                 var fileName = frame.GetFileName();
                 var fileLineNumber = frame.GetFileLineNumber();
