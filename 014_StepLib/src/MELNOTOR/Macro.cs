@@ -26,7 +26,7 @@ namespace MELNOTOR {
             // caller.
             try {
                 StackTrace st = new StackTrace(true);
-                StackFrame sf = st.GetFrame(0);
+                StackFrame sf = st.GetFrame(1);
                 string f_nam = sf.GetFileName();
                 int l_nr = sf.GetFileLineNumber();
 
