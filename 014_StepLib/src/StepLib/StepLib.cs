@@ -96,13 +96,13 @@ namespace StepLib
 		public void MuoviEdge(double[] Mat)
 		{
 			// Spline edges have only control points in punti; the other types have one point in
-			// punto, which must be non-null here.
+			// punto, which an edge read as a bare point lacks.
 			if ((TipoE==EdgeType.B_SPLINE_CURVE_WITH_KNOTS)||(TipoE==EdgeType.B_SPLINE_CURVE))
 		{
 				for(int j=0;j<punti.Count;j++)
 					GM.TransformPoint(punti[j],Mat,punti[j]);
 		}
-		else
+		else if (punto!=null)
 			GM.TransformPoint(punto,Mat,punto);
 			if (Direction1!=null)
 				GM.TransformVector(Direction1,Mat,Direction1);
@@ -264,6 +264,9 @@ namespace StepLib
 			else
 				Edge1.DIRECTION2=-1;
 			Edge1.ExtraDataE=ExtraDataE;
+			Edge1.VectorL=VectorL;
+			Edge1.SI=SI;
+			Edge1.Layer=Layer;
 			Edge1.grado=grado;
 			Edge1.TipoE=TipoE;
 			Edge1.EDGE=EDGE;
@@ -528,9 +531,10 @@ namespace StepLib
 						ExtraData="," +ss[2];
 					if ((TipoF==FaceType.CONICAL_SURFACE)||(TipoF==FaceType.TOROIDAL_SURFACE))
 					{
-						// Without useDeg the angle field is converted from radians to degrees; if
-						// it cannot be parsed, the text is kept unchanged.
-						if (useDeg)
+						// Without useDeg a cone's angle field is converted from radians to degrees
+						// (a torus' two fields are lengths); if it cannot be parsed, the text is
+						// kept unchanged.
+						if (useDeg||(TipoF==FaceType.TOROIDAL_SURFACE))
 							ExtraData="," +ss[2]+","+ss[3];
 						else
 						{
