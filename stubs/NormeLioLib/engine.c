@@ -263,7 +263,7 @@ static void isolate(void)
 
 static int starts(const char *s, const char *p) { return strncmp(s, p, strlen(p)) == 0; }
 
-/* tool windows (issue 10) ---------------------------------------------------------------------
+/* tool windows -------------------------------------------------------------------------------
  * The engine's own 3D tools behind the viewer's tool windows, by plain means: the stand-in has no
  * geometry, so a click in the 3D view is "Engine:Pick=<component id>;x;y;z" (the component under
  * the cursor, 0 for none, and the picked point in mm), a picked face's axis is its component's Z
@@ -807,7 +807,7 @@ static int tool_windows_command(const char *c)
     } else return 0;
     return 1;
 }
-/* end of tool windows (issue 10) */
+/* end of tool windows */
 
 /* Sends the reports of a taken inbox file, from a thread of the engine's own as the real engine
  * does. Each file gets a thread that ends after it: a thread that entered the runtime through the
@@ -820,7 +820,7 @@ static void *inbox_send(void *arg)
     while (in && fgets(line, sizeof line, in)) {
         line[strcspn(line, "\r\n")] = 0;
         if (!line[0]) continue;
-        if (line[0] == '>') { ExecuteCommand(line + 1); continue; }   /* tool windows (issue 10): the user's own 3D actions */
+        if (line[0] == '>') { ExecuteCommand(line + 1); continue; }   /* tool windows: the user's own 3D actions */
         char *bar = strchr(line, '|');
         if (bar) *bar = 0;
         send(line, bar ? bar + 1 : NULL);
@@ -844,7 +844,7 @@ static void *inbox_thread(void *arg)
     return NULL;
 }
 
-/* other tool windows (issue 11): the parts list's and the filters' attributes ("BOM:GetAttributes"
+/* other tool windows: the parts list's and the filters' attributes ("BOM:GetAttributes"
  * answered by "BOM:AllAttributes" rows "componentId|key=value|..."), the search by name and
  * attributes ("Attributes:get=AND|OR" then rules "key=regex" joined by 'ç', answered by
  * "Attributes:SetC" with one component id a line), the 3D labels ("LabelCompoRManager:", shown
@@ -1060,7 +1060,7 @@ static void screenshot11(void)
 }
 
 /* Handles the commands above; returns 0 for any other command. */
-static int tools11(const char *c)
+static int other_tool_windows_command(const char *c)
 {
     double x, y, z;
     int n = 0;
@@ -1304,7 +1304,7 @@ EXPORT void CALL InitBlyBly(void *hwnd)
 
 EXPORT void CALL RegisterCbFunc(Callback f) { cb = f; }
 
-/* AlsaRel's GL module (issue 19): the hook through which a pick in the 3D view reaches the command
+/* AlsaRel's GL module: the hook through which a pick in the 3D view reaches the command
  * callback that AlsaRel's tools register (hsp); it gets the pick's "<component id>;x;y;z". */
 typedef void (CALL *PickHook)(const char *pick);
 static PickHook pick_hook;
@@ -1315,7 +1315,7 @@ EXPORT int CALL IsAssemblyModified(void) { return open_ && modified; }
 EXPORT void CALL ExecuteCommand(const char *c)
 {
     if (!c) return;
-    if (pick_hook && starts(c, "Engine:Pick=")) pick_hook(c + 12);   /* AlsaRel's GL module (issue 19) */
+    if (pick_hook && starts(c, "Engine:Pick=")) pick_hook(c + 12);   /* AlsaRel's GL module */
     if (starts(c, "Engine:Send=")) {
         char a[4096];
         const char *bar = strchr(c + 12, '|');
@@ -1334,8 +1334,8 @@ EXPORT void CALL ExecuteCommand(const char *c)
         send("LicenseActivation", "NOLICENSE");
     } else if (!open_) {
         return;
-    } else if (tool_windows_command(c)) {   /* tool windows (issue 10) */
-    } else if (tools11(c)) {
+    } else if (tool_windows_command(c)) {
+    } else if (other_tool_windows_command(c)) {
     } else if (starts(c, "BlyDisplayO:SetIsVisible=")) {
         set_vis_to = flag_after_colon(c) == 0;
         each_id(c + 25, set_vis);
