@@ -7,7 +7,7 @@ using MileLinGL;
 
 /// <summary>The members of the module that the plain files call and no file of the first commit
 /// holds in a form that compiles: its flags, the docking of PridaRoC on the host's window, and the
-/// helpers of the forms. AddButtonToFLow and Increase are Module1.3.cs's (out of the build).</summary>
+/// helpers of the forms. AddButtonToFLow and Increase are Module1.NativeAccessors.cs's (out of the build).</summary>
 internal unsafe partial class Module1 : NormeLioLib.Module1
 {
     internal delegate void SetTextDelegate();
@@ -126,7 +126,7 @@ internal unsafe partial class Module1 : NormeLioLib.Module1
 internal partial class Module1
 {
     /// <summary>An image encoded as PNG, as iTextSharp's Image.GetInstance(byte[]) reads it
-    /// (Module1.3.cs's ImageToBytes, out of the build).</summary>
+    /// (Module1.NativeAccessors.cs's ImageToBytes, out of the build).</summary>
     internal static byte[] ImageToBytes(System.Drawing.Image img)
     {
         using (var ms = new System.IO.MemoryStream())
