@@ -27,11 +27,10 @@ namespace MileLin {
         {
             try
             {
-                // Frame 0 is this method itself, so the file and line recorded are those of this
-                // line, not of the caller; both are empty or zero when no debug symbols are
-                // present.
-                var file_name_with_path = (new System.Diagnostics.StackTrace(true)).GetFrame(0).GetFileName();
-                var line_number = (new System.Diagnostics.StackTrace(true)).GetFrame(0).GetFileLineNumber();
+                // Frame 1 is the caller, so the file and line recorded are those of the call;
+                // both are empty or zero when no debug symbols are present.
+                var file_name_with_path = (new System.Diagnostics.StackTrace(true)).GetFrame(1).GetFileName();
+                var line_number = (new System.Diagnostics.StackTrace(true)).GetFrame(1).GetFileLineNumber();
                 System.IO.File.AppendAllText(LOG_FILE, file_name_with_path + "\t" + line_number + System.Environment.NewLine);
 
             }
