@@ -31,11 +31,10 @@ namespace MileLin
         {
             try
             {
-                // Frame 0 is this method itself, so the file and line logged are always those of
-                // g_f_l_f, not of its caller. Both come back null or 0 when no debug symbols are
-                // present.
-                string f = new StackTrace(true).GetFrame(0).GetFileName(); // current file name
-                int l = new StackTrace(true).GetFrame(0).GetFileLineNumber(); // line number
+                // Frame 1 is the caller, so the file and line logged are those of the call to
+                // g_f_l_f. Both come back null or 0 when no debug symbols are present.
+                string f = new StackTrace(true).GetFrame(1).GetFileName(); // caller's file name
+                int l = new StackTrace(true).GetFrame(1).GetFileLineNumber(); // line number
 
                 System.IO.File.AppendAllText(LOG_FILE, f + "\t" + l + Environment.NewLine);
             }
