@@ -28,16 +28,16 @@ namespace MileLin
             }
         }
         /// <summary>
-        /// Frame 0 is this method itself, so it logs its own file and line and not the caller's;
-        /// file data appears only when debug symbols are present.
+        /// Frame 1 is the caller, so it logs the caller's file and line; file data appears only
+        /// when debug symbols are present.
         /// </summary>
         public static void g_f_l_f()
         {
             try
             {
                 StackTrace myStackTrace = new StackTrace(true);
-                string l_com_f = myStackTrace.GetFrame(0).GetFileName();
-                Int32 line_no = myStackTrace.GetFrame(0).GetFileLineNumber();
+                string l_com_f = myStackTrace.GetFrame(1).GetFileName();
+                Int32 line_no = myStackTrace.GetFrame(1).GetFileLineNumber();
                 System.IO.File.AppendAllText(LOG_FILE, l_com_f + "\t" + line_no + System.Environment.NewLine);
             }
             catch (System.UnauthorizedAccessException)
