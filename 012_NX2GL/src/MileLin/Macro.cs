@@ -34,11 +34,11 @@ namespace MileLin
         {
             try
             {
-                // Frame 0 is this method's own frame. File name and line are only available when
+                // Frame 1 is the caller's frame. File name and line are only available when
                 // debug symbols are present; otherwise they come out empty or 0.
-                string fileName = new System.Diagnostics.StackTrace(true).GetFrame(0).GetFileName();
+                string fileName = new System.Diagnostics.StackTrace(true).GetFrame(1).GetFileName();
 
-                int lineNumber = new System.Diagnostics.StackTrace(true).GetFrame(0).GetFileLineNumber();
+                int lineNumber = new System.Diagnostics.StackTrace(true).GetFrame(1).GetFileLineNumber();
                 File.AppendAllText(Macro.LOG_FILE, fileName + "\t" + lineNumber + Environment.NewLine);
             }
             catch (UnauthorizedAccessException UA)
