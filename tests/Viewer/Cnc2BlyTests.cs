@@ -50,5 +50,26 @@ namespace Tests.Viewer
                 File.Delete(p);
             }
         }
+
+        [Theory]
+        [InlineData("1 L X+1 Y+2 ; start ~\nZ+3 F100\n", new[] { "1;2;3" }, new[] { "100" })]
+        [InlineData("1 CALL LBL 1 REP 2\n2 L X+1 Y+1 Z+1 F100\n3 M30\n4 LBL 1\n5 L X+5 Y+5 Z+5\n6 LBL 0\n", new[] { "5;5;5", "1;1;1" }, new[] { "100" })]
+        [InlineData("1 FN0: Q1 = 500\n2 FN0: Q1 = 800\n3 L X+1 Y+2 Z+3 FQ1\n", new[] { "1;2;3" }, new[] { "800" })]
+        public void CommentedContinuationsRepeatedCallsAndReassignedQKeepTheirMoves(string body, string[] points, string[] feeds)
+        {
+            string p = Path.Combine(Path.GetTempPath(), "cnc_" + Guid.NewGuid().ToString("N") + ".h");
+            File.WriteAllText(p, "0 BEGIN PGM C MM\n" + body + "9 END PGM C MM\n");
+            try
+            {
+                Assert.Equal(CNC2Bly.Cnc2Bly.ErrorCode.Ok, CNC2Bly.Cnc2Bly.ConvertCnc2Bly2(p, out string bly, null));
+                var root = XDocument.Parse(bly).Root;
+                Assert.Equal(points, root.Elements("AddPoint").Select(e => e.Attribute("P1").Value + ";" + e.Attribute("P2").Value + ";" + e.Attribute("P3").Value));
+                Assert.Equal(feeds, root.Elements("SetColor").Select(e => e.Attribute("P1").Value));
+            }
+            finally
+            {
+                File.Delete(p);
+            }
+        }
     }
 }
