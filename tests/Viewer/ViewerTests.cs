@@ -313,6 +313,38 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void SwitchingBackToEnglishBringsBackTheEnglishTexts()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(new Uri(typeof(RenderC).Assembly.CodeBase).LocalPath), "blycomponent.xml");
+            R.LU.dt = Utility2.Deserialize<System.Data.DataSet>(File.ReadAllText(file));
+            var tips = new System.Collections.Generic.List<System.Windows.Forms.ToolTip> { F.toolTip1 };
+            R.LU.TraduciTesti(F, "itText", tips);
+            R.LU.TraduciTesti(F, "enText", tips);
+            Assert.Equal("Save", F.SaveB.Text);
+            Assert.Equal("Filters", F.filtersB.Text);
+        }
+
+        [Fact]
+        public void FaceTreeChecksReachChildrenAndParentsAndSurviveExpanding()
+        {
+            R.OpenFile(WriteBly());
+            RenderC.ExecuteCommand("Engine:Tool=AlberoFacce");
+            var A = R.AlberoF;
+            var root = A.treeViewAE.Nodes[0];
+            var sub = root.Nodes[1];
+            root.Checked = false;
+            Assert.False(root.Nodes[0].Checked);
+            Assert.False(sub.Nodes[0].Checked);
+            sub.Collapse();
+            sub.Expand();
+            Assert.False(sub.Nodes[0].Checked);
+            sub.Nodes[0].Checked = true;
+            Assert.True(sub.Checked);
+            Assert.True(root.Checked);
+            A.Close();
+        }
+
+        [Fact]
         public void WithoutLicDemoModeAndTheLicenceManagerRefuses()
         {
             R.Init(true);
