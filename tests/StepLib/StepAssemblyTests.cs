@@ -195,6 +195,15 @@ END-ISO-10303-21;
         }
 
         [Fact]
+        public void ModelWhoseEdgeIsAPointMoves()
+        {
+            StepAssembly A = Leggi("punto.stp", Assy.Replace("#66=CIRCLE('',#71,5.);", "#66=CARTESIAN_POINT('',(5.,0.,10.));"));
+            Modello M = A.SPL.Single(p => p.PartName == "PIN").ML[0];
+            M.MuoviModello(new double[] { 1, 0, 0 });
+            Assert.Equal(new[] { 6.0, 0, 10 }, M.EL.Single(e => e.TipoE == EdgeType.NCONS).VL[0].vpunto);
+        }
+
+        [Fact]
         public void EntitySpanningSeveralLinesIsJoined()
         {
             // Every entity broken after each comma, with a comment between two lines.
