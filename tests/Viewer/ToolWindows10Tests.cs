@@ -346,6 +346,14 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void DrawingSheetGoneFromTheReportLeavesTheTree()
+        {
+            F.ProcessCommand2("ListaTavole", "Sheet1;1;0\nSheet2;2;1");
+            F.ProcessCommand2("ListaTavole", "Sheet1;1;1");
+            Assert.Equal(new[] { "Sheet1" }, R.BTC.Drawings.Children.Select(r => r.C0.ToString()));
+        }
+
+        [Fact]
         public void LayersHidesALayer()
         {
             Cmd("Engine:Tool=Layers");
