@@ -93,6 +93,7 @@ namespace Tests.Viewer
         [InlineData("Material|alu", true, new[] { "plate.prt,Aluminium,1" })]
         [InlineData("Material|steel;alu", true, new[] { "bolt.prt,Steel,3", "pin.prt,Steel,1", "plate.prt,Aluminium,1" })]
         [InlineData("", false, new[] { "bolt.prt,Steel,2", "bolt.prt,Steel,1", "pin.prt,Steel,1", "plate.prt,Aluminium,1" })]
+        [InlineData("Material|steel\r\nName|bolt", true, new[] { "bolt.prt,Steel,3", "pin.prt,Steel,1" })]
         public void BomSettingsFilterAndKeyColumnsDecideTheRows(string filter, bool nameIsKey, string[] rows)
         {
             var B = OpenBom();
@@ -319,6 +320,25 @@ namespace Tests.Viewer
             Assert.Contains("<Name>Holes</Name>", RenderC.Setts.ADVFilters);
             Assert.Contains("<faceType>1</faceType>", RenderC.Setts.ADVFilters);
             AS.Close();
+        }
+
+        [Fact]
+        public void FaceFilterSetSavedTwiceThenClearedStaysOnceWithItsRules()
+        {
+            RenderC.ExecuteCommand("Selection_AdvancedSelection=StartF");
+            var ff = R.AS.faceFilterC1;
+            Field<ComboBox>(ff, "comboBoxFaceType").SelectedIndex = 1;
+            Field<Button>(ff, "addFilterB").PerformClick();
+            Field<MileLin.VelsaNo.Controls.ADVFaceSelFilterData>(ff, "curF").Name = "Holes";
+            Field<Button>(ff, "saveB").PerformClick();
+            Field<Button>(ff, "saveB").PerformClick();
+            Field<Button>(ff, "clearB").PerformClick();
+            Field<MileLin.VelsaNo.Controls.ADVFaceSelFilterData>(ff, "curF").Name = "Other";
+            Field<Button>(ff, "saveB").PerformClick();
+            string saved = RenderC.Setts.ADVFilters;
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(saved, "<Name>Holes</Name>"));
+            Assert.Contains("<faceType>1</faceType>", saved);
+            R.AS.Close();
         }
 
         [Fact]
