@@ -70,11 +70,12 @@ namespace AlsaRel
             {
                 ((IDisposable)components).Dispose();
             }
-            // Products is passed to fzw before the null check below is reached.
-            Module1.fzw(Products);
-
             if (Products != null)
+            {
+                Module1.fzw(Products);
                 Module1.fzk(Products, 1);
+                Products = null;
+            }
         }
 
         protected override void Dispose(bool disposing)
