@@ -27,6 +27,7 @@ namespace AlsaRel
                 {
                     Module1.fjp(c3, 1U);
                 }
+                C2 = null;
             }
             IContainer components = this.components;
             if (components != null)
