@@ -26,6 +26,21 @@ namespace Tests.NX
             }
         }
 
+        /// <summary>Without c:\temp only the log lines are lost.</summary>
+        [Fact]
+        public void WithoutCTempNXIsStillInitialised()
+        {
+            using (var nx = new NXHost())
+            {
+                Directory.Delete(Path.Combine(nx.Root, "c:", "temp"));
+
+                string output = nx.Run("GARTERIA", "-startup host/TestUdodll.dll");
+
+                Assert.EndsWith("String=-It was needed-\n", File.ReadAllText(Path.Combine(nx.Temp, "MELNOTORLog.txt")));
+                Assert.Contains("unload option: Immediately", output);
+            }
+        }
+
         /// <summary>Elsewhere the library asks NX to unload it, only inside NX's own ugraf.</summary>
         [Theory]
         [InlineData("ugraf", "-startup", true)]
