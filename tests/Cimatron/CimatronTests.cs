@@ -87,6 +87,16 @@ namespace Tests.Cimatron
         }
 
         [Fact]
+        public void RelatedFileNamedLikeADocumentTypeKeepsItsAttributes()
+        {
+            File.WriteAllLines(P("Assembly plate.elt"), new[] { "CimatronE Part", "Material=C45" });
+            File.WriteAllLines(P("top.elt"), new[] { "CimatronE Assembly", "+ Assembly plate.elt" });
+            cim.InitializeE(ref openDocs, out _);
+
+            Assert.Equal("C45", (string)Extract("top.elt").Elements("Part").Last().Element("Material"));
+        }
+
+        [Fact]
         public void ClosesOnlyTheDocumentItOpened()
         {
             File.WriteAllLines(P("session"), new[] { P("screw.elt") });
