@@ -35,6 +35,15 @@ namespace Tests.Any2GLTests
             (second ? "Clamp:\tVise2;G-2;0;" + Mat(0, 50, 0) + "\n\tCube:\tJAW;C-8;" + Mat(1, 2, 3) + "\n" : "");
 
         [Fact]
+        public void ASaveFileThatFailsToParseIsNotRead()
+        {
+            string file = Path.Combine(root, "bad.gl");
+            File.WriteAllText(file, SaveFile(10, false) + "\tBoxComponent:\tBOX;B-1;P;" + Mat(0, 0, 0) + ";1|2|3\n");
+            Any2GL_.LibraryDirRoot = root;
+            Assert.False(new Any2GL_().LeggiMELNOTOR("Set1", file));
+        }
+
+        [Fact]
         public void ReadsPlainAndGzipSaveFilesAndMatchesClamps()
         {
             string oldFile = Path.Combine(root, "old.gl");
