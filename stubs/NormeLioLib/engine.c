@@ -857,12 +857,12 @@ static void *inbox_thread(void *arg)
  * a base64 BMP of one bar a visible component, since nothing is drawn). */
 #include <regex.h>
 
-typedef struct { int id, comp, visible; double x, y, z; char text[BLY_NAME]; } Label11;
-static Label11 *labels11;
-static int nlabels11, nextlabel11 = 1, labelmode11;
-static char template11[BLY_NAME] = "$NAME";
+typedef struct { int id, comp, visible; double x, y, z; char text[BLY_NAME]; } Label3D;
+static Label3D *labels;
+static int nlabels, nextlabel = 1, labelmode;
+static char label_template[BLY_NAME] = "$NAME";
 
-static const char *attr11(int part, const char *key)
+static const char *part_attr(int part, const char *key)
 {
     for (int k = 0; part && k < doc.nattrs; k++)
         if (doc.attrs[k].part == part && !strcmp(doc.attrs[k].key, key)) return doc.attrs[k].value;
@@ -872,7 +872,7 @@ static const char *attr11(int part, const char *key)
 /* "\n<id>|..." with the requested attributes of component i's part, in the requested order
  * (attrs is "attr|attr..."): "key=value" ("key=" when the part has none), and for "$WEIGHT" the
  * weight alone (attribute Weight, 0 when missing), as DatiParteBOM reads them. */
-static void attr_row11(Buf *b, int i, const char *attrs)
+static void attr_row(Buf *b, int i, const char *attrs)
 {
     char t[2 * BLY_NAME + 4], key[BLY_NAME];
     const char *v;
@@ -881,15 +881,15 @@ static void attr_row11(Buf *b, int i, const char *attrs)
     while (attrs && *attrs) {
         const char *e = strchr(attrs, '|');
         snprintf(key, sizeof key, "%.*s", (int)(e ? e - attrs : (long)strlen(attrs)), attrs);
-        if (!strcmp(key, "$WEIGHT")) snprintf(t, sizeof t, "|%s", (v = attr11(doc.comps[i].part, "Weight")) ? v : "0");
-        else snprintf(t, sizeof t, "|%s=%s", key, (v = attr11(doc.comps[i].part, key)) ? v : "");
+        if (!strcmp(key, "$WEIGHT")) snprintf(t, sizeof t, "|%s", (v = part_attr(doc.comps[i].part, "Weight")) ? v : "0");
+        else snprintf(t, sizeof t, "|%s=%s", key, (v = part_attr(doc.comps[i].part, key)) ? v : "");
         put(b, t);
         attrs = e ? e + 1 : NULL;
     }
 }
 
 /* s is "title=value|attr|attr...": components whose part has attribute title equal to value are left out. */
-static void bom_attributes11(const char *s)
+static void bom_attributes(const char *s)
 {
     char title[BLY_NAME] = "", value[BLY_NAME] = "";
     const char *eq = strchr(s, '='), *bar = strchr(s, '|');
@@ -900,19 +900,19 @@ static void bom_attributes11(const char *s)
     Buf b = {0};
     put(&b, "");
     for (int i = 0; i < doc.ncomps; i++) {
-        const char *v = title[0] ? attr11(doc.comps[i].part, title) : NULL;
+        const char *v = title[0] ? part_attr(doc.comps[i].part, title) : NULL;
         if (v && !strcmp(v, value)) continue;
-        attr_row11(&b, i, bar ? bar + 1 : NULL);
+        attr_row(&b, i, bar ? bar + 1 : NULL);
     }
     send("BOM:AllAttributes", b.s);
     free(b.s);
 }
 
-static int rule_matches11(int i, const char *key, const char *pattern)
+static int rule_matches(int i, const char *key, const char *pattern)
 {
     regex_t re;
     int ok = 0;
-    const char *v = !strcmp(key, "$NAME") ? doc.comps[i].name : attr11(doc.comps[i].part, key);
+    const char *v = !strcmp(key, "$NAME") ? doc.comps[i].name : part_attr(doc.comps[i].part, key);
     if (!v || regcomp(&re, pattern, REG_EXTENDED | REG_ICASE | REG_NOSUB) != 0) return 0;
     ok = regexec(&re, v, 0, NULL, 0) == 0;
     regfree(&re);
@@ -920,7 +920,7 @@ static int rule_matches11(int i, const char *key, const char *pattern)
 }
 
 /* q is "AND" or "OR", then rules "key=pattern", each after the separator 'ç' (UTF-8 or Latin-1). */
-static void find11(const char *q)
+static void find_by_attributes(const char *q)
 {
     char rules[8192], *r[64];
     int n = 0, and_ = starts(q, "AND");
@@ -942,7 +942,7 @@ static void find11(const char *q)
             char *eq = strchr(r[k], '=');
             if (!eq) continue;
             *eq = 0;
-            hits += rule_matches11(i, r[k], eq + 1);
+            hits += rule_matches(i, r[k], eq + 1);
             *eq = '=';
         }
         if (n && (and_ ? hits == n : hits > 0)) {
@@ -956,7 +956,7 @@ static void find11(const char *q)
 }
 
 /* The label text with $NAME, $WEIGHT and $ATTR:key: of component index ci filled in. */
-static void expand11(char *out, size_t size, const char *t, int ci)
+static void expand_label(char *out, size_t size, const char *t, int ci)
 {
     size_t n = 0;
     const char *v;
@@ -965,11 +965,11 @@ static void expand11(char *out, size_t size, const char *t, int ci)
     while (*t && n + 1 < size) {
         v = NULL;
         if (ci >= 0 && starts(t, "$NAME")) { v = doc.comps[ci].name; t += 5; }
-        else if (ci >= 0 && starts(t, "$WEIGHT")) { v = attr11(doc.comps[ci].part, "Weight"); if (!v) v = "0"; t += 7; }
+        else if (ci >= 0 && starts(t, "$WEIGHT")) { v = part_attr(doc.comps[ci].part, "Weight"); if (!v) v = "0"; t += 7; }
         else if (ci >= 0 && starts(t, "$ATTR:") && strchr(t + 6, ':')) {
             const char *e = strchr(t + 6, ':');
             snprintf(key, sizeof key, "%.*s", (int)(e - t - 6), t + 6);
-            v = attr11(doc.comps[ci].part, key);
+            v = part_attr(doc.comps[ci].part, key);
             if (!v) v = "";
             t = e + 1;
         }
@@ -978,13 +978,13 @@ static void expand11(char *out, size_t size, const char *t, int ci)
     }
 }
 
-static void quote_rows11(void)
+static void quote_rows(void)
 {
     Buf b = {0};
     char t[2 * BLY_NAME];
     put(&b, "");
-    for (int k = 0; k < nlabels11; k++) {
-        snprintf(t, sizeof t, "%sLBL#%d#\"%s\"#%d", b.n ? ";" : "", labels11[k].id, labels11[k].text, labels11[k].visible);
+    for (int k = 0; k < nlabels; k++) {
+        snprintf(t, sizeof t, "%sLBL#%d#\"%s\"#%d", b.n ? ";" : "", labels[k].id, labels[k].text, labels[k].visible);
         put(&b, t);
     }
     send("QuoteForm_UpdateRows", b.s);
@@ -992,35 +992,35 @@ static void quote_rows11(void)
 }
 
 /* The labels on the view, and the list of the dimensions window. */
-static void report_labels11(void)
+static void report_labels(void)
 {
     Buf b = {0};
     char text[BLY_NAME], t[2 * BLY_NAME];
     put(&b, "");
-    for (int k = 0; k < nlabels11; k++) {
-        if (!labels11[k].visible) continue;
-        expand11(text, sizeof text, labels11[k].text, find(labels11[k].comp));
+    for (int k = 0; k < nlabels; k++) {
+        if (!labels[k].visible) continue;
+        expand_label(text, sizeof text, labels[k].text, find(labels[k].comp));
         for (char *p = text; *p; p++) if (*p == '|') *p = '/';
-        snprintf(t, sizeof t, "L%d|%s|%d;%d|1\xc2\xa7", labels11[k].id, text, 200 + (int)labels11[k].x, 200 + (int)labels11[k].y);
+        snprintf(t, sizeof t, "L%d|%s|%d;%d|1\xc2\xa7", labels[k].id, text, 200 + (int)labels[k].x, 200 + (int)labels[k].y);
         put(&b, t);
     }
     send("TextOnRenderPanel", b.s);
     free(b.s);
-    quote_rows11();
+    quote_rows();
 }
 
-static void add_label11(double x, double y, double z, const char *text, int comp)
+static void add_label(double x, double y, double z, const char *text, int comp)
 {
-    labels11 = realloc(labels11, sizeof(Label11) * (nlabels11 + 1));
-    Label11 *l = &labels11[nlabels11++];
-    l->id = nextlabel11++; l->comp = comp; l->visible = 1;
+    labels = realloc(labels, sizeof(Label3D) * (nlabels + 1));
+    Label3D *l = &labels[nlabels++];
+    l->id = nextlabel++; l->comp = comp; l->visible = 1;
     l->x = x; l->y = y; l->z = z;
     strncpy(l->text, text, BLY_NAME - 1); l->text[BLY_NAME - 1] = 0;
 }
 
-static Label11 *label11(int id)
+static Label3D *label_by_id(int id)
 {
-    for (int k = 0; k < nlabels11; k++) if (labels11[k].id == id) return &labels11[k];
+    for (int k = 0; k < nlabels; k++) if (labels[k].id == id) return &labels[k];
     return NULL;
 }
 
@@ -1037,7 +1037,7 @@ static void base64_11(Buf *b, const unsigned char *d, size_t n)
 }
 
 /* A 96x64 24-bit BMP: light grey, one dark bar a visible component. */
-static void screenshot11(void)
+static void write_screenshot(void)
 {
     enum { W = 96, H = 64, SIZE = 54 + W * H * 3 };
     static unsigned char bmp[SIZE];
@@ -1064,51 +1064,51 @@ static int other_tool_windows_command(const char *c)
 {
     double x, y, z;
     int n = 0;
-    static const BlyComp *labeldoc11;
-    if (doc.comps != labeldoc11) { nlabels11 = 0; labeldoc11 = doc.comps; }   /* labels belong to the open document */
-    if (starts(c, "BOM:GetAttributes|")) bom_attributes11(c + 18);
-    else if (starts(c, "Attributes:get=")) find11(c + 15);
+    static const BlyComp *labeldoc;
+    if (doc.comps != labeldoc) { nlabels = 0; labeldoc = doc.comps; }   /* labels belong to the open document */
+    if (starts(c, "BOM:GetAttributes|")) bom_attributes(c + 18);
+    else if (starts(c, "Attributes:get=")) find_by_attributes(c + 15);
     else if (starts(c, "LabelCompoRManager:AggiungiLabel_") && sscanf(c + 33, "%lf;%lf;%lf;%n", &x, &y, &z, &n) == 3 && n) {
         int i = first_selected();
-        add_label11(x, y, z, c + 33 + n, i >= 0 ? doc.comps[i].id : 0);
-        report_labels11();
-    } else if (labelmode11 && starts(c, "Selection_MultiSelect=") && find(atoi(c + 22)) >= 0) {
+        add_label(x, y, z, c + 33 + n, i >= 0 ? doc.comps[i].id : 0);
+        report_labels();
+    } else if (labelmode && starts(c, "Selection_MultiSelect=") && find(atoi(c + 22)) >= 0) {
         int i = find(atoi(c + 22));
-        add_label11(doc.comps[i].m[12], doc.comps[i].m[13] + 30 * nlabels11, doc.comps[i].m[14], template11, doc.comps[i].id);
-        report_labels11();
+        add_label(doc.comps[i].m[12], doc.comps[i].m[13] + 30 * nlabels, doc.comps[i].m[14], label_template, doc.comps[i].id);
+        report_labels();
         return 0;   /* the selection itself goes on */
     } else if (starts(c, "LabelCompoRManager:On") || starts(c, "LabelCompoRManager:Off")) {
-        labelmode11 = c[20] == 'n';
+        labelmode = c[20] == 'n';
     } else if (starts(c, "LabelCompoRManager:SetTextTemplate=")) {
         const char *bar = strchr(c + 35, '|');
         if (!bar) return 1;
-        if (starts(c + 35, "ALL|")) { strncpy(template11, bar + 1, BLY_NAME - 1); template11[BLY_NAME - 1] = 0; }
-        for (int k = 0; k < nlabels11; k++)
-            if (starts(c + 35, "ALL|") || (c[35] == 'L' && atoi(c + 36) == labels11[k].id))
-                { strncpy(labels11[k].text, bar + 1, BLY_NAME - 1); labels11[k].text[BLY_NAME - 1] = 0; }
-        report_labels11();
+        if (starts(c + 35, "ALL|")) { strncpy(label_template, bar + 1, BLY_NAME - 1); label_template[BLY_NAME - 1] = 0; }
+        for (int k = 0; k < nlabels; k++)
+            if (starts(c + 35, "ALL|") || (c[35] == 'L' && atoi(c + 36) == labels[k].id))
+                { strncpy(labels[k].text, bar + 1, BLY_NAME - 1); labels[k].text[BLY_NAME - 1] = 0; }
+        report_labels();
     } else if (starts(c, "LabelCompoRManager:")) {
         /* Save=ALL: the labels stay in the engine's memory */
-    } else if (!strcmp(c, "QuoteForm_Open")) quote_rows11();
-    else if (starts(c, "QuoteForm_ReverseVisible_") && label11(atoi(c + 25))) {
-        label11(atoi(c + 25))->visible ^= 1;
-        report_labels11();
-    } else if (starts(c, "QuoteForm_Delete_") && label11(atoi(c + 17))) {
-        Label11 *l = label11(atoi(c + 17));
-        memmove(l, l + 1, sizeof(Label11) * (labels11 + nlabels11 - l - 1));
-        nlabels11--;
-        report_labels11();
+    } else if (!strcmp(c, "QuoteForm_Open")) quote_rows();
+    else if (starts(c, "QuoteForm_ReverseVisible_") && label_by_id(atoi(c + 25))) {
+        label_by_id(atoi(c + 25))->visible ^= 1;
+        report_labels();
+    } else if (starts(c, "QuoteForm_Delete_") && label_by_id(atoi(c + 17))) {
+        Label3D *l = label_by_id(atoi(c + 17));
+        memmove(l, l + 1, sizeof(Label3D) * (labels + nlabels - l - 1));
+        nlabels--;
+        report_labels();
     } else if (!strcmp(c, "QuoteForm_DeleteAll")) {
-        nlabels11 = 0;
-        report_labels11();
+        nlabels = 0;
+        report_labels();
     } else if (!strcmp(c, "QuoteForm_HideAll") || !strcmp(c, "QuoteForm_ShowAll")) {
-        for (int k = 0; k < nlabels11; k++) labels11[k].visible = c[10] == 'S';
-        report_labels11();
+        for (int k = 0; k < nlabels; k++) labels[k].visible = c[10] == 'S';
+        report_labels();
     } else if (starts(c, "QuoteForm_SalvaQuote_")) {
         FILE *f = fopen(c + 21, "w");
         if (!f) { send("ShowErrorMSG", "Cannot write the labels file"); return 1; }
-        for (int k = 0; k < nlabels11; k++)
-            fprintf(f, "LABEL\t%d\t%d\t%g\t%g\t%g\t%s\n", labels11[k].comp, labels11[k].visible, labels11[k].x, labels11[k].y, labels11[k].z, labels11[k].text);
+        for (int k = 0; k < nlabels; k++)
+            fprintf(f, "LABEL\t%d\t%d\t%g\t%g\t%g\t%s\n", labels[k].comp, labels[k].visible, labels[k].x, labels[k].y, labels[k].z, labels[k].text);
         fclose(f);
     } else if (starts(c, "QuoteForm_LeggiQuote_")) {
         FILE *f = fopen(c + 21, "r");
@@ -1118,12 +1118,12 @@ static int other_tool_windows_command(const char *c)
         while (fgets(line, sizeof line, f)) {
             line[strcspn(line, "\r\n")] = 0;
             if (sscanf(line, "LABEL\t%d\t%d\t%lf\t%lf\t%lf\t%n", &comp, &v, &x, &y, &z, &p) == 5 && p) {
-                add_label11(x, y, z, line + p, comp);
-                labels11[nlabels11 - 1].visible = v;
+                add_label(x, y, z, line + p, comp);
+                labels[nlabels - 1].visible = v;
             }
         }
         fclose(f);
-        report_labels11();
+        report_labels();
     } else if (starts(c, "QuoteForm_")) {
         /* Select_, UnselectAll, Close: nothing drawn to highlight */
     } else if (!strcmp(c, "Selection_AdvancedSelection=StartF")) {
@@ -1133,7 +1133,7 @@ static int other_tool_windows_command(const char *c)
     } else if (!strcmp(c, "Selection_AdvancedSelection=GetFilterFromSelected")) {
         send("Selection_AdvancedSelectionSetFilter", "");   /* no face is selected */
     } else if (!strcmp(c, "Markup3D:GetScreenShot")) {
-        screenshot11();
+        write_screenshot();
     } else if (starts(c, "Markup3D:")) {
         /* the spheres are drawn by the real engine only */
     } else return 0;

@@ -12,16 +12,16 @@ using Xunit;
 namespace Tests.Viewer
 {
     /// <summary>The viewer's tool windows (parts list, filters, search, labels, dimensions list, markups) on the engine stand-in.</summary>
-    public class ToolWindows11Tests : IDisposable
+    public class OtherToolWindowsTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "tools11_" + Guid.NewGuid().ToString("N"));
+        readonly string dir = Path.Combine(Path.GetTempPath(), "othertools_" + Guid.NewGuid().ToString("N"));
         readonly SymeNixL3 F;
         readonly RenderC R;
         readonly string savedSettingsPath, savedBomFile;
         static readonly FieldInfo filtersPath = typeof(FiltersBly).GetField("FiltersPath", BindingFlags.NonPublic | BindingFlags.Static);
         readonly string savedFiltersPath = (string)filtersPath.GetValue(null);
 
-        public ToolWindows11Tests()
+        public OtherToolWindowsTests()
         {
             Directory.CreateDirectory(dir);
             savedSettingsPath = Settaggi.WritingPath;

@@ -11,19 +11,19 @@ using Xunit;
 namespace Tests.Viewer
 {
     /// <summary>
-    /// The viewer's point, measuring, moving and selection windows (issue 10), opened where the
+    /// The viewer's point, measuring, moving and selection windows, opened where the
     /// program opens them, against the engine stand-in; "Engine:Pick=" and "Engine:Tool=" are the
     /// stand-in's clicks in the 3D view and in its own 3D menu.
     /// </summary>
-    public class ToolWindows10Tests : IDisposable
+    public class EngineToolWindowsTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "tools10_" + Guid.NewGuid().ToString("N"));
+        readonly string dir = Path.Combine(Path.GetTempPath(), "enginetools_" + Guid.NewGuid().ToString("N"));
         readonly SymeNixL3 F;
         readonly RenderC R;
         readonly string savedSettingsPath;
         readonly List<string> reports = new List<string>();
 
-        public ToolWindows10Tests()
+        public EngineToolWindowsTests()
         {
             Directory.CreateDirectory(dir);
             savedSettingsPath = Settaggi.WritingPath;
