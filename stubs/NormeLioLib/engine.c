@@ -106,12 +106,14 @@ static void grow_state(void)
     sel = realloc(sel, sizeof(int) * (doc.ncomps + 1));
 }
 
+static int tw_ncsys;   /* the coordinate systems saved in the move window (tool windows, below) */
+
 static void close_doc(void)
 {
     bly_free(&doc);
     free(vis); free(sel);
     vis = sel = NULL;
-    open_ = modified = copied = 0;
+    open_ = modified = copied = tw_ncsys = 0;   /* saved coordinate systems belong to the document */
     path[0] = 0;
 }
 
