@@ -278,7 +278,7 @@ static int starts(const char *s, const char *p) { return strncmp(s, p, strlen(p)
 #include <math.h>
 EXPORT void CALL ExecuteCommand(const char *c);
 enum { TW_NONE, TW_POINT, TW_DIST, TW_AXIS, TW_SPHERE, TW_FACEINFO, TW_THREE };
-static int tw_tool, tw_dist_axis, tw_mode, tw_handle_only, tw_has_flyaxis, tw_ncsys, tw_nsph;
+static int tw_tool, tw_dist_axis, tw_mode, tw_handle_only, tw_has_flyaxis, tw_nsph;
 static char tw_fly_pick;                 /* what a point, axis or three points are for: 'P', 'A', 'T' */
 static char tw_axcmd[64] = "axisselection";
 static double tw_pt[3][3], tw_ax[2][3], tw_flyaxis[3] = {1, 0, 0}, tw_start[16];
