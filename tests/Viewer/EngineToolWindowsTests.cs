@@ -191,6 +191,18 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void SphereSelectionComponentModeClearsTheSnapsAndGivesThemBack()
+        {
+            Cmd("Engine:Tool=Sphere");
+            var S = R.SphereSelForm;
+            S.endPoints.Checked = true;
+            Get<CheckBox>(S, "compoSel").Checked = true;
+            Assert.False(S.endPoints.Checked || S.endPoints.Enabled);
+            Get<CheckBox>(S, "compoSel").Checked = false;
+            Assert.True(S.endPoints.Checked && S.endPoints.Enabled);
+        }
+
+        [Fact]
         public void FlyMovesTheSelectedComponentByADeltaAndKeepsCoordinateSystems()
         {
             Cmd("Selection_MultiSelect=2");

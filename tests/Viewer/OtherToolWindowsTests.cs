@@ -289,6 +289,9 @@ namespace Tests.Viewer
                 Assert.NotNull(Assert.Single(store));
                 var M2 = new MarKup3DSelection(R, null);
                 M2.Show(F);
+                M2.endPoints.Checked = true;
+                Field<CheckBox>(M2, "compoSel").Checked = true;    // component selection clears the snaps
+                Assert.False(M2.endPoints.Checked);
                 var m = Assert.Single(M2.M3DA.MarKup3DL);
                 Assert.Equal("check the pin", m.text.testoMarkup);
                 Assert.Equal(new[] { 1.0, 2, 3 }, Assert.Single(m.sphereL).center);

@@ -307,7 +307,7 @@ namespace MileLin
 			if (compoSel.Checked)
 			{
 				vCB.Clear();
-				foreach (Control c in Controls)
+				foreach (Control c in panel1.Controls)
 					if ((c is CheckBox) && c.Location.Y == compoSel.Location.Y && c != compoSel)
 					{
 						c.Enabled = false;
@@ -324,7 +324,7 @@ namespace MileLin
 			}
 			else
 			{
-				foreach (Control c in Controls)
+				foreach (Control c in panel1.Controls)
 					if ((c is CheckBox) && c.Location.Y == compoSel.Location.Y && c != compoSel)
 						c.Enabled = true;
 				foreach (CheckBox cb in vCB)

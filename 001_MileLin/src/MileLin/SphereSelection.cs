@@ -273,7 +273,7 @@ namespace MileLin
             skipcheck = true;
             if ( compoSel.Checked ) {
                 SelP.Clear();
-                foreach ( Control control in Controls ) {
+                foreach ( Control control in panel1.Controls ) {
                     // A checkbox belongs to the row when its Location.Y equals compoSel's.
                     // SelUnselAll is disabled but never unchecked or remembered.
                     if ( control is CheckBox && control.Location.Y == compoSel.Location.Y && control != compoSel ) {
@@ -288,7 +288,7 @@ namespace MileLin
                     }
                 }
             } else {
-                foreach ( Control control in Controls ) {
+                foreach ( Control control in panel1.Controls ) {
                     if ( control is CheckBox && control.Location.Y == compoSel.Location.Y && !( object.ReferenceEquals( control, this.compoSel ) ) )
                         control.Enabled = true;
                 }
