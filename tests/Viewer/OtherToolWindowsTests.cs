@@ -94,6 +94,7 @@ namespace Tests.Viewer
         [InlineData("Material|steel;alu", true, new[] { "bolt.prt,Steel,3", "pin.prt,Steel,1", "plate.prt,Aluminium,1" })]
         [InlineData("", false, new[] { "bolt.prt,Steel,2", "bolt.prt,Steel,1", "pin.prt,Steel,1", "plate.prt,Aluminium,1" })]
         [InlineData("Material|steel\r\nName|bolt", true, new[] { "bolt.prt,Steel,3", "pin.prt,Steel,1" })]
+        [InlineData("Qty|2", false, new[] { "bolt.prt,Steel,2" })]
         public void BomSettingsFilterAndKeyColumnsDecideTheRows(string filter, bool nameIsKey, string[] rows)
         {
             var B = OpenBom();

@@ -87,8 +87,8 @@ namespace MileLin.VelsaNo.Extra
 
         public string datavalue(int index)
         {
-            // A non-string value, such as a quantity, yields null rather than "".
-            if (data[index] != null) return data[index] as string;
+            // A non-string value, such as a quantity, yields its text.
+            if (data[index] != null) return data[index].ToString();
             return "";
         }
 
