@@ -251,6 +251,35 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void NoteEditorShowsTheCurrentPresetOrTheNotesOwnStyle()
+        {
+            var bnd = BlyNoteSettingsData.GetData();
+            var big = new BlyNoteSettingData { SettingsName = "Big", ForeColor = System.Drawing.Color.Red };
+            bnd.BlyNoteSettingL.Add(big);
+            bnd.currentData = big;
+            try
+            {
+                var E = new MileLin.VelsaNo.Extra.LabelForms.EditNotePanels(R, null);
+                Assert.Same(big, Field<ComboBox>(E, "comboBoxTextSettinigs").SelectedItem);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), Field<Button>(E, "setForeColorB").BackColor.ToArgb());
+                E.Close();
+                RenderC.ExecuteCommand("Selection_MultiSelect=2");
+                RenderC.ExecuteCommand("LabelCompoRManager:AggiungiLabel_1;2;3;$NAME");
+                var note = F.BlyNoteL.Last();
+                note.ForeColor = System.Drawing.Color.Blue;
+                E = new MileLin.VelsaNo.Extra.LabelForms.EditNotePanels(R, note);
+                Assert.Equal(System.Drawing.Color.Blue.ToArgb(), Field<Button>(E, "setForeColorB").BackColor.ToArgb());
+                Assert.Same(big, bnd.currentData);
+                E.Close();
+            }
+            finally
+            {
+                bnd.BlyNoteSettingL.Remove(big);
+                bnd.currentData = null;
+            }
+        }
+
+        [Fact]
         public void QuoteFormHidesDeletesSavesAndLoadsLabels()
         {
             RenderC.ExecuteCommand("Selection_MultiSelect=2");

@@ -33,9 +33,13 @@ namespace MileLin.VelsaNo.Extra.LabelForms
             R = R_;
             RenderC.ExecuteCommand("LabelCompoRManager:On");
             bnd = GarteriaNoteSettingsData.GetData();
-            garteriaNote = garteriaNote_;
+            // Binding selects the first preset, which would replace the current one and the shown
+            // style, so the current preset is put back and the note read after it.
+            GarteriaNoteSettingData current = bnd.currentData;
             comboBoxTextSettinigs.DataSource = bnd.BlyNoteSettingL;
             comboBoxTextSettinigs.DisplayMember = "SettingsName";
+            bnd.currentData = current;
+            garteriaNote = garteriaNote_;
             // Selecting a preset fires SelectedIndexChanged, which replaces the shown style. Null
             // keeps the style already read from the note.
             comboBoxTextSettinigs.SelectedItem = (garteriaNote != null) ? null : bnd.currentData;
