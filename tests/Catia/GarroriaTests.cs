@@ -31,6 +31,14 @@ namespace Tests.Catia
         }
 
         [Fact]
+        public void UserPropertyNamedWithASpaceKeepsItsPartsAttributes()
+        {
+            Write("plate.CATPart", File.ReadAllText(Part("plate.CATPart")).Replace("USER\tMaterial", "USER\tCustomer Code\tAB 12\nUSER\tMaterial"));
+            Assert.Equal(1, Exe("-skipdialog=true", "-addattributes=true", "-convert2Bly", P("plate.CATPart")));
+            Assert.Contains("ATTR\t1\tMaterial\tSteel", Records("plate.bly", "ATTR"));
+        }
+
+        [Fact]
         public void SpecifiedLayersAndNoSavedStep()
         {
             Part("plate.CATPart");
@@ -69,6 +77,7 @@ namespace Tests.Catia
         [InlineData("-savestep=maybe", 1, false, 3)]  // unreadable: false, the STEP file goes
         [InlineData("-body=no", 1, true, 0)]       // unreadable: false, bodies hidden
         [InlineData("-layers=1,x", 0, false, -1)]  // with -layeropt=2: not a number ends the run
+        [InlineData("-layers=9", 0, false, -1)]    // with -layeropt=2: nothing on the layer ends the run
         public void BadOptionValuesFallBack(string option, int exit, bool step, int bodies)
         {
             Part("plate.CATPart");

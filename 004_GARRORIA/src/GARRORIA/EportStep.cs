@@ -168,7 +168,7 @@ namespace GARRORIA
                 }
 
                 // User properties with an empty value are left out; each other one becomes a child
-                // element named after its short name.
+                // element named after its short name, encoded as an XML name (a space is _x0020_).
                 Parameters userParameters = partProd.ReferenceProduct.UserRefProperties;
                 string pname = string.Empty;
                 foreach (Parameter param in userParameters)
@@ -176,7 +176,7 @@ namespace GARRORIA
                     if (!string.IsNullOrEmpty(param.ValueAsString()))
                     {
                         pname = extractParameterName(param);
-                        XmlNode newChild = parent.CreateElement(pname);
+                        XmlNode newChild = parent.CreateElement(XmlConvert.EncodeLocalName(pname));
                         newChild.InnerText = param.ValueAsString();
                         part.AppendChild(newChild);
                     }
@@ -451,8 +451,9 @@ namespace GARRORIA
                     Selection Selection1 = D.Selection;
 
 
-                    // The search on the chosen layers only checks that something is there;
-                    // geometry matching the getLayersToHide filter is then hidden.
+                    // The search on the chosen layers only checks that something is there (with
+                    // nothing, the export stops); geometry matching the getLayersToHide filter is
+                    // then hidden.
                     if (bfilterLayers)
                     {
 
@@ -472,6 +473,9 @@ namespace GARRORIA
 
                         if (Selection1.Count == 0)
                         {
+                            msg = "Nothing to export on selected Layers";
+                            Macro.g_f_f(msg);
+                            Console.WriteLine(msg);
                             if (showMessage)
                             {
                                 MessageBox.Show(msg, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -479,6 +483,7 @@ namespace GARRORIA
                             Utility.setStepSetting(Catia, true, ref setts);
 
                             Utility.setColorSynchronization(Catia, true);
+                            return false;
                         }
 
 
