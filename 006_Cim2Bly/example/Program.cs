@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using CimatronLib;
 using MileLin;
 
@@ -26,8 +25,15 @@ namespace CimatronExample
 
             for (int i = 0; i < args.Length; i += 2)
             {
-                cim.extractAttribute(args[i], args[i + 1]);
-                Console.WriteLine(args[i] + " -> " + (File.Exists(args[i + 1]) ? args[i + 1] : "nothing written, see " + Macro.LOG_FILE));
+                try
+                {
+                    cim.extractAttribute(args[i], args[i + 1]);
+                    Console.WriteLine(args[i] + " -> " + args[i + 1]);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(args[i] + " -> failed (" + e.Message + "), see " + Macro.LOG_FILE);
+                }
                 var now = new List<string>();
                 foreach (System.Collections.IEnumerable group in (System.Collections.IEnumerable)cim.mPdm.GetOpenDocuments())
                     foreach (object doc in group) now.Add(doc as string);

@@ -108,11 +108,12 @@ namespace Tests.Cimatron
         }
 
         [Fact]
-        public void MissingInputIsLoggedAndWritesNothing()
+        public void MissingInputIsLoggedAndThrowsWithNothingWritten()
         {
             cim.InitializeE(ref openDocs, out _);
 
-            Assert.Null(Extract("missing.elt"));
+            Assert.ThrowsAny<Exception>(() => Extract("missing.elt"));
+            Assert.False(File.Exists(P("missing.elt.xml")));
             Assert.Contains(P("missing.elt"), File.ReadAllText(Macro.LOG_FILE));
         }
 

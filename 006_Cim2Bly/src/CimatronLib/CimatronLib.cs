@@ -406,6 +406,7 @@ namespace CimatronLib
             catch (Exception ex)
             {
                 Utility.logEx(ex);
+                throw;
             }
         }
 
