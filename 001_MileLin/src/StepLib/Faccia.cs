@@ -303,6 +303,8 @@ namespace StepLib
             Fo.gradoU = gradoU;
             Fo.gradoV = gradoV;
             Fo.rational = rational;
+            Fo.isOffset = isOffset;
+            Fo.offset = offset;
             if (ExtraData != null)
             {
                 Fo.ExtraData = (string)ExtraData.Clone();
